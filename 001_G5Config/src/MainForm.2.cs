@@ -9,16 +9,9 @@ using G5Config.Properties;
 using G5Config.Utility;
 using MiraVik;
 using MiraVik.Configuration;
-using MiraVik.Constants;
-using MiraVik.Modbus;
 using log4net;
 using log4net.Appender;
 using Microsoft.Extensions.DependencyInjection;
-using Triacta.Net.Modbus;
-using UnitDiscovery2.Discovery;
-using UnitDiscovery2.Utility;
-using static G5Config.Controls.MeterPoints.ElementCtrl;
-using static UnitDiscovery2.DiscoveryInfo;
 
 namespace G5Config
 {
@@ -130,12 +123,12 @@ namespace G5Config
                             // single-phase rule is added from settings on top of whichever value
                             // was chosen.
                             MetrologyChangeManager.ConfigRestriction configRestriction = SealingConfigChk.Checked
-                                ? MetrologyChangeManager.ConfigRestriction.Sealing
+                                ? MetrologyChangeManager.ConfigRestriction.NoFlex3P2P
                                 : MetrologyChangeManager.ConfigRestriction.None;
 
                             if (Settings.Default.Impose2p6SinglePhaseRestriction)
                             {
-                                configRestriction |= MetrologyChangeManager.ConfigRestriction.Impose2p6SinglePhaseRules;
+                                configRestriction |= MetrologyChangeManager.ConfigRestriction.No1POn2P6;
                             }
 
                             // Commit stays disabled while circuits are built. The finally block
@@ -164,11 +157,11 @@ namespace G5Config
                                         // With a single phase, every remaining element on the
                                         // module becomes its own single-phase circuit.
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: 0,
-                                            singlePh: changeManager.CtModule1ElementsRemaining,
-                                            numberOfPcs: 0,
-                                            module: 0,
+                                            total3PMps: 0,
+                                            total2PMps: 0,
+                                            total1PMps: changeManager.CtModule1ElementsRemaining,
+                                            totalPcs: 0,
+                                            startingModule: 0,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -179,11 +172,11 @@ namespace G5Config
                                         // For example, 12 remaining elements give 6 circuits, and
                                         // 7 give 3 circuits with 1 element left unused.
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: changeManager.CtModule1ElementsRemaining / 2,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 0,
+                                            total3PMps: 0,
+                                            total2PMps: changeManager.CtModule1ElementsRemaining / 2,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 0,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -195,11 +188,11 @@ namespace G5Config
                                         // circuits, and 13 give 4 circuits with 1 element left
                                         // unused.
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: changeManager.CtModule1ElementsRemaining / 3,
-                                            dualPh: 0,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 0,
+                                            total3PMps: changeManager.CtModule1ElementsRemaining / 3,
+                                            total2PMps: 0,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 0,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -215,11 +208,11 @@ namespace G5Config
                                 {
                                     case 1:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: 0,
-                                            singlePh: changeManager.CtModule2ElementsRemaining,
-                                            numberOfPcs: 0,
-                                            module: 1,
+                                            total3PMps: 0,
+                                            total2PMps: 0,
+                                            total1PMps: changeManager.CtModule2ElementsRemaining,
+                                            totalPcs: 0,
+                                            startingModule: 1,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -227,11 +220,11 @@ namespace G5Config
                                         break;
                                     case 2:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: changeManager.CtModule2ElementsRemaining / 2,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 1,
+                                            total3PMps: 0,
+                                            total2PMps: changeManager.CtModule2ElementsRemaining / 2,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 1,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -239,11 +232,11 @@ namespace G5Config
                                         break;
                                     case 3:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: changeManager.CtModule2ElementsRemaining / 3,
-                                            dualPh: 0,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 1,
+                                            total3PMps: changeManager.CtModule2ElementsRemaining / 3,
+                                            total2PMps: 0,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 1,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -259,11 +252,11 @@ namespace G5Config
                                 {
                                     case 1:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: 0,
-                                            singlePh: changeManager.CtModule3ElementsRemaining,
-                                            numberOfPcs: 0,
-                                            module: 2,
+                                            total3PMps: 0,
+                                            total2PMps: 0,
+                                            total1PMps: changeManager.CtModule3ElementsRemaining,
+                                            totalPcs: 0,
+                                            startingModule: 2,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -271,11 +264,11 @@ namespace G5Config
                                         break;
                                     case 2:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: changeManager.CtModule3ElementsRemaining / 2,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 2,
+                                            total3PMps: 0,
+                                            total2PMps: changeManager.CtModule3ElementsRemaining / 2,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 2,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -283,11 +276,11 @@ namespace G5Config
                                         break;
                                     case 3:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: changeManager.CtModule3ElementsRemaining / 3,
-                                            dualPh: 0,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 2,
+                                            total3PMps: changeManager.CtModule3ElementsRemaining / 3,
+                                            total2PMps: 0,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 2,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -303,11 +296,11 @@ namespace G5Config
                                 {
                                     case 1:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: 0,
-                                            singlePh: changeManager.CtModule4ElementsRemaining,
-                                            numberOfPcs: 0,
-                                            module: 3,
+                                            total3PMps: 0,
+                                            total2PMps: 0,
+                                            total1PMps: changeManager.CtModule4ElementsRemaining,
+                                            totalPcs: 0,
+                                            startingModule: 3,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -315,11 +308,11 @@ namespace G5Config
                                         break;
                                     case 2:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: 0,
-                                            dualPh: changeManager.CtModule4ElementsRemaining / 2,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 3,
+                                            total3PMps: 0,
+                                            total2PMps: changeManager.CtModule4ElementsRemaining / 2,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 3,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -327,11 +320,11 @@ namespace G5Config
                                         break;
                                     case 3:
                                         ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                            threePh: changeManager.CtModule4ElementsRemaining / 3,
-                                            dualPh: 0,
-                                            singlePh: 0,
-                                            numberOfPcs: 0,
-                                            module: 3,
+                                            total3PMps: changeManager.CtModule4ElementsRemaining / 3,
+                                            total2PMps: 0,
+                                            total1PMps: 0,
+                                            totalPcs: 0,
+                                            startingModule: 3,
                                             singlePhaseSequence,
                                             dualPhaseSequence,
                                             threePhaseSequence,
@@ -377,9 +370,9 @@ namespace G5Config
                                 PhasesByModuleCtrl4.PhaseCount > 0)
                             {
                                 ChangeManagerBoss.ChangeManager.BuildCircuits(
-                                    threePh: 0,
-                                    dualPh: 0,
-                                    singlePh: 0,
+                                    total3PMps: 0,
+                                    total2PMps: 0,
+                                    total1PMps: 0,
                                     (int)NumPulseCountersBox.Value,
                                     ModuleMpSelector.SelectedModule,
                                     singlePhaseSequence,
@@ -541,7 +534,7 @@ namespace G5Config
                 // Modules that are not electricity parts are disabled by their ID.
                 if (electricityParts.Contains(module.Part) is false)
                 {
-                    ModuleMpSelector.ToggleModule(module.ID.GetValueOrDefault(), toggle: false);
+                    ModuleMpSelector.ToggleModule(module.ID.GetValueOrDefault(), enable: false);
                 }
             }
 
@@ -573,12 +566,12 @@ namespace G5Config
                         }
                         else
                         {
-                            ModuleMpSelector.ToggleModule(mpIndex, toggle: false);
+                            ModuleMpSelector.ToggleModule(mpIndex, enable: false);
                         }
                     }
                     else
                     {
-                        ModuleMpSelector.ToggleModule(mpIndex, toggle: false);
+                        ModuleMpSelector.ToggleModule(mpIndex, enable: false);
                     }
 
                     mpIndex++;
@@ -591,7 +584,7 @@ namespace G5Config
 
                 if (freeEBlockModule is not null)
                 {
-                    ModuleMpSelector.ToggleModule(freeEBlockModule.ID.GetValueOrDefault(), toggle: true);
+                    ModuleMpSelector.ToggleModule(freeEBlockModule.ID.GetValueOrDefault(), enable: true);
                 }
             }
         }

@@ -12,9 +12,7 @@ using G5Config.Controls.MeterPoints;
 using G5Config.Utility;
 using MiraVik.Configuration;
 using Newtonsoft.Json;
-using UnitDiscovery2.Utility;
 using MiraVik;
-using Unit;
 using log4net;
 
 // ReSharper disable TooManyDeclarations
@@ -276,7 +274,7 @@ namespace G5Config
                 }
             }
             
-            var discover = new UnitDiscovery2.UnitDiscoveryForm { DiscoveredUnits = __discoveryData };
+            var discover = new UnitDiscovery2.UnitDiscoveryForm { DiscoveredUnits = __discoveryData, BroadcastAddress = System.Net.IPAddress.Parse(Properties.Settings.Default.DiscoveryBroadcastAddress) };
             discover.StartPosition = FormStartPosition.CenterParent;
             if (discover.ShowDialog(this) == DialogResult.OK)
             {
@@ -316,11 +314,8 @@ namespace G5Config
             // Each new report gets a fresh Id so that no two reports share one.
             reportModel.Id = GetNewGuid();
 
+            // CopyReportToReportCtrl hooks up the Report Events.
             CopyReportToReportCtrl(reportModel, report);
-
-            // Hook up the Report Events.
-            report.AddReportClicked += AddReportToReportsLayout;
-            report.DeleteReportClicked += DeleteReportFromLayout;
             report.IsPrimarySite = false;
 
             HookupPropertyEventsForReport(report);
@@ -347,11 +342,8 @@ namespace G5Config
             // Id.
             reportModel.Id = GetNewGuid();
 
+            // CopyReportToReportCtrl hooks up the Report Events.
             CopyReportToReportCtrl(reportModel, report);
-
-            // Hook up the Report Events.
-            report.AddReportClicked += AddReportToReportsLayout;
-            report.DeleteReportClicked += DeleteReportFromLayout;
             report.IsPrimarySite = false;
 
 
@@ -723,8 +715,8 @@ namespace G5Config
             report.Last_Report_Record_Timestamp = 0;
             report.Starting_Timestamp = ctl.StartDate.ToString("yyyy/MM/dd HH:mm", CultureInfo.InvariantCulture);
             // Record and config ids come from text boxes and are parsed as long and short.
-            report.Starting_Record_Id = (long?)Var.Parse(ctl.StartRecordId, long.TryParse);
-            report.Starting_Config_Id = Var.Parse(ctl.StartConfigId, short.TryParse);
+            report.Starting_Record_Id = (long?)Var.Parse<long>(ctl.StartRecordId, long.TryParse);
+            report.Starting_Config_Id = Var.Parse<short>(ctl.StartConfigId, short.TryParse);
             report.Include_Configuration = ctl.ReportConfig;
             report.Transfer_Options = ctl.GetTransferOptionsFromCtrl();
         }

@@ -7,7 +7,6 @@ using MiraVik;
 using MiraVik.Configuration;
 using Newtonsoft.Json;
 using UnitDiscovery2;
-using UnitDiscovery2.Utility;
 using G5Config.Utility;
 
 namespace G5Config
@@ -28,7 +27,7 @@ namespace G5Config
             Func<string, string> firmMfg = s => string.IsNullOrEmpty(s) || s.ToUpper() == "INVALID" || s.ToUpper() == "NONE" ? string.Empty : "    MFG: " + s;
             Func<string, string> firmbuild = s => string.IsNullOrEmpty(s) || s.ToUpper() == "INVALID" || s.ToUpper() == "NONE" ? string.Empty : s;
 
-            if (modules.Any(m => m.ModuleType == PartNumberType.INVALID))
+            if (modules.Any(m => m.ModuleType == PartNumberType.Invalid))
             {
                 SysDialog.Warn("One of the modules in this device has been flagged by metrology to be INVALID. This means that the module is not functioning properly.\nAll elements associated with module are unusable.");
             }
@@ -267,7 +266,7 @@ namespace G5Config
 
                 // Modules marked INVALID or EMPTY stay in the configuration. Only the meters and
                 // pulse counters that use them are removed.
-                List<Module> invalidModules = _configuration.Modules.Where(m => m.ModuleType == PartNumberType.INVALID || m.ModuleType == PartNumberType.EMPTY).ToList();
+                List<Module> invalidModules = _configuration.Modules.Where(m => m.ModuleType == PartNumberType.Invalid || m.ModuleType == PartNumberType.Empty).ToList();
                 if (invalidModules.Any())
                 {
                     // Remove meters using any invalid modules

@@ -9,8 +9,6 @@ using G5Config.Controls;
 using G5Config.Utility;
 using MiraVik.Configuration;
 using UnitDiscovery2;
-using UnitDiscovery2.Utility;
-using static G5Config.Utility.ExtensionMethods;
 using Cursor = System.Windows.Forms.Cursor;
 
 namespace G5Config
@@ -60,7 +58,10 @@ namespace G5Config
 
                     UpdateReportsInConfig();
 
-                    File.WriteAllText(filePath, partialUpdate ?? ConfigToJSON());
+                    if (partialUpdate != null)
+                        SendCommand(partialUpdate);
+                    else
+                        SendConfigurationToUnit();
                 }
                 finally
                 {
@@ -262,11 +263,11 @@ namespace G5Config
         {
             // The first list containing the part number wins; part numbers in no list give
             // Unknown.
-            if (PartsData.EightyMilliampModules.Any(m => m.PartNumber == module)) return PartsData.CtType.Eighty_Milliamp;
-            if (PartsData.HundredMilliampModules.Any(m => m.PartNumber == module)) return PartsData.CtType.Hundred_Milliamp;
-            if (PartsData.MilliVolt333Modules.Any(m => m.PartNumber == module)) return PartsData.CtType.Vrms_333_Millivolt;
-            if (PartsData.PulseCounterModules.Any(m => m.PartNumber == module)) return PartsData.CtType.Pulse_Counter;
-            return PartsData.CtType.Unknown;
+            if (PartsData.EightyMilliampModules.Any(m => m.PartNumber == module)) return PartsData.CtType.CT80MA;
+            if (PartsData.HundredMilliampModules.Any(m => m.PartNumber == module)) return PartsData.CtType.CT100MA;
+            if (PartsData.MilliVolt333Modules.Any(m => m.PartNumber == module)) return PartsData.CtType.CT333V;
+            if (PartsData.PulseCounterModules.Any(m => m.PartNumber == module)) return PartsData.CtType.CTPULSE;
+            return PartsData.CtType.NONE;
         }
 
         private void SetGlobalMarketingNameInfo()
@@ -517,10 +518,10 @@ namespace G5Config
                                                        try
                                                        {
                                                            // Each attempt waits 7 seconds first, giving the
-                                                           // unit time to write the dump requested above. Only
-                                                           // an attempt that throws uses up one of the 9 tries,
+                                                           // unit time to write the dump requested above. Each
+                                                           // failed attempt uses up one of the 9 tries,
                                                            // and a successful ScpGet ends the loop. Nine
-                                                           // throwing attempts add up to 63 seconds of waiting.
+                                                           // failed attempts add up to 63 seconds of waiting.
                                                            Thread.Sleep(7000);
 
                                                            if (ScpGet(
@@ -528,6 +529,8 @@ namespace G5Config
                                                                $"/mnt/data/status/meter_{config.UnitSerial}.dump", ex => { },
                                                                scp))
                                                                retryCount = 0;
+                                                           else
+                                                               retryCount--;
                                                        }
                                                        catch
                                                        {
@@ -638,46 +641,54 @@ namespace G5Config
             if (DialogResult.OK == changePwdFrm.ShowDialog(this))
             {
                 ChangingPassword = true;
-                if (changePwdFrm.NewPasswordSame)
+                try
                 {
-                    var newPwd = changePwdFrm.NewPassword1;
-
-                    // JsonConvert.ToString quotes and escapes the password, so ab"c becomes
-                    // "ab\"c" and the fragment stays valid JSON.
-                    UpdateUnitOnNetwork($"{{\n" +
-                        $"\"Util_Pwd\":{Newtonsoft.Json.JsonConvert.ToString(newPwd)}\n" +
-                        $"}}", false, true);
-
-                    AppMessageBar.OkMessage = "Verifying that the password operation was successful. This will take about 10 seconds.";
-
-                    await Task.Run(() =>
+                    if (changePwdFrm.NewPasswordSame)
                     {
-                        if (connectedUnit != null)
+                        var newPwd = changePwdFrm.NewPassword1;
+
+                        // JsonConvert.ToString quotes and escapes the password, so ab"c becomes
+                        // "ab\"c" and the fragment stays valid JSON.
+                        UpdateUnitOnNetwork($"{{\n" +
+                            $"\"Util_Pwd\":{Newtonsoft.Json.JsonConvert.ToString(newPwd)}\n" +
+                            $"}}", false, true);
+
+                        AppMessageBar.OkMessage = "Verifying that the password operation was successful. This will take about 10 seconds.";
+
+                        await Task.Run(() =>
                         {
-                            if (connectedUnit.SetNewPassword(3, newPwd, out var info, "admin", changePwdFrm.CurrentPassword, 30 * 1000))
+                            if (connectedUnit != null)
                             {
-                                // ConnectedUnit is replaced only when the unit returned fresh
-                                // info.
-                                if(info != null)
-                                    ConnectedUnit = info;
-                                // This runs on a pool thread, so UI changes go through Invoke.
-                                Invoke((MethodInvoker)delegate
+                                if (connectedUnit.SetNewPassword(3, newPwd, out var info, "admin", changePwdFrm.CurrentPassword, 30 * 1000))
                                 {
-                                    AppMessageBar.OkMessage = "Password was successfully changed.";
-                                    ConfigPasswordBox.Text = newPwd;
-                                });
-                                // Read after the await, which orders it after this write.
-                                result = true;
-                            }
-                            else
-                            {
-                                Invoke((MethodInvoker)delegate
+                                    // ConnectedUnit is replaced only when the unit returned fresh
+                                    // info.
+                                    if(info != null)
+                                        ConnectedUnit = info;
+                                    // This runs on a pool thread, so UI changes go through Invoke.
+                                    Invoke((MethodInvoker)delegate
+                                    {
+                                        AppMessageBar.OkMessage = "Password was successfully changed.";
+                                        ConfigPasswordBox.Text = newPwd;
+                                    });
+                                    // Read after the await, which orders it after this write.
+                                    result = true;
+                                }
+                                else
                                 {
-                                    AppMessageBar.ErrorMessage = "Could not verify that the password was changed correctly.";
-                                });
+                                    Invoke((MethodInvoker)delegate
+                                    {
+                                        AppMessageBar.ErrorMessage = "Could not verify that the password was changed correctly.";
+                                    });
+                                }
                             }
-                        }
-                    });
+                        });
+                    }
+                }
+                finally
+                {
+                    // Cleared on every path, so a failed verification does not block the next change.
+                    ChangingPassword = false;
                 }
             }
 

@@ -12,18 +12,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using G5Config.Controls;
-using G5Config.Controls.GridViews;
 using G5Config.Controls.MeterPoints;
-using G5Config.Services;
 using G5Config.Utility;
 using MiraVik.Configuration;
-using Unit;
 using Point = System.Drawing.Point;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
-using G5Config.GridUserControls;
-using MiraVik.Constants;
-using UnitDiscovery2.Utility;
 using Contraints = System.Text.RegularExpressions.RegexOptions;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 
@@ -67,7 +61,7 @@ namespace G5Config
         {
             try
             {
-                if (DiscoveredUnit == null) return;
+                if (ConnectedUnit == null) return;
 
                 var cm = ChangeManagerBoss.ChangeManager;
                 await cm.NotifyMetrologyDetailsChanged(true);
@@ -78,7 +72,7 @@ namespace G5Config
                     Directory.CreateDirectory(folder);
                 // Colons from the sortable date format are stripped so the name is a valid Windows
                 // file name, for example 2024-05-01T101530.
-                var fileName = string.Format("Config_{0}_{1}_{2:s}.json", DiscoveredUnit.SerialNo, DiscoveredUnit.Mac, DateTime.Now).Replace(":", string.Empty);
+                var fileName = string.Format("Config_{0}_{1}_{2:s}.json", ConnectedUnit.SerialNo, ConnectedUnit.Mac, DateTime.Now).Replace(":", string.Empty);
                 var filePath = Path.Combine(folder, fileName);
 
                 await SaveConfigurationAsync(filePath);
@@ -88,7 +82,7 @@ namespace G5Config
                 // block must therefore go through Invoke.
                 await Task.Run(() => {
                     // One Scp instance is shared by the upload and the result polling.
-                    var b = new Scp();
+                    using var b = new Scp();
                     // With messages turned off, upload failures are swallowed silently and the
                     // result check below is skipped.
                     if (noMessages) {
@@ -110,7 +104,7 @@ namespace G5Config
                     // connected, and its services version is at least 1.1.6-6. If ConnectedUnit is
                     // null, version is null, but the null check here comes before the version
                     // comparison.
-                    if (!(noMessages || ConnectedUnit == null || VersionCheck.CompareVersionStrings("1.1.6-6", version) < 0))
+                    if (!(noMessages || ConnectedUnit == null || VersionCheck.CompareVersionStrings("1.1.6-6", version) > 0))
                     {
                         // config gets applied several seconds after write, so we need to wait a bit before reading result
                         var resultFile = Path.Combine(folder, "config_result.json");
@@ -172,67 +166,17 @@ namespace G5Config
             }
         }
 
-        private async Task<bool> ChangePassword() {
-            try {
-                var connectedUnit = ConnectedUnit;
-                bool result = false;
-                ChangingPassword = true;
-                var newPwd = GetRandomPassword();
-                await Task.Run(() => {
-                    var folder =
-                        Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Dorsaro");
-                    if (!Directory.Exists(folder))
-                        Directory.CreateDirectory(folder);
-
-                    var fileName = string.Format("Config_{0}_{1}_{2:s}.json", connectedUnit.SerialNo, connectedUnit.Mac,
-                        DateTime.Now).Replace(":", string.Empty);
-                    var filePath = Path.Combine(folder, fileName);
-
-                    int attempts = 1;
-                    // The file at filePath is never written in this method. It is uploaded with
-                    // the new settings and then deleted after each attempt.
-                    Thread.Sleep(10000); // Some times the last call to get config file errors out - give it a chance to release
-                    // Up to three attempts are made. attempts is post-incremented, so the catch
-                    // sees a value greater than 3 only on the third failure.
-                    while (attempts++ <= 3)
-                        try {
-
-                            result = ScpPut(filePath, null, ex => { });
-                            File.Delete(filePath);
-                            // A false result without an exception ends the attempt silently, and
-                            // the loop runs again.
-                            if (result) {
-                                Invoke((MethodInvoker)(() => {
-                                    ConfigPasswordBox.Text = newPwd;
-                                    AppMessageBar.OkMessage = "Password successfully changed.";
-                                }));
-                            }
-                        }
-                        catch {
-                            // After the third exception, the user is told to verify the new
-                            // password by hand, and the loop stops.
-                            if (attempts > 3) {
-                                Invoke((MethodInvoker)(() => {
-                                    AppMessageBar.ErrorMessage =
-                                        "Please try the new password to verify it. The attempt to login with the new password failed.";
-                                }));
-
-                                break;
-                            }
-
-                            Invoke((MethodInvoker)(() => { AppMessageBar.OkMessage = "Still checking ... please wait."; }));
-                            Thread.Sleep(2000);
-                        }
-                });
-                return result;
-            }
-            finally {
-                // The flag is cleared even when the upload throws out of Task.Run.
-                ChangingPassword = false;
-            }
+        /// <summary>
+        /// Writes the current configuration, with the report cards copied in, as indented JSON to filePath.
+        /// </summary>
+        private Task SaveConfigurationAsync(string filePath)
+        {
+            UpdateReportsInConfig();
+            var json = ConfigToJSON();
+            return Task.Run(() => File.WriteAllText(filePath, json));
         }
 
-        private async void OpenConfigFromUnit()
+        private async void LoadUnitFromNetwork()
         {
             if (DiscoveredUnit != null)
             {
@@ -265,7 +209,8 @@ namespace G5Config
                                     return;
                             }
                         }
-                        catch (Exception ex)
+                        // A unit without a configuration is told apart by the outer handler.
+                        catch (Exception ex) when (!(ex is ScpFileNotExistsException))
                         {
                             Invoke((MethodInvoker)(() => SysDialog.Error(ex.Message, "Error loading configuration.")));
                             return;

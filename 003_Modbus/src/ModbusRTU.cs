@@ -21,7 +21,7 @@ namespace Modbus
         /// RTS handshaking is used with a 1 s read and write timeout, so each attempt that times
         /// out costs at least a second.
         /// </summary>
-        SerialPort sp = new SerialPort
+        System.IO.Ports.SerialPort sp = new System.IO.Ports.SerialPort
         {
             ReadTimeout = 1000,
             WriteTimeout = 1000,
@@ -169,7 +169,7 @@ namespace Modbus
             AddCRCToMessage(message, (UInt16)_crc.ComputeCRC(message, 0, message.Length - 2, Crc.CrcType.CRC_Modbus));
         }
 
-        private void BuildMessage(Byte address, Byte type, UInt16 start, UInt16 registers, out Byte[] message)
+        internal void BuildMessage(Byte address, Byte type, UInt16 start, UInt16 registers, out Byte[] message)
         {
             // Start and register count are written high byte first, followed by the 2 CRC bytes at
             // offsets 6 and 7.
@@ -188,7 +188,7 @@ namespace Modbus
         /// </summary>
         /// <param name="response"></param>
         /// <returns></returns>
-        private bool CheckResponse(Byte[] response)
+        internal bool CheckResponse(Byte[] response)
         {
             //Perform a basic CRC check:
             if (response == null) return false;

@@ -46,6 +46,37 @@ namespace Modbus
 		WattHourByElementDelivered,
 		WattHourByElementReceived,
 
+		// The groups the Modbus tabs show (ModbusCtrl: meter points, elements, phases). Each takes the value of
+		// the register type the views key that reading by, so the tabs show those lists; types no view reads yet
+		// get values of their own from 100. The G5 views keep phases A, B and C under one key, so the three
+		// phase members share it. Every member here has an explicit value, so none renumbers the list above.
+		ScaledInstWatts = Watt,
+		ScaledCumWatts = WattHourDelivered,
+		WattsSrc = WattHourReceived,
+		ScaledInstVars = VAR,
+		ScaledCumVars = VARHourDelivered,
+		VarsSrc = VARHourReceived,
+		ScaledInstVa = VA,
+		ScaledCumVa = VAHour,
+		VaSrc = VAHourReceived,
+		DisplacementPowerFactor = PF,
+		DisplacementPowerFactorSrc = 100,
+		RealTimeWatts = WattsByElement,
+		RealTimeVars = VARByElement,
+		RealTimeVa = VAByElement,
+		RealTimeWh = WattHourByElementDelivered,
+		RealTimeVarh = 101,
+		RealTimeVah = 102,
+		VoltsPhaseAN = VoltageByPhase,
+		VoltsPhaseBN = VoltageByPhase,
+		VoltsPhaseCN = VoltageByPhase,
+		AmpsPhaseA = CurrentByPhase,
+		AmpsPhaseB = CurrentByPhase,
+		AmpsPhaseC = CurrentByPhase,
+		VoltsPhaseAPhaseB = 103,
+		VoltsPhaseBPhaseC = 104,
+		VoltsPhaseCPhaseA = 105,
+		AmpsPhaseN = 106,
     }
 
 	/// <summary>

@@ -102,6 +102,37 @@ namespace UnitDiscovery2
         }
 
         /// <summary>
+        /// Asks the unit over its telnet console (logged in as user with the current password) to put
+        /// the new utility password in force, up to retries times within timeoutMs. When the unit
+        /// accepts, it is probed again and info holds its fresh discovery reply.
+        /// </summary>
+        public bool SetNewPassword(int retries, string newPassword, out DiscoveryInfoExtended info, string user, string currentPassword, int timeoutMs)
+        {
+            info = null;
+            int waitMs = timeoutMs / Math.Max(1, retries);
+            for (int i = 0; i < retries && info == null; ++i)
+            {
+                string reply;
+                using (var telnet = new TelnetCommand(Ip) { TimeoutMs = Math.Min(waitMs, 5000) })
+                {
+                    reply = telnet.SendReceive($"Util_Pwd {user} {currentPassword} {newPassword}");
+                }
+
+                if (!string.IsNullOrEmpty(reply) && reply != "BLOCKED" && reply != "BUSY")
+                {
+                    var probe = new UnitUdpDiscovery { TimeoutMs = Math.Min(waitMs, 5000) };
+                    info = probe.UdpProbe(new[] { Ip }).Result.Select(ParseFromG5ResponseString).FirstOrDefault(d => d != null);
+                }
+                else if (i + 1 < retries)
+                {
+                    System.Threading.Thread.Sleep(waitMs);
+                }
+            }
+
+            return info != null;
+        }
+
+        /// <summary>
         /// Returns null for any reply that does not start with "G5:", and for any reply that fails
         /// to parse, since every exception is swallowed. Fields 0 to 10 are always read, so a reply
         /// with fewer than 11 comma fields also yields null. So does a counted or version field

@@ -49,6 +49,11 @@ namespace UnitDiscovery2
         public SocketException LastSocketException { get; protected set; }
 
         /// <summary>
+        /// Where the discovery broadcast is sent (the limited broadcast address unless set)
+        /// </summary>
+        public IPAddress BroadcastAddress { get; set; } = IPAddress.Broadcast;
+
+        /// <summary>
         /// Broadcast UDP discovery message to the network
         /// and collect the replies until no reply arrives within the timeout
         /// </summary>
@@ -67,7 +72,7 @@ namespace UnitDiscovery2
                         var toSend = new byte[] { 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
 
                         // create an endpoint to use for the call
-                        IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, 2000);
+                        IPEndPoint ep = new IPEndPoint(BroadcastAddress, 2000);
 
                         // send a message out
                         UdpClient broadcast = GetUdpBroadcastClient();

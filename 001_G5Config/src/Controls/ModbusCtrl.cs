@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using G5Config.Configuration;
 using G5Config.Utility;
 using MiraVik;
 using MiraVik.Configuration;
@@ -13,6 +14,8 @@ using Modbus;
 using Modbus.Utility;
 using Unit.Dorsaro;
 using UnitDiscovery2;
+using Keys = System.Windows.Forms.Keys;
+using Var = G5Config.Utility.Var;
 
 namespace G5Config.Controls
 {
@@ -124,7 +127,7 @@ namespace G5Config.Controls
                 // The stored string is rebuilt from the properties as baud, data bits, numeric
                 // stop bits, parity. If parsing was rejected, the previous property values are
                 // written back.
-                ChangeManager.Config.Modbus_Rtu_Config = $"{BaudRate},{DataBits},{(int)StopBits},{ComPortUtilities.FromSerialParity(DataParity)}";
+                ChangeManager.Config.Modbus_Rtu_Config = $"{BaudRate},{DataBits},{(int)StopBits},{ModbusRtuConfig.FromSerialParity(DataParity)}";
             }
         }
 
@@ -140,8 +143,8 @@ namespace G5Config.Controls
 
             BaudRate = Var.Parse(rtuParts[0], int.TryParse, 19200);
             DataBits = Var.Parse(rtuParts[1], int.TryParse, 8);
-            StopBits = ComPortUtilities.FromPythonStopBits(rtuParts[2]);
-            DataParity = ComPortUtilities.FromPythonParity(rtuParts[3]);
+            StopBits = ModbusRtuConfig.FromPythonStopBits(rtuParts[2]);
+            DataParity = ModbusRtuConfig.FromPythonParity(rtuParts[3]);
         }
 
         /// <summary>

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MiraVik.Model;
 using MiraVik.Configuration;
-using MiraVik.UnitData;
 using G5Config.Utility;
 
 namespace G5Config.Controls

@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using G5Config.Configuration;
 using G5Config.Properties;
 using G5Config.Quad;
 using G5Config.Utility;
@@ -77,7 +78,7 @@ namespace G5Config.Controls
 		{
 			// Format is baud, data bits, StopBits as its enum number, then the parity code.
 			// StopBits.One gives 1, so 19200 baud, 8 bits and one stop bit start "19200,8,1,".
-			get => $"{BaudRate},{DataBits},{(int) StopBits},{ComPortUtilities.FromSerialParity(DataParity)}";
+			get => $"{BaudRate},{DataBits},{(int) StopBits},{ModbusRtuConfig.FromSerialParity(DataParity)}";
 			set
 			{
 				// Fewer than four fields, or any field equal to "0", leaves every setting
@@ -87,8 +88,8 @@ namespace G5Config.Controls
 				// Unparsable baud or data bits fall back to 19200 and 8.
 				BaudRate   = Var.Parse(p[0], int.TryParse, 19200);
 				DataBits   = Var.Parse(p[1], int.TryParse, 8);
-				StopBits   = ComPortUtilities.FromPythonStopBits(p[2]);
-				DataParity = ComPortUtilities.FromPythonParity(p[3]);
+				StopBits   = ModbusRtuConfig.FromPythonStopBits(p[2]);
+				DataParity = ModbusRtuConfig.FromPythonParity(p[3]);
 				// Compares the rebuilt, trimmed string, so applying the same value again does not
 				// save the settings again.
 				if (Settings.Default.RtuComString != RtuString)
@@ -125,7 +126,7 @@ namespace G5Config.Controls
 
 		private void LoadConfigBtn_Click(object sender, EventArgs e)
 		{
-			if (Sfg == SfgFwm.TriactaGateway)
+			if (Sfg == SfgFwm.G5)
 			{
 				OpenFileDialog dlg = new OpenFileDialog();
 
@@ -159,7 +160,7 @@ namespace G5Config.Controls
 		{
 			switch (Sfg)
 			{
-				case SfgFwm.TriactaGateway:
+				case SfgFwm.G5:
 					if (File.Exists(fileName))
 					{
 						var ext = Path.GetExtension(fileName);
@@ -172,7 +173,7 @@ namespace G5Config.Controls
 
 					break;
 
-				case SfgFwm.miniQloset:
+				case SfgFwm.QuadMiniQloset:
 					var dlg = new MiniQClosetConfigFrm();
 					dlg.ShowDialog();
 
@@ -193,15 +194,15 @@ namespace G5Config.Controls
 				_Sfg                       = value;
 				// Index 0 is "Triacta Gateway" and index 1 the miniQloset entry, in the designer's
 				// item order.
-				SlaveConfigCombo.SelectedIndex = _Sfg == SfgFwm.TriactaGateway ? 0 : 1;
-				LoadConfigBtn.Visible      = _Sfg == SfgFwm.miniQloset;
+				SlaveConfigCombo.SelectedIndex = _Sfg == SfgFwm.G5 ? 0 : 1;
+				LoadConfigBtn.Visible      = _Sfg == SfgFwm.QuadMiniQloset;
 			}
 		}
 
 		private void SlaveConfigCombo_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Matches on display text, so renaming the combo item changes which type is chosen.
-			Sfg = SlaveConfigCombo.Text == "Triacta Gateway" ? SfgFwm.TriactaGateway : SfgFwm.miniQloset;
+			Sfg = SlaveConfigCombo.Text == "Triacta Gateway" ? SfgFwm.G5 : SfgFwm.QuadMiniQloset;
 
 			OnSlaveConfigChange?.Invoke(this, Sfg, null);
 		}
@@ -213,7 +214,7 @@ namespace G5Config.Controls
 			{
 				// Goes through the RtuString setter, which normalizes and stores the value before
 				// the port is saved with it.
-				RtuString = $"{dlg.BaudRate},{dlg.DataBits},{(int) dlg.StopBits},{ComPortUtilities.FromSerialParity(dlg.DataParity)}";
+				RtuString = $"{dlg.BaudRate},{dlg.DataBits},{(int) dlg.StopBits},{ModbusRtuConfig.FromSerialParity(dlg.DataParity)}";
 				ComPort  = dlg.ComPort;
 
 				Settings.Default.RtuComPort = ComPort;

@@ -1,4 +1,3 @@
-using G5Config.Framework;
 using log4net;
 using System.Net;
 using System.Security.Authentication;
@@ -198,7 +197,7 @@ namespace G5Config.Utility
         /// Reads the server's SHA-256 host key and returns it only once it matches a saved entry or
         /// the user accepts it; a refusal throws AuthenticationException.
         /// </summary>
-        private string GetAcceptedHostKeyFingerprint()
+        internal string GetAcceptedHostKeyFingerprint()
         {
             string fingerprint;
             using (var scan = new Session())

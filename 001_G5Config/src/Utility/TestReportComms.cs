@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using MiraVik.Configuration.UnitConfig;
+using static MiraVik.Configuration.UnitConfig;
 using MiraVik.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System.Net;
@@ -44,14 +44,14 @@ namespace G5Config.Utility
                         message = "Unsupported FTP method in report";
                         throw new ArgumentException(message);
                     case ReportMethod.FTP:
-                        client.Method = global::FtpMethod.Normal;
+                        client.Method = FtpMethod.Normal;
                         client.Passive = true;
                         break;
                     case ReportMethod.FTPE:
                         message = "Unsupported FTP method in report";
                         throw new ArgumentException(message);
                     case ReportMethod.FTPS:
-                        client.Method = global::FtpMethod.ExplicitTlsFtp;
+                        client.Method = FtpMethod.ExplicitTlsFtp;
                         client.Passive = true;
                         break;
                     case ReportMethod.SFTP:

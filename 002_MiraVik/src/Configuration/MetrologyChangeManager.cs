@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace MiraVik.Configuration
 {
@@ -74,6 +75,17 @@ namespace MiraVik.Configuration
         }
 
         public bool IsRestrictedTo3P16_2P16And1Px { get; set; }
+
+        /// <summary>
+        /// Tells the subscribers (the controls bound to Config) that the metrology details changed, so they read
+        /// them again before the configuration is saved or sent. Without force nothing is raised.
+        /// </summary>
+        public Task NotifyMetrologyDetailsChanged(bool force)
+        {
+            if (force)
+                MetrologyChange?.Invoke(this, EventArgs.Empty);
+            return Task.CompletedTask;
+        }
 
         #endregion
 

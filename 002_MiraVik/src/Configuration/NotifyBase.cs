@@ -11,6 +11,7 @@ namespace MiraVik.Configuration
     /// Base for settings objects that raise PropertyChanged through SetPropertyField. It also holds
     /// one shared routine that converts bound values between types.
     /// </summary>
+    [TypeDescriptionProvider(typeof(NotifyTypeDescriptionProvider))]
     public class NotifyBase
     {
         public event PropertyChangedEventHandler PropertyChanged;
@@ -32,6 +33,14 @@ namespace MiraVik.Configuration
             // The field is updated before the event is raised, so handlers that read the property
             // see the new value.
             field = newValue;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for a value that changed somewhere else, e.g. inside a child object.
+        /// </summary>
+        protected void RaisePropertyChanged(string propertyName)
+        {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 

@@ -199,7 +199,7 @@ namespace MiraVik.Utility
         /// Example: Parse("12", int.TryParse, -1) gives 12, and Parse("x", int.TryParse, -1) gives
         /// -1 and calls fnError. A null handler also yields errValue.
         /// </summary>
-        public static T Parse<T>(object o, TryParseHandler<T> tryParseHandler, T errValue = default(T), Action fnError = null)
+        public static T Parse<T>(this object o, TryParseHandler<T> tryParseHandler, T errValue = default(T), Action fnError = null)
         {
             T result;
             // Strings pass through unchanged; anything else goes through ToString, so a null o

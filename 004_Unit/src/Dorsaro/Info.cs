@@ -44,6 +44,51 @@ namespace Unit.Dorsaro
         // OEM/modified units
         G5                  = 7000,
         QuadMiniQloset      = 7200,
+
+        /// <summary>
+        /// The two G5 models Modbus can read are the members above under their model names: G57xxA is the G5
+        /// gateway and G57200 the RTU sub-meter with 16 meters and 48 elements (the miniQloset), so choosing either
+        /// slave type in the RTU selector reaches the matching case of ModbusCtrl.StartModbus.
+        /// </summary>
+        G57xxA              = G5,
+        G57200              = QuadMiniQloset,
+
+        /// <summary>
+        /// G5 variants Modbus does not read yet: numbered from 7001 in model order, between G5 and
+        /// QuadMiniQloset, so each has a value of its own.
+        /// </summary>
+        G5300S              = 7001,
+        G5300SB             = 7002,
+        G5300SBL            = 7003,
+        G5300SBNL           = 7004,
+        G5300S2             = 7005,
+        G5300SB2            = 7006,
+        G5300SB2NL          = 7007,
+        G5300SB2L           = 7008,
+        G5300Q              = 7009,
+        G5300QB             = 7010,
+        G5300QBNL           = 7011,
+        G5300QBL            = 7012,
+        G5300C              = 7013,
+        G5300newC           = 7014,
+        G5200               = 7015,
+        G5200B              = 7016,
+        G5200BNL            = 7017,
+        G5200BL             = 7018,
+        G5100               = 7019,
+        G5100B              = 7020,
+        G5100BNL            = 7021,
+        G5100BL             = 7022,
+        G5100qC             = 7023,
+        G5100qCB            = 7024,
+        G5100qCBNL          = 7025,
+        G5100qCBL           = 7026,
+        G5100qNL            = 7027,
+        G57100QL            = 7028,
+        G57100QLB           = 7029,
+        G57100QLBNL         = 7030,
+        G57100QLBL          = 7031,
+        G57100QLNL          = 7032,
     }
 
     /// <summary>	Dorsaro Hardware and Firmware ID (SFG) data. </summary>

@@ -14,8 +14,8 @@ namespace G5Config.Controls.Derived
             {
                 CreateParams cp = base.CreateParams;
                 // Loading msftedit.dll makes the RICHEDIT50W window class available; if the load
-                // fails, the base rich edit class is kept.
-                if (LoadLibrary("msftedit.dll") != System.IntPtr.Zero)
+                // fails, the base rich edit class is kept. Mono has no kernel32: it keeps its own.
+                if (!G5Config.Utility.Platform.IsUnix() && LoadLibrary("msftedit.dll") != System.IntPtr.Zero)
                     cp.ClassName = "RICHEDIT50W";
                 return cp;
             }

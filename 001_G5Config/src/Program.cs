@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace G5Config
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// The main entry point: configures log4net from App.config and runs the main window.
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            log4net.Config.XmlConfigurator.Configure();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}

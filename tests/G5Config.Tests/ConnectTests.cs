@@ -1,0 +1,104 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using G5Config.Utility;
+using UnitDiscovery2;
+using Xunit;
+
+namespace G5Config.Tests
+{
+    /// <summary>
+    /// Jobs 6-8 against the unit stand-in that .ci/run starts (stubs/device/start.sh): SSH on 127.0.0.2 as utility,
+    /// discovery on UDP 2000, its file system under /srv/g5device. The unit's host key is pinned in the
+    /// SSHHostFingerPrints setting, as a user accepting it would do.
+    /// </summary>
+    [Collection("WinForms")]
+    public class ConnectTests : IDisposable
+    {
+        private const string Unit = "127.0.0.2";
+        private const string Password = "G5-stand-in";
+        private const string UnitState = "/srv/g5device/mnt/data/status/system_state.json";
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private MainForm _form;
+
+        public ConnectTests()
+        {
+            using var session = new WinSCP.Session();
+            Properties.Settings.Default.SSHHostFingerPrints = $"{Unit},{session.ScanFingerprint(new WinSCP.SessionOptions { HostName = Unit }, "SHA-256")}";
+        }
+
+        public void Dispose() => _form?.Dispose();
+
+        private T Field<T>(string name) => (T)typeof(MainForm).GetField(name, Private).GetValue(_form);
+
+        private void Call(string method, params object[] args) => typeof(MainForm).GetMethod(method, Private).Invoke(_form, args);
+
+        private static void Pump(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(30))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
+        private void LoadUnit()
+        {
+            var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
+            _form = new MainForm();
+            _ = _form.Handle;
+            Call("MainForm_Load", null, EventArgs.Empty);
+            Field<TextBox>("ConfigPasswordBox").Text = Password;
+            typeof(MainForm).GetField("DiscoveredUnit", Private).SetValue(_form, DiscoveryInfoExtended.ParseFromG5ResponseString(reply));
+            Call("LoadUnitFromNetwork");
+            Pump(() => _form.Text.Contains("Connected to"));
+        }
+
+        [Fact]
+        public void ScpMovesFilesToAndFromTheUnit()
+        {
+            var local = Path.GetTempFileName();
+            File.WriteAllText(local, "{\"probe\":1}");
+            using var scp = new Scp();
+            Assert.True(scp.Connect(Unit, "utility", Password, 22));
+            scp.UploadFile(local, "/tmp/dorsaro/updates/scp_probe.json");
+            scp.DownloadFile("/tmp/dorsaro/updates/scp_probe.json", local + ".back");
+            Assert.Equal("{\"probe\":1}", File.ReadAllText(local + ".back"));
+            Assert.Throws<ScpFileNotExistsException>(() => scp.DownloadFile("/mnt/data/status/none.json", local));
+            Assert.Throws<WinSCP.SessionRemoteException>(() => new Scp().Connect(Unit, "utility", "wrong", 22));
+        }
+
+        [Fact]
+        public void LoadingAUnitFillsTheFormFromItsConfiguration()
+        {
+            LoadUnit();
+            var config = _form.ChangeManagerBoss.ChangeManager.Config;
+            Assert.EndsWith("Connected to 5300012345 at 127.0.0.2.", _form.Text);
+            Assert.Equal("5300012345", config.UnitSerial);
+            Assert.Equal(4, config.VirtualMeters.Count);
+            Assert.Equal("Water Main", config.PulseCounters.Single().Pulse_Name);
+            Assert.True(Field<ToolStripMenuItem>("SendToUnitMenuItem").Enabled);
+        }
+
+        [Fact]
+        public void UpdateDeviceSendsTheEditedConfigurationToTheUnit()
+        {
+            LoadUnit();
+            var name = "Main Panel " + DateTime.Now.Ticks;
+            _form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
+            Call("sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
+            var sendItem = Field<ToolStripMenuItem>("SendToUnitMenuItem");
+            Pump(() => File.ReadAllText(UnitState).Contains(name) && sendItem.Enabled);
+            Assert.Contains(name, File.ReadAllText(UnitState));
+            Assert.True(sendItem.Enabled);
+        }
+    }
+}
