@@ -105,7 +105,9 @@ namespace G5Config
 
             try
             {
-                var mfgPlugin = Path.Combine(Application.StartupPath, "G5MfgDbApi.dll");
+                // The program's own folder; unlike Application.StartupPath it is also the test assembly's folder
+                // when a test host starts MainForm.
+                var mfgPlugin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "G5MfgDbApi.dll");
                 // Manufacturing-only features default to off and are switched on only when the
                 // plugin supplies an IG5ConfigUpdate type.
                 UnitInfoUserCtrl.NewSerialFunctionEnabled = false;

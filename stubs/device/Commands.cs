@@ -45,7 +45,8 @@ public static class Commands
         string path = Path.Combine(root, "mnt/data/status/meter_state.json");
         var state = File.Exists(path) ? JsonNode.Parse(File.ReadAllText(path)).AsObject() : new JsonObject();
         state[key] = value;
-        File.WriteAllText(path, state.ToJsonString());
+        File.WriteAllText(path + ".new", state.ToJsonString());
+        File.Move(path + ".new", path, true);
         Log(root, $"{key} {value}");
     }
 

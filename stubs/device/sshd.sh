@@ -36,8 +36,10 @@ CONFIG
 }
 
 stop_sshd() {
+  # Only a process still running with this config is stopped: a pid file left by a killed session may name another one.
   if [ -f "$DEVICE_SSH/sshd.pid" ]; then
-    kill "$(cat "$DEVICE_SSH/sshd.pid")" || true
+    local pid; pid=$(cat "$DEVICE_SSH/sshd.pid")
+    if grep -qs "$DEVICE_SSH/sshd_config" "/proc/$pid/cmdline"; then kill "$pid"; fi
     rm -f "$DEVICE_SSH/sshd.pid"
   fi
 }

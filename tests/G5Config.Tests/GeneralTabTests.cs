@@ -103,13 +103,17 @@ namespace G5Config.Tests
                 var card = new ReportControl { Method = UnitConfig.ReportMethod.FTP, RemoteHost = "127.0.0.1", Port = server.Port, UserName = LocalFtpServer.User, Password = LocalFtpServer.Password, DataPath = "Download" };
                 form.Controls.Add(card);
                 form.Show();
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 var testButton = Find<Button>(card, "TestBtn");
+                // The click's await resumes through the WinForms context, pumped here; xunit's own
+                // context is put back afterwards.
+                var xunitContext = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 testButton.PerformClick();
                 for (var deadline = DateTime.Now.AddSeconds(30); !testButton.Enabled && DateTime.Now < deadline; Thread.Sleep(10))
                 {
                     Application.DoEvents();
                 }
+                SynchronizationContext.SetSynchronizationContext(xunitContext);
                 Assert.Equal("Report communications parameters worked.", Find<Label>(card, "TestResultLabel").Text);
                 Assert.Single(Directory.GetFiles(Path.Combine(server.Root, "Download"), "TEST FILE TO DELETE *"));
             }

@@ -147,7 +147,7 @@ namespace G5Config.Tests
             Apply(threePhase: 1, singlePhase: 2);
 
             Call(_form, "ResetMeterPointsBtn_Click", null, EventArgs.Empty);
-            Pump(() => false);
+            Pump(() => true);
 
             Assert.Empty(Config.VirtualMeters);
             Assert.Empty(Config.PulseCounters);
@@ -186,7 +186,7 @@ namespace G5Config.Tests
             var slot4 = Field<ModuleConfigCtrl>("ModuleConfigUserCtrl").GetModuleInformationCtrl(4);
 
             Field<ComboBox>(slot4, "ModuleCombo").SelectedItem = PartsData.MeasurementModule333Mv2Refs;
-            Pump(() => false);
+            Pump(() => true);
 
             Assert.Equal(PartsData.MeasurementModule333Mv2Refs.PartNumber, Config.Modules[3].Part);
             Assert.EndsWith("3", Config.ModelSuffix);

@@ -47,9 +47,9 @@ namespace G5Config.Controls
         /// A meter applies if any of its elements sits on a selected module. SelectedModuleIds
         /// reruns its query on every access, once per element checked.
         /// </summary>
-        private IList<Meter> ApplicableMeters => ChangeManager?.Config.VirtualMeters.Where(v => v.Element.Any(e => SelectedModuleIds.Contains(e.Module.Value))).ToList();
+        private IList<Meter> ApplicableMeters => ChangeManager?.Config.VirtualMeters?.Where(v => v.Element.Any(e => SelectedModuleIds.Contains(e.Module.Value))).ToList();
 
-        private IList<PulseCounter> ApplicablePulseCounters => ChangeManager?.Config.PulseCounters.Where(p => SelectedModuleIds.Contains(p.Pulse_Module.Value)).ToList();
+        private IList<PulseCounter> ApplicablePulseCounters => ChangeManager?.Config.PulseCounters?.Where(p => SelectedModuleIds.Contains(p.Pulse_Module.Value)).ToList();
         /// <summary>
         /// This is null when there is no ChangeManager, because lifted int addition returns null if
         /// either count is null.

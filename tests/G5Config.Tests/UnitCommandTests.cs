@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using G5Config.Controls;
+using G5Config.Utility;
+using Modbus;
+using Newtonsoft.Json.Linq;
+using UnitDiscovery2;
+using Xunit;
+using Keys = System.Windows.Forms.Keys;
+
+namespace G5Config.Tests
+{
+    /// <summary>
+    /// Jobs 9, 12, 26-28: commands to a unit loaded from the stand-in (stubs/device/start.sh: SSH, discovery, telnet
+    /// and Modbus TCP on 127.0.0.2, its file system under /srv/g5device). Dialogs the jobs open are answered as a
+    /// user would, through their controls.
+    /// </summary>
+    [Collection("WinForms")]
+    public class UnitCommandTests : IDisposable
+    {
+        private const string Unit = "127.0.0.2";
+        private const string Password = "G5-stand-in";
+        private const string Status = "/srv/g5device/mnt/data/status/";
+        private const string Dump = Status + "meter_5300012345.dump";
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private MainForm _form;
+        private readonly List<string> _dialogTexts = new List<string>();
+        private readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public UnitCommandTests()
+        {
+            using var session = new WinSCP.Session();
+            Properties.Settings.Default.SSHHostFingerPrints = $"{Unit},{session.ScanFingerprint(new WinSCP.SessionOptions { HostName = Unit }, "SHA-256")}";
+        }
+
+        public void Dispose()
+        {
+            _dialogTimer.Dispose();
+            _form?.Dispose();
+        }
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
+
+        private static object Call(object owner, string method, params object[] args) => owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+
+        private static void Pump(Func<bool> done, int seconds = 30)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Answers each modal dialog that opens with answer (message boxes are noted and closed).</summary>
+        private void OnDialog(Action<Form> answer)
+        {
+            _dialogTimer.Tick += (sender, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (dialog.GetType().Name == "MessageBoxForm")
+                    {
+                        _dialogTexts.Add(Field<string>(dialog, "msgbox_text"));
+                        dialog.Close();
+                    }
+                    else
+                        answer(dialog);
+                }
+            };
+            _dialogTimer.Start();
+        }
+
+        private static void Enter(Form dialog, string box, string text) => dialog.Controls.Find(box, true).Single().Text = text;
+
+        private static void Accept(Form dialog) => ((Button)dialog.AcceptButton).PerformClick();
+
+        /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
+        private void LoadUnit()
+        {
+            var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
+            _form = new MainForm();
+            _ = _form.Handle;
+            Call(_form, "MainForm_Load", null, EventArgs.Empty);
+            Field<TextBox>(_form, "ConfigPasswordBox").Text = Password;
+            typeof(MainForm).GetField("DiscoveredUnit", Private).SetValue(_form, DiscoveryInfoExtended.ParseFromG5ResponseString(reply));
+            Call(_form, "LoadUnitFromNetwork");
+            Pump(() => _form.Text.Contains("Connected to"));
+        }
+
+        /// <summary>Unit > Save Support File: the unit writes its dump on request and the .dpt is an encrypted zip of it.</summary>
+        private string SaveSupportFile(int seconds)
+        {
+            var dpt = Path.Combine(Path.GetTempPath(), $"Meter_Support_{Guid.NewGuid():N}.dpt");
+            OnDialog(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(box => box.Text.EndsWith(".dpt") && !box.Text.Contains("*")).Text = dpt;
+                Accept(dialog);
+            });
+            Call(_form, "SaveLogsMenuItem_Click", null, EventArgs.Empty);
+            var menuItem = Field<ToolStripMenuItem>(_form, "DisplayLogsMenuItem");
+            Pump(() => menuItem.Enabled, seconds);
+            Assert.True(menuItem.Enabled);
+            return dpt;
+        }
+
+        [Fact]
+        public void SaveSupportFileZipsTheDumpTheUnitWritesOnRequest()
+        {
+            LoadUnit();
+            File.Delete(Dump);
+            var dpt = SaveSupportFile(30);
+            using (var zip = Ionic.Zip.ZipFile.Read(dpt))
+            {
+                var entry = zip.Single();
+                Assert.True(entry.UsesEncryption);
+                Assert.Equal(Ionic.Zip.CompressionMethod.BZip2, entry.CompressionMethod);
+                Assert.Equal(new FileInfo(Dump).Length, entry.UncompressedSize);
+                Assert.Throws<Ionic.Zip.BadPasswordException>(() => entry.Extract(Stream.Null));
+            }
+            Assert.Contains("meter_5300012345.dump written", File.ReadAllText("/srv/g5device/var/log/syslog"));
+        }
+
+        [Fact]
+        public void SupportFileFetchEndsAfterNineTriesWhenNoDumpComes()
+        {
+            LoadUnit();
+            // The program asks for the dump of the serial in its configuration, which the unit never writes.
+            _form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "5300099999";
+            var watch = Stopwatch.StartNew();
+            SaveSupportFile(100);
+            Assert.InRange(watch.Elapsed.TotalSeconds, 63, 100);
+        }
+
+        [Fact]
+        public void ChangePasswordPutsTheNewPasswordInForceOnTheUnit()
+        {
+            LoadUnit();
+            var unit = Field<DiscoveryInfoExtended>(_form, "_connectedUnit");
+            Assert.False(unit.SetNewPassword(1, "unused", out _, "admin", "wrong password", 2000));
+            var newPassword = "G5-changed-" + DateTime.Now.Ticks % 100000;
+            try
+            {
+                OnDialog(dialog =>
+                {
+                    Enter(dialog, "NewPassword1Box", newPassword);
+                    Enter(dialog, "NewPassword2Box", newPassword);
+                    Accept(dialog);
+                });
+                Call(_form, "ChangePasswordBtn_Click", null, EventArgs.Empty);
+                Pump(() => Field<TextBox>(_form, "ConfigPasswordBox").Text == newPassword);
+                Assert.Equal(newPassword, Field<TextBox>(_form, "ConfigPasswordBox").Text);
+                using (var scp = new Scp())
+                    Assert.True(scp.Connect(Unit, "utility", newPassword, 22));
+                Assert.Throws<WinSCP.SessionRemoteException>(() => new Scp().Connect(Unit, "utility", Password, 22));
+            }
+            finally
+            {
+                Assert.True(unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000));
+            }
+        }
+
+        [Fact]
+        public void MeterDialsSendTheirCommandsAndCtDefaultsSetEveryElement()
+        {
+            LoadUnit();
+            File.Delete(Status + "meter_state.json");
+            JObject State() => File.Exists(Status + "meter_state.json") ? JObject.Parse(File.ReadAllText(Status + "meter_state.json")) : new JObject();
+            var dials = Field<MeterDialsCtrl>(_form, "DropDownMeterDialsUserCtrl");
+            long start = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Call(dials, "DialResetBtn_Click", null, EventArgs.Empty);
+            Pump(() => State()["Meter_Reset"] != null);
+            Call(dials, "DemandResetBtn_Click", null, EventArgs.Empty);
+            Pump(() => State()["Demand_Reset"] != null);
+            Field<CheckBox>(dials, "UserEpochChk").Checked = true;
+            Field<NumericUpDown>(dials, "EpochBox").Value = 1_765_700_000;
+            Call(dials, "SetTimeBtn_Click", null, EventArgs.Empty);
+            Pump(() => State()["Time"] != null);
+            Assert.InRange((long)State()["Meter_Reset"], start, start + 60);
+            Assert.InRange((long)State()["Demand_Reset"], start, start + 60);
+            Assert.Equal(1_765_700_000, (long)State()["Time"]);
+
+            OnDialog(dialog =>
+            {
+                Enter(dialog, "CtCurrentRatingBox", "150");
+                Accept(dialog);
+            });
+            Call(dials, "DefaultsBtn_Click", null, EventArgs.Empty);
+            Assert.All(_form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
+        }
+
+        [Fact]
+        public void ModbusPlayShowsTheSlaveIdFillsTheGridsAndCopies()
+        {
+            LoadUnit();
+            var modbus = Field<ModbusCtrl>(_form, "ModbusViewUserCtrl");
+            Field<RadioButton>(modbus, "ConnectWithTcp").Checked = true;
+            var play = Field<CheckBox>(modbus, "StartStopBtn");
+            play.Checked = true;
+            Assert.StartsWith("TCP Slave ID String: G5-300,5300012345,MP4,PC1", Field<Label>(modbus, "StatusLabel").Text);
+            var grids = new[] { "_MeterPointGrids", "_ElementGrids", "_PhaseGrids" }.Select(name => Field<List<LabelledGridView>>(modbus, name)).ToList();
+            Pump(() => grids.All(tab => tab.Any() && tab.All(grid => grid.Grid.Rows.Cast<DataGridViewRow>().All(row => !string.IsNullOrEmpty(row.Cells[1].Value as string)))));
+            Assert.All(grids, tab => Assert.NotEmpty(tab));
+            Assert.Equal(4, grids[0][0].Grid.Rows.Count);
+            Assert.All(grids.SelectMany(tab => tab).SelectMany(grid => grid.Grid.Rows.Cast<DataGridViewRow>()), row => Assert.NotEmpty((string)row.Cells[1].Value));
+
+            var key = typeof(ModbusCtrl).GetMethod("ProcessCmdKey", Private);
+            Assert.True((bool)key.Invoke(modbus, new object[] { new Message(), Keys.Control | Keys.A }));
+            Assert.True((bool)key.Invoke(modbus, new object[] { new Message(), Keys.Control | Keys.C }));
+            var lines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(string.Join(", ", grids[0].Select(grid => grid.GridLabel.Text)), lines[0]);
+            Assert.StartsWith($"MP 01: {grids[0][0].Grid.Rows[0].Cells[1].Value}", lines[1]);
+
+            play.Checked = false;
+            Assert.False(Field<IModbusView>(modbus, "ModbusRegisterEngine").Updating);
+        }
+
+        [Fact]
+        public void RtuOptionsAreSavedAndPlayWithoutAPortSaysSo()
+        {
+            LoadUnit();
+            var modbus = Field<ModbusCtrl>(_form, "ModbusViewUserCtrl");
+            var selector = Field<RtuSlaveSelector>(modbus, "RtuSlaveSelectorCtrl");
+            OnDialog(dialog =>
+            {
+                Enter(dialog, "ComPortCombo", "/dev/ttyG5none");
+                ((ComboBox)dialog.Controls.Find("ParityCombo", true).Single()).SelectedItem = System.IO.Ports.Parity.Even;
+                ((ComboBox)dialog.Controls.Find("BaudRateCombo", true).Single()).SelectedItem = 9600;
+                Accept(dialog);
+            });
+            Call(selector, "OptionsBtn_Click", null, EventArgs.Empty);
+            Assert.Equal(("/dev/ttyG5none", "9600,8,1,E"), (Properties.Settings.Default.RtuComPort, Properties.Settings.Default.RtuComString));
+            Assert.Equal("9600,8,1,E", _form.ChangeManagerBoss.ChangeManager.Config.Modbus_Rtu_Config);
+
+            Field<RadioButton>(modbus, "ConnectWithRtu").Checked = true;
+            Assert.Equal("COM Port: /dev/ttyG5none [9600,8,1,E]", selector.DevicePortInfo);
+            Field<CheckBox>(modbus, "StartStopBtn").Checked = true;
+            Pump(() => _dialogTexts.Any());
+            Assert.StartsWith("Could not connect: ", _dialogTexts.Single());
+
+            // The miniQloset view needs the port while it is built.
+            Field<ComboBox>(selector, "SlaveConfigCombo").SelectedIndex = 1;
+            Field<CheckBox>(modbus, "StartStopBtn").Checked = !Field<CheckBox>(modbus, "StartStopBtn").Checked;
+            Pump(() => _dialogTexts.Count > 1);
+            Assert.StartsWith("Please try again.", _dialogTexts.Last());
+        }
+    }
+}
