@@ -25,6 +25,7 @@ namespace G5Config.Tests
     /// MainForm is started through its own Load handler (a new configuration); the licence gate
     /// (Shown) is not part of these jobs.
     /// </summary>
+    [Collection("WinForms")]
     public class GeneralTabTests
     {
         [Fact]
@@ -104,16 +105,16 @@ namespace G5Config.Tests
                 form.Controls.Add(card);
                 form.Show();
                 var testButton = Find<Button>(card, "TestBtn");
-                // The click's await resumes through the WinForms context, pumped here; xunit's own
-                // context is put back afterwards.
+                // Without a context the click's await resumes on a pool thread, so no message loop
+                // has to run here; xunit's context is put back afterwards.
                 var xunitContext = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                SynchronizationContext.SetSynchronizationContext(null);
                 testButton.PerformClick();
-                for (var deadline = DateTime.Now.AddSeconds(30); !testButton.Enabled && DateTime.Now < deadline; Thread.Sleep(10))
-                {
-                    Application.DoEvents();
-                }
                 SynchronizationContext.SetSynchronizationContext(xunitContext);
+                for (var deadline = DateTime.Now.AddSeconds(30); !testButton.Enabled && DateTime.Now < deadline;)
+                {
+                    Thread.Sleep(10);
+                }
                 Assert.Equal("Report communications parameters worked.", Find<Label>(card, "TestResultLabel").Text);
                 Assert.Single(Directory.GetFiles(Path.Combine(server.Root, "Download"), "TEST FILE TO DELETE *"));
             }

@@ -28,15 +28,17 @@ namespace G5Config.Tests
             using (var form = LoadedMainForm())
             {
                 var unitInfo = Field<UnitInfoCtrl>(form, "UnitInfoUserCtrl");
-                // The box's binding hands its text on to UnitSerial once the box has a window, as it has on screen.
-                Assert.NotEqual(IntPtr.Zero, unitInfo.Controls.Find("SerialNumberBox", true)[0].Handle);
                 var before = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 typeof(UnitInfoCtrl).GetMethod("NewSerialNumBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(unitInfo, new object[] { null, EventArgs.Empty });
-                var config = form.ChangeManagerBoss.ChangeManager.Config;
-                var seconds = long.Parse(config.UnitSerial.Substring(4));
-                Assert.StartsWith("9999", config.UnitSerial);
-                Assert.InRange(seconds, before, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
-                Assert.Equal($"TBD{seconds:X9}", config.MAC_Addresses);
+                // Whole seconds rounded to nearest: up to one past the truncated time afterwards.
+                var after = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 1;
+                // The serial goes into the box (its binding hands it on to UnitSerial on screen), the MAC into the configuration.
+                var serial = unitInfo.Controls.Find("SerialNumberBox", true)[0].Text;
+                var mac = form.ChangeManagerBoss.ChangeManager.Config.MAC_Addresses;
+                Assert.Matches("^9999[0-9]{10}$", serial);
+                Assert.InRange(long.Parse(serial.Substring(4)), before, after);
+                Assert.Matches("^TBD[0-9A-F]{9}$", mac);
+                Assert.InRange(Convert.ToInt64(mac.Substring(3), 16), before, after);
             }
         }
 

@@ -34,6 +34,7 @@ namespace G5Config.Tests
         private MainForm _form;
         private readonly List<string> _dialogTexts = new List<string>();
         private readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
+        private Action<Form> _answerDialog;
 
         public UnitCommandTests()
         {
@@ -61,8 +62,8 @@ namespace G5Config.Tests
             }
         }
 
-        /// <summary>Answers each modal dialog that opens with answer (message boxes are noted and closed).</summary>
-        private void OnDialog(Action<Form> answer)
+        /// <summary>Answers each modal dialog that opens with _answerDialog (message boxes are noted and closed).</summary>
+        private void AnswerDialogs()
         {
             _dialogTimer.Tick += (sender, e) =>
             {
@@ -74,7 +75,7 @@ namespace G5Config.Tests
                         dialog.Close();
                     }
                     else
-                        answer(dialog);
+                        _answerDialog?.Invoke(dialog);
                 }
             };
             _dialogTimer.Start();
@@ -89,6 +90,7 @@ namespace G5Config.Tests
         {
             var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
             _form = new MainForm();
+            AnswerDialogs();
             _ = _form.Handle;
             Call(_form, "MainForm_Load", null, EventArgs.Empty);
             Field<TextBox>(_form, "ConfigPasswordBox").Text = Password;
@@ -101,11 +103,11 @@ namespace G5Config.Tests
         private string SaveSupportFile(int seconds)
         {
             var dpt = Path.Combine(Path.GetTempPath(), $"Meter_Support_{Guid.NewGuid():N}.dpt");
-            OnDialog(dialog =>
+            _answerDialog = dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().Single(box => box.Text.EndsWith(".dpt") && !box.Text.Contains("*")).Text = dpt;
                 Accept(dialog);
-            });
+            };
             Call(_form, "SaveLogsMenuItem_Click", null, EventArgs.Empty);
             var menuItem = Field<ToolStripMenuItem>(_form, "DisplayLogsMenuItem");
             Pump(() => menuItem.Enabled, seconds);
@@ -150,14 +152,16 @@ namespace G5Config.Tests
             var newPassword = "G5-changed-" + DateTime.Now.Ticks % 100000;
             try
             {
-                OnDialog(dialog =>
+                _answerDialog = dialog =>
                 {
                     Enter(dialog, "NewPassword1Box", newPassword);
                     Enter(dialog, "NewPassword2Box", newPassword);
                     Accept(dialog);
-                });
-                Call(_form, "ChangePasswordBtn_Click", null, EventArgs.Empty);
-                Pump(() => Field<TextBox>(_form, "ConfigPasswordBox").Text == newPassword);
+                };
+                // The Change button's handler awaits this.
+                var change = (Task<bool>)Call(_form, "ChangePassword");
+                Pump(() => change.IsCompleted);
+                Assert.True(change.Result);
                 Assert.Equal(newPassword, Field<TextBox>(_form, "ConfigPasswordBox").Text);
                 using (var scp = new Scp())
                     Assert.True(scp.Connect(Unit, "utility", newPassword, 22));
@@ -165,7 +169,8 @@ namespace G5Config.Tests
             }
             finally
             {
-                Assert.True(unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000));
+                // Off the UI thread, as the program calls it: its discovery probe waits for a task.
+                Assert.True(Task.Run(() => unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000)).Result);
             }
         }
 
@@ -189,11 +194,11 @@ namespace G5Config.Tests
             Assert.InRange((long)State()["Demand_Reset"], start, start + 60);
             Assert.Equal(1_765_700_000, (long)State()["Time"]);
 
-            OnDialog(dialog =>
+            _answerDialog = dialog =>
             {
                 Enter(dialog, "CtCurrentRatingBox", "150");
                 Accept(dialog);
-            });
+            };
             Call(dials, "DefaultsBtn_Click", null, EventArgs.Empty);
             Assert.All(_form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
         }
@@ -206,7 +211,7 @@ namespace G5Config.Tests
             Field<RadioButton>(modbus, "ConnectWithTcp").Checked = true;
             var play = Field<CheckBox>(modbus, "StartStopBtn");
             play.Checked = true;
-            Assert.StartsWith("TCP Slave ID String: G5-300,5300012345,MP4,PC1", Field<Label>(modbus, "StatusLabel").Text);
+            Assert.StartsWith("TCP Slave ID String: G5-300,5300012345,MP4,PC1", Field<TextBox>(modbus, "StatusLabel").Text);
             var grids = new[] { "_MeterPointGrids", "_ElementGrids", "_PhaseGrids" }.Select(name => Field<List<LabelledGridView>>(modbus, name)).ToList();
             Pump(() => grids.All(tab => tab.Any() && tab.All(grid => grid.Grid.Rows.Cast<DataGridViewRow>().All(row => !string.IsNullOrEmpty(row.Cells[1].Value as string)))));
             Assert.All(grids, tab => Assert.NotEmpty(tab));
@@ -230,28 +235,33 @@ namespace G5Config.Tests
             LoadUnit();
             var modbus = Field<ModbusCtrl>(_form, "ModbusViewUserCtrl");
             var selector = Field<RtuSlaveSelector>(modbus, "RtuSlaveSelectorCtrl");
-            OnDialog(dialog =>
+            Assert.Equal("Triacta Gateway", Field<ComboBox>(selector, "SlaveConfigCombo").Text);
+            _answerDialog = dialog =>
             {
                 Enter(dialog, "ComPortCombo", "/dev/ttyG5none");
                 ((ComboBox)dialog.Controls.Find("ParityCombo", true).Single()).SelectedItem = System.IO.Ports.Parity.Even;
                 ((ComboBox)dialog.Controls.Find("BaudRateCombo", true).Single()).SelectedItem = 9600;
                 Accept(dialog);
-            });
+            };
             Call(selector, "OptionsBtn_Click", null, EventArgs.Empty);
             Assert.Equal(("/dev/ttyG5none", "9600,8,1,E"), (Properties.Settings.Default.RtuComPort, Properties.Settings.Default.RtuComString));
             Assert.Equal("9600,8,1,E", _form.ChangeManagerBoss.ChangeManager.Config.Modbus_Rtu_Config);
 
             Field<RadioButton>(modbus, "ConnectWithRtu").Checked = true;
             Assert.Equal("COM Port: /dev/ttyG5none [9600,8,1,E]", selector.DevicePortInfo);
-            Field<CheckBox>(modbus, "StartStopBtn").Checked = true;
+            var play = Field<CheckBox>(modbus, "StartStopBtn");
+            play.Checked = true;
             Pump(() => _dialogTexts.Any());
             Assert.StartsWith("Could not connect: ", _dialogTexts.Single());
 
             // The miniQloset view needs the port while it is built.
             Field<ComboBox>(selector, "SlaveConfigCombo").SelectedIndex = 1;
-            Field<CheckBox>(modbus, "StartStopBtn").Checked = !Field<CheckBox>(modbus, "StartStopBtn").Checked;
+            play.Checked = false;
+            play.Checked = true;
             Pump(() => _dialogTexts.Count > 1);
             Assert.StartsWith("Please try again.", _dialogTexts.Last());
+            Call(selector, "LoadConfigBtn_Click", null, EventArgs.Empty);
+            Assert.Equal("Press play first.", _dialogTexts.Last());
         }
     }
 }

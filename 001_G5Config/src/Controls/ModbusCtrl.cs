@@ -556,7 +556,7 @@ namespace G5Config.Controls
                 Sfg = SfgFwm.G57xxA;
             }
 
-            RtuSlaveSelectorCtrl.Sfg = Sfg;
+            RtuSlaveSelectorCtrl.Sfg = Sfg == SfgFwm.G57200 ? SfgFwm.QuadMiniQloset : SfgFwm.G5;
 
             StatusLabel.Text = "Not connected to Modbus ...";
             // With no discovered unit only the serial line is possible, so RTU is selected.
@@ -573,7 +573,8 @@ namespace G5Config.Controls
 
         private void RtuOnSlaveSelectorCtrlOnSlaveConfigChange(object sender, SfgFwm sfg, string config)
         {
-            Sfg = sfg;
+            // The selector's slave types: the gateway (G5) polls as G57xxA, the miniQloset as G57200.
+            Sfg = sfg == SfgFwm.QuadMiniQloset ? SfgFwm.G57200 : SfgFwm.G57xxA;
 
             COMPort = RtuSlaveSelectorCtrl.ComPort;
             RtuCommsConfigString = config;

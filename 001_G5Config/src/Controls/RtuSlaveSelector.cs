@@ -204,7 +204,7 @@ namespace G5Config.Controls
 			// Matches on display text, so renaming the combo item changes which type is chosen.
 			Sfg = SlaveConfigCombo.Text == "Triacta Gateway" ? SfgFwm.G5 : SfgFwm.QuadMiniQloset;
 
-			OnSlaveConfigChange?.Invoke(this, Sfg, null);
+			OnSlaveConfigChange?.Invoke(this, Sfg, RtuString);
 		}
 
 		private void OptionsBtn_Click(object sender, EventArgs e)
@@ -221,7 +221,7 @@ namespace G5Config.Controls
 				Settings.Default.RtuComString = RtuString;
 				Settings.Default.Save();
 
-				// Listeners get the new string here; the combo handler passes null instead.
+				// Listeners get the new string here; the combo handler passes the current one.
 				OnSlaveConfigChange?.Invoke(this, Sfg, RtuString);
 
 				SetComPortStatusLabel();
