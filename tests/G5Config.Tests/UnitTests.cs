@@ -6,8 +6,6 @@ using Unit.Dorsaro;
 using UnitDiscovery2;
 using Xunit;
 
-// The tests share one unit stand-in, the user settings and WinForms' synchronization context: they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace G5Config.Tests
 {
