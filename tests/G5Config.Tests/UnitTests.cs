@@ -52,14 +52,15 @@ namespace G5Config.Tests
         {
             using (var unit = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.77"), 2000)))
             {
-                var answer = Task.Run(() =>
+                // A thread of its own answers at once, where a pool thread may start after the quiet period has ended.
+                new System.Threading.Thread(() =>
                 {
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     unit.Receive(ref from);
                     var reply = Encoding.ASCII.GetBytes("G5:G5-3P-08,777");
                     unit.Send(reply, reply.Length, from);
-                });
-                var discovery = new UnitUdpDiscovery { TimeoutMs = 500, BroadcastAddress = IPAddress.Parse("127.0.0.77") };
+                }) { IsBackground = true }.Start();
+                var discovery = new UnitUdpDiscovery { TimeoutMs = 1000, BroadcastAddress = IPAddress.Parse("127.0.0.77") };
                 var replies = await discovery.Broadcast();
                 Assert.Equal("G5:G5-3P-08,777", Assert.Single(replies).Response);
                 Assert.Empty(await discovery.UdpProbe(new[] { IPAddress.Parse("127.0.0.78") }));
