@@ -747,7 +747,7 @@ namespace G5Config
             // to that split.
             if (PulseCounterSplitterDistance is 0)
             {
-                PulseCounterSplitterDistance = SplitterMeterPointPulseCounter.Panel1.Height;
+                PulseCounterSplitterDistance = SplitterMeterPointPulseCounter.SplitterDistance;
             }
 
             var pcCount = cfg.PulseCounters?.Any() is true;

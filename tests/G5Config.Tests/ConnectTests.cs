@@ -53,6 +53,8 @@ namespace G5Config.Tests
         private void LoadUnit()
         {
             var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
+            // Continuations of the form's async handlers come back through its message queue, as in the program.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             _form = new MainForm();
             _ = _form.Handle;
             Call("MainForm_Load", null, EventArgs.Empty);

@@ -89,6 +89,8 @@ namespace G5Config.Tests
         private void LoadUnit()
         {
             var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
+            // Continuations of the form's async handlers come back through its message queue, as in the program.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             _form = new MainForm();
             AnswerDialogs();
             _ = _form.Handle;
@@ -113,6 +115,28 @@ namespace G5Config.Tests
             Pump(() => menuItem.Enabled, seconds);
             Assert.True(menuItem.Enabled);
             return dpt;
+        }
+
+        /// <summary>Job 5 offline: a new configuration, with its dialogs answered as a user would.</summary>
+        private void NewForm()
+        {
+            // Continuations of the form's async handlers come back through its message queue, as in the program.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            _form = new MainForm();
+            AnswerDialogs();
+            _ = _form.Handle;
+            Call(_form, "MainForm_Load", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void SaveRefusesAConfigurationWithErrors()
+        {
+            NewForm();
+            _answerDialog = dialog => throw new InvalidOperationException("no file dialog may open");
+            _form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "";
+            Call(_form, "SaveConfigMenuItem_Click", null, EventArgs.Empty);
+            Pump(() => _dialogTexts.Any(), 5);
+            Assert.Contains("contains errors", Assert.Single(_dialogTexts));
         }
 
         [Fact]
