@@ -39,22 +39,13 @@ namespace G5Config.Tests
 
         private void Call(string method, params object[] args) => typeof(MainForm).GetMethod(method, Private).Invoke(_form, args);
 
-        private static void Pump(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(30))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
+        private static void Pump(Func<bool> done) => PumpContext.Pump(done);
 
         /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
         private void LoadUnit()
         {
             var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
-            // Continuations of the form's async handlers come back through its message queue, as in the program.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            PumpContext.Install();
             _form = new MainForm();
             _ = _form.Handle;
             Call("MainForm_Load", null, EventArgs.Empty);

@@ -52,15 +52,7 @@ namespace G5Config.Tests
 
         private static object Call(object owner, string method, params object[] args) => owner.GetType().GetMethod(method, Private).Invoke(owner, args);
 
-        private static void Pump(Func<bool> done, int seconds = 30)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
+        private static void Pump(Func<bool> done, int seconds = 30) => PumpContext.Pump(done, seconds);
 
         /// <summary>Answers each modal dialog that opens with _answerDialog (message boxes are noted and closed).</summary>
         private void AnswerDialogs()
@@ -89,8 +81,7 @@ namespace G5Config.Tests
         private void LoadUnit()
         {
             var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
-            // Continuations of the form's async handlers come back through its message queue, as in the program.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            PumpContext.Install();
             _form = new MainForm();
             AnswerDialogs();
             _ = _form.Handle;
@@ -117,15 +108,28 @@ namespace G5Config.Tests
             return dpt;
         }
 
-        /// <summary>Job 5 offline: a new configuration, with its dialogs answered as a user would.</summary>
+        /// <summary>Jobs 4-5 offline: a new configuration, with its dialogs answered as a user would.</summary>
         private void NewForm()
         {
-            // Continuations of the form's async handlers come back through its message queue, as in the program.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            PumpContext.Install();
             _form = new MainForm();
             AnswerDialogs();
             _ = _form.Handle;
             Call(_form, "MainForm_Load", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OpenedConfigurationFileIsWrittenBackWithItsContent()
+        {
+            NewForm();
+            var source = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/device/unit/mnt/data/status/system_state.json"));
+            var saved = Path.GetTempFileName();
+            Call(_form, "LoadConfigurationFromFile", source);
+            ((Task)Call(_form, "SaveConfigurationAsync", saved)).Wait();
+            var (opened, written) = (JObject.Parse(File.ReadAllText(source)), JObject.Parse(File.ReadAllText(saved)));
+            Assert.Contains("\n  \"UnitSerial\"", File.ReadAllText(saved));
+            foreach (var key in new[] { "UnitSerial", "MAC_Addresses", "VirtualMeters", "PulseCounters", "Reporting_Time_Zone" })
+                Assert.True(JToken.DeepEquals(opened[key], written[key]), key);
         }
 
         [Fact]
