@@ -18,17 +18,8 @@ public static class ModbusServer
     public static void Start(string root, string address)
     {
         Seed();
-        var listener = new TcpListener(IPAddress.Parse(address), Port);
-        listener.Start();
+        Program.Listen(address, Port, client => Serve(client, root));
         Console.WriteLine($"Modbus TCP on {address}:{Port}");
-        new Thread(() =>
-        {
-            while (true)
-            {
-                TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client, root)) { IsBackground = true }.Start();
-            }
-        }) { IsBackground = true }.Start();
     }
 
     /// <summary>One connection: MBAP header (transaction, protocol, length, unit), then the request.</summary>

@@ -12,16 +12,7 @@ public static class Telnet
 {
     public static void Start(string root, string address)
     {
-        var listener = new TcpListener(IPAddress.Parse(address), 23);
-        listener.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client, root)) { IsBackground = true }.Start();
-            }
-        }) { IsBackground = true }.Start();
+        Program.Listen(address, 23, client => Serve(client, root));
     }
 
     static void Serve(TcpClient client, string root)

@@ -21,17 +21,13 @@ namespace G5Config.Tests
     [Collection("WinForms")]
     public class ConnectTests : IDisposable
     {
-        private const string Unit = "127.0.0.2";
-        private const string Password = "G5-stand-in";
+        private const string Unit = UnitStandIn.Address;
+        private const string Password = UnitStandIn.Password;
         private const string UnitState = "/srv/g5device/mnt/data/status/system_state.json";
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private MainForm _form;
 
-        public ConnectTests()
-        {
-            using var session = new WinSCP.Session();
-            Properties.Settings.Default.SSHHostFingerPrints = $"{Unit},{session.ScanFingerprint(new WinSCP.SessionOptions { HostName = Unit }, "SHA-256")}";
-        }
+        public ConnectTests() => UnitStandIn.PinHostKey();
 
         public void Dispose() => _form?.Dispose();
 
@@ -44,15 +40,9 @@ namespace G5Config.Tests
         /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
         private void LoadUnit()
         {
-            var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
             PumpContext.Install();
             _form = new MainForm();
-            _ = _form.Handle;
-            Call("MainForm_Load", null, EventArgs.Empty);
-            Field<TextBox>("ConfigPasswordBox").Text = Password;
-            typeof(MainForm).GetField("DiscoveredUnit", Private).SetValue(_form, DiscoveryInfoExtended.ParseFromG5ResponseString(reply));
-            Call("LoadUnitFromNetwork");
-            Pump(() => _form.Text.Contains("Connected to"));
+            UnitStandIn.LoadInto(_form);
         }
 
         [Fact]

@@ -26,8 +26,8 @@ namespace G5Config.Tests
     [Collection("WinForms")]
     public class UnitCommandTests : IDisposable
     {
-        private const string Unit = "127.0.0.2";
-        private const string Password = "G5-stand-in";
+        private const string Unit = UnitStandIn.Address;
+        private const string Password = UnitStandIn.Password;
         private const string Status = "/srv/g5device/mnt/data/status/";
         private const string Dump = Status + "meter_5300012345.dump";
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -36,11 +36,7 @@ namespace G5Config.Tests
         private readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
         private Action<Form> _answerDialog;
 
-        public UnitCommandTests()
-        {
-            using var session = new WinSCP.Session();
-            Properties.Settings.Default.SSHHostFingerPrints = $"{Unit},{session.ScanFingerprint(new WinSCP.SessionOptions { HostName = Unit }, "SHA-256")}";
-        }
+        public UnitCommandTests() => UnitStandIn.PinHostKey();
 
         public void Dispose()
         {
@@ -80,16 +76,10 @@ namespace G5Config.Tests
         /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
         private void LoadUnit()
         {
-            var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Unit) })).Result.Single();
             PumpContext.Install();
             _form = new MainForm();
             AnswerDialogs();
-            _ = _form.Handle;
-            Call(_form, "MainForm_Load", null, EventArgs.Empty);
-            Field<TextBox>(_form, "ConfigPasswordBox").Text = Password;
-            typeof(MainForm).GetField("DiscoveredUnit", Private).SetValue(_form, DiscoveryInfoExtended.ParseFromG5ResponseString(reply));
-            Call(_form, "LoadUnitFromNetwork");
-            Pump(() => _form.Text.Contains("Connected to"));
+            UnitStandIn.LoadInto(_form);
         }
 
         /// <summary>Unit > Save Support File: the unit writes its dump on request and the .dpt is an encrypted zip of it.</summary>
