@@ -14,7 +14,7 @@ using Xunit;
 namespace G5Config.Tests
 {
     /// <summary>
-    /// Jobs 6-8 against the unit stand-in that .ci/run starts (stubs/device/start.sh): SSH on 127.0.0.2 as utility,
+    /// Jobs 6-7 against the unit stand-in that .ci/run starts (stubs/device/start.sh): SSH on 127.0.0.2 as utility,
     /// discovery on UDP 2000, its file system under /srv/g5device. The unit's host key is pinned in the
     /// SSHHostFingerPrints setting, as a user accepting it would do.
     /// </summary>
@@ -23,7 +23,6 @@ namespace G5Config.Tests
     {
         private const string Unit = UnitStandIn.Address;
         private const string Password = UnitStandIn.Password;
-        private const string UnitState = "/srv/g5device/mnt/data/status/system_state.json";
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private MainForm _form;
 
@@ -32,10 +31,6 @@ namespace G5Config.Tests
         public void Dispose() => _form?.Dispose();
 
         private T Field<T>(string name) => (T)typeof(MainForm).GetField(name, Private).GetValue(_form);
-
-        private void Call(string method, params object[] args) => typeof(MainForm).GetMethod(method, Private).Invoke(_form, args);
-
-        private static void Pump(Func<bool> done) => PumpContext.Pump(done);
 
         /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
         private void LoadUnit()
@@ -69,19 +64,6 @@ namespace G5Config.Tests
             Assert.Equal(4, config.VirtualMeters.Count);
             Assert.Equal("Water Main", config.PulseCounters.Single().Pulse_Name);
             Assert.True(Field<ToolStripMenuItem>("SendToUnitMenuItem").Enabled);
-        }
-
-        [Fact]
-        public void UpdateDeviceSendsTheEditedConfigurationToTheUnit()
-        {
-            LoadUnit();
-            var name = "Main Panel " + DateTime.Now.Ticks;
-            _form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
-            Call("sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
-            var sendItem = Field<ToolStripMenuItem>("SendToUnitMenuItem");
-            Pump(() => File.ReadAllText(UnitState).Contains(name) && sendItem.Enabled);
-            Assert.Contains(name, File.ReadAllText(UnitState));
-            Assert.True(sendItem.Enabled);
         }
     }
 }

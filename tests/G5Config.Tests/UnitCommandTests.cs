@@ -19,7 +19,7 @@ using Keys = System.Windows.Forms.Keys;
 namespace G5Config.Tests
 {
     /// <summary>
-    /// Jobs 9, 12, 26-28: commands to a unit loaded from the stand-in (stubs/device/start.sh: SSH, discovery, telnet
+    /// Jobs 8, 9, 12, 26-28: commands to a unit loaded from the stand-in (stubs/device/start.sh: SSH, discovery, telnet
     /// and Modbus TCP on 127.0.0.2, its file system under /srv/g5device). Dialogs the jobs open are answered as a
     /// user would, through their controls.
     /// </summary>
@@ -80,6 +80,20 @@ namespace G5Config.Tests
             _form = new MainForm();
             AnswerDialogs();
             UnitStandIn.LoadInto(_form);
+        }
+
+        /// <summary>Job 8: Update Device, with any message box it raises answered as a user would.</summary>
+        [Fact]
+        public void UpdateDeviceSendsTheEditedConfigurationToTheUnit()
+        {
+            LoadUnit();
+            var name = "Main Panel " + DateTime.Now.Ticks;
+            _form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
+            Call(_form, "sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
+            var sendItem = Field<ToolStripMenuItem>(_form, "SendToUnitMenuItem");
+            Pump(() => File.ReadAllText(Status + "system_state.json").Contains(name) && sendItem.Enabled);
+            Assert.Contains(name, File.ReadAllText(Status + "system_state.json"));
+            Assert.True(sendItem.Enabled);
         }
 
         /// <summary>Unit > Save Support File: the unit writes its dump on request and the .dpt is an encrypted zip of it.</summary>
