@@ -105,16 +105,10 @@ namespace G5Config.Tests
                 form.Controls.Add(card);
                 form.Show();
                 var testButton = Find<Button>(card, "TestBtn");
-                // Without a context the click's await resumes on a pool thread, so no message loop
-                // has to run here; xunit's context is put back afterwards.
-                var xunitContext = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(null);
+                // The click's await resumes through the test's pump, on this thread, as under a message loop.
+                PumpContext.Install();
                 testButton.PerformClick();
-                SynchronizationContext.SetSynchronizationContext(xunitContext);
-                for (var deadline = DateTime.Now.AddSeconds(30); !testButton.Enabled && DateTime.Now < deadline;)
-                {
-                    Thread.Sleep(10);
-                }
+                PumpContext.Pump(() => testButton.Enabled);
                 Assert.Equal("Report communications parameters worked.", Find<Label>(card, "TestResultLabel").Text);
                 Assert.Single(Directory.GetFiles(Path.Combine(server.Root, "Download"), "TEST FILE TO DELETE *"));
             }
@@ -138,6 +132,8 @@ namespace G5Config.Tests
 
         private static MainForm LoadedMainForm()
         {
+            // In the test's body, so xunit does not wait for the form's async handlers after it (see PumpContext).
+            PumpContext.Install();
             var form = new MainForm();
             typeof(MainForm).GetMethod("MainForm_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
             return form;
@@ -176,12 +172,13 @@ namespace G5Config.Tests
                 services.AddSingleton<IMembershipProvider, Membership>();
                 _provider = services.BuildServiceProvider();
                 _host = _provider.GetRequiredService<IFtpServerHost>();
-                _host.StartAsync().Wait();
+                // On the pool: a test's own context (PumpContext) is not pumped while this waits.
+                Task.Run(() => _host.StartAsync()).Wait();
             }
 
             public void Dispose()
             {
-                _host.StopAsync().Wait();
+                Task.Run(() => _host.StopAsync()).Wait();
                 _provider.Dispose();
                 Directory.Delete(Root, true);
             }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using G5Config.Controls;
 using G5Config.Controls.MeterPoints;
@@ -21,17 +19,20 @@ namespace G5Config.Tests
     public class MeterPointTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly MainForm _form = new MainForm();
+        private MainForm _form;
 
-        public MeterPointTests()
+        /// <summary>Loads a new configuration into the form; each test starts with it, in its own body (see PumpContext).</summary>
+        private void Load()
         {
+            PumpContext.Install();
+            _form = new MainForm();
             // The layout is rebuilt through Invoke, which needs the handle.
             _ = _form.Handle;
             Call(_form, "MainForm_Load", null, EventArgs.Empty);
             Pump(() => Config != null);
         }
 
-        public void Dispose() => _form.Dispose();
+        public void Dispose() => _form?.Dispose();
 
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
 
@@ -43,22 +44,8 @@ namespace G5Config.Tests
 
         private List<MeterPointCtrl> Cards => Field<FlowLayoutPanel>("MeterPointLayoutPanel").Controls.Cast<MeterPointCtrl>().ToList();
 
-        private static void Pump(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.Elapsed < TimeSpan.FromSeconds(15))
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-
-            // The refresh goes on for a few more steps after the meters appear.
-            for (int i = 0; i < 20; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
+        /// <summary>Runs the form's messages and handlers until done() and the meter point refresh has run to its end.</summary>
+        private static void Pump(Func<bool> done) => PumpContext.Pump(() => done() && !PumpContext.Busy, 15);
 
         private void Apply(int threePhase, int singlePhase)
         {
@@ -79,6 +66,7 @@ namespace G5Config.Tests
         [Fact]
         public void ApplyBuildsTheRequestedMeterPointsAndTheirCards()
         {
+            Load();
             Apply(threePhase: 2, singlePhase: 3);
 
             Assert.Equal(new[] { 3, 3, 1, 1, 1 }, Config.VirtualMeters.Select(m => m.Element.Count));
@@ -90,6 +78,7 @@ namespace G5Config.Tests
         [Fact]
         public void PhasesPerModuleBuildOnlyThatModule()
         {
+            Load();
             Field<PhasesByModuleCtrl>("PhasesByModuleCtrl2").PhaseCount = 2;
             Commit();
 
@@ -101,6 +90,7 @@ namespace G5Config.Tests
         [Fact]
         public void MoreElementsThanAModuleHasLeftIsRefused()
         {
+            Load();
             var module1 = Field<PhasesByModuleCtrl>("PhasesByModuleCtrl1");
             module1.PhaseCount = 3;
             Commit();
@@ -114,6 +104,7 @@ namespace G5Config.Tests
         [Fact]
         public void DeletingElementsRemovesThemAndTheLastOneRemovesTheMeterPoint()
         {
+            Load();
             Apply(threePhase: 1, singlePhase: 1);
             MeterPointCtrl threePhase = Cards[0], singlePhase = Cards[1];
             Meter singlePhaseMeter = singlePhase.MeterPoint;
@@ -130,6 +121,7 @@ namespace G5Config.Tests
         [Fact]
         public void UndoRestoresTheLayoutBeforeTheLastApply()
         {
+            Load();
             Apply(threePhase: 2, singlePhase: 0);
             Apply(threePhase: 0, singlePhase: 3);
             Assert.Equal(5, Config.VirtualMeters.Count);
@@ -144,6 +136,7 @@ namespace G5Config.Tests
         [Fact]
         public void ResetEmptiesTheLayout()
         {
+            Load();
             Apply(threePhase: 1, singlePhase: 2);
 
             Call(_form, "ResetMeterPointsBtn_Click", null, EventArgs.Empty);
@@ -157,6 +150,7 @@ namespace G5Config.Tests
         [Fact]
         public void BadgeAssignmentNumbersTheMeterPoints()
         {
+            Load();
             Apply(threePhase: 1, singlePhase: 2);
             var badges = Field<BadgeNumberCtrl>("DropDownBadgeNumberUserCtrl");
             Field<TextBox>(badges, "TextBoxBNPrefix").Text = "MP";
@@ -171,6 +165,7 @@ namespace G5Config.Tests
         [Fact]
         public void ADuplicateCircuitOnOneModuleIsFlaggedOnBothElements()
         {
+            Load();
             Apply(threePhase: 0, singlePhase: 3);
             var elements = Cards.Select(c => ShownElements(c)[0]).ToList();
 
@@ -183,6 +178,7 @@ namespace G5Config.Tests
         [Fact]
         public void ChoosingAModuleTypeWritesItIntoTheConfiguration()
         {
+            Load();
             var slot4 = Field<ModuleConfigCtrl>("ModuleConfigUserCtrl").GetModuleInformationCtrl(4);
 
             Field<ComboBox>(slot4, "ModuleCombo").SelectedItem = PartsData.MeasurementModule333Mv2Refs;

@@ -44,6 +44,8 @@ namespace G5Config.Tests
 
         private static MainForm LoadedMainForm()
         {
+            // In the test's body, so xunit does not wait for the form's async handlers after it (see PumpContext).
+            PumpContext.Install();
             var form = new MainForm();
             typeof(MainForm).GetMethod("MainForm_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
             return form;

@@ -8,16 +8,27 @@ namespace G5Config.Tests
 {
     /// <summary>
     /// Stands for the program's message loop in tests: continuations of the form's async handlers are queued here and
-    /// run, with the form's own messages, by the test thread's Pump.
+    /// run, with the form's own messages, by the test thread's Pump. Installed in the test's body, it keeps those
+    /// handlers out of xunit's count of async void calls, which xunit would wait for after the body with no loop running.
     /// </summary>
     internal sealed class PumpContext : SynchronizationContext
     {
         private readonly ConcurrentQueue<Action> _work = new ConcurrentQueue<Action>();
+        private int _handlers;
+
+        /// <summary>An async void handler started under the installed context is still running.</summary>
+        public static bool Busy => Current is PumpContext context && (context._handlers > 0 || !context._work.IsEmpty);
 
         public override void Post(SendOrPostCallback d, object state) => _work.Enqueue(() => d(state));
 
+        public override void OperationStarted() => Interlocked.Increment(ref _handlers);
+
+        public override void OperationCompleted() => Interlocked.Decrement(ref _handlers);
+
         public static PumpContext Install()
         {
+            // Else each control made from here on puts Windows Forms' own context in its place.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             var context = new PumpContext();
             SetSynchronizationContext(context);
             return context;

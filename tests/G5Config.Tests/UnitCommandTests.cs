@@ -201,8 +201,11 @@ namespace G5Config.Tests
             }
             finally
             {
-                // Off the UI thread, as the program calls it: its discovery probe waits for a task.
-                Assert.True(Task.Run(() => unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000)).Result);
+                // Off the UI thread, as the program calls it: its discovery probe waits for a task. Pumped, not
+                // waited for, since a wait may run the task inline on this thread.
+                var restore = Task.Run(() => unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000));
+                Pump(() => restore.IsCompleted);
+                Assert.True(restore.Result);
             }
         }
 
