@@ -1,14 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using G5Config.Utility;
-using UnitDiscovery2;
 using Xunit;
 
 namespace G5Config.Tests

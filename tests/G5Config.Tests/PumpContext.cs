@@ -25,13 +25,11 @@ namespace G5Config.Tests
 
         public override void OperationCompleted() => Interlocked.Decrement(ref _handlers);
 
-        public static PumpContext Install()
+        public static void Install()
         {
             // Else each control made from here on puts Windows Forms' own context in its place.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            var context = new PumpContext();
-            SetSynchronizationContext(context);
-            return context;
+            SetSynchronizationContext(new PumpContext());
         }
 
         /// <summary>Runs queued work and window messages until done() or the time is up.</summary>
