@@ -12,6 +12,8 @@ using MiraVik.Configuration;
 using log4net;
 using log4net.Appender;
 using Microsoft.Extensions.DependencyInjection;
+using static G5Config.Controls.MeterPoints.ElementCtrl;
+using static UnitDiscovery2.DiscoveryInfo;
 
 namespace G5Config
 {
@@ -421,6 +423,8 @@ namespace G5Config
                 lastMeterPointState.VirtualMeters = restorePoint.VirtualMeters;
                 lastMeterPointState.PulseCounters = restorePoint.PulseCounters;
                 lastMeterPointState.Modules = restorePoint.Modules;
+                // A new manager builds its module view from the restored modules.
+                ChangeManagerBoss.NewChangeManager(lastMeterPointState, ConnectedUnit == null);
 
                 // The rebuild only schedules its work, so the calls below can run before the
                 // layout has been rebuilt.

@@ -9,6 +9,7 @@ using G5Config.Controls;
 using G5Config.Utility;
 using MiraVik.Configuration;
 using UnitDiscovery2;
+using static G5Config.Utility.ExtensionMethods;
 using Cursor = System.Windows.Forms.Cursor;
 
 namespace G5Config

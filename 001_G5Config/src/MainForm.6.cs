@@ -82,7 +82,7 @@ namespace G5Config
                 // block must therefore go through Invoke.
                 await Task.Run(() => {
                     // One Scp instance is shared by the upload and the result polling.
-                    using var b = new Scp();
+                    var b = new Scp();
                     // With messages turned off, upload failures are swallowed silently and the
                     // result check below is skipped.
                     if (noMessages) {

@@ -14,6 +14,12 @@ namespace G5Config
             log4net.Config.XmlConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As on Windows by default: the user sees the exception and may go on or quit.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                    Application.Exit();
+            };
             Application.Run(new MainForm());
         }
     }

@@ -21,6 +21,9 @@ namespace WinSCP
 
         public bool Opened => _sftp?.IsConnected == true;
 
+        /// <summary>The open session's client: as WinSCP does, a call on a session that is not open is refused.</summary>
+        private SftpClient Sftp => Opened ? _sftp : throw new InvalidOperationException("Session is not opened");
+
         public void Open(SessionOptions options)
         {
             _options = options;
@@ -55,6 +58,7 @@ namespace WinSCP
         /// <summary>Runs a command in a shell of its own, as WinSCP does for SFTP sessions.</summary>
         public CommandExecutionResult ExecuteCommand(string command)
         {
+            _ = Sftp;
             using var ssh = Connect(new SshClient(ConnectionInfo(_options)));
             var run = Remote(() => ssh.RunCommand(command));
             var result = new CommandExecutionResult { Output = run.Result };
@@ -68,10 +72,10 @@ namespace WinSCP
         {
             return Transfer(() =>
             {
-                if (remotePath.EndsWith("/") || (_sftp.Exists(remotePath) && _sftp.GetAttributes(remotePath).IsDirectory))
+                if (remotePath.EndsWith("/") || (Sftp.Exists(remotePath) && Sftp.GetAttributes(remotePath).IsDirectory))
                     remotePath = remotePath.TrimEnd('/') + "/" + Path.GetFileName(localPath);
                 using (var stream = File.OpenRead(localPath))
-                    _sftp.UploadFile(stream, remotePath);
+                    Sftp.UploadFile(stream, remotePath);
                 if (remove)
                     File.Delete(localPath);
             });
@@ -84,16 +88,16 @@ namespace WinSCP
             {
                 if (Directory.Exists(localPath))
                     localPath = Path.Combine(localPath, Path.GetFileName(remotePath));
-                File.WriteAllBytes(localPath, _sftp.ReadAllBytes(remotePath));
+                File.WriteAllBytes(localPath, Sftp.ReadAllBytes(remotePath));
             });
         }
 
-        public bool FileExists(string path) => Remote(() => _sftp.Exists(path));
+        public bool FileExists(string path) => Remote(() => Sftp.Exists(path));
 
         public RemoteDirectoryInfo ListDirectory(string path)
         {
             var info = new RemoteDirectoryInfo();
-            info.Files.AddRange(Remote(() => _sftp.ListDirectory(path).Select(f => new RemoteFileInfo { FullName = f.FullName }).ToList()));
+            info.Files.AddRange(Remote(() => Sftp.ListDirectory(path).Select(f => new RemoteFileInfo { FullName = f.FullName }).ToList()));
             return info;
         }
 

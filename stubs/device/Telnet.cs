@@ -2,41 +2,43 @@
 // (DiscoveryInfoExtended.SetNewPassword): "Util_Pwd <user> <current password> <new password>" puts the new password
 // in force for the user utility and replies "OK" (also when it is in force already, e.g. from the Util_Pwd update);
 // a wrong current password gets "access denied", anything else "unknown command".
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
-namespace Device;
-
-public static class Telnet
+namespace Device
 {
-    public static void Start(string root, string address)
+    public static class Telnet
     {
-        Program.Listen(address, 23, client => Serve(client, root));
-    }
-
-    static void Serve(TcpClient client, string root)
-    {
-        using (client)
-        using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
-        using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true })
+        public static void Start(string root, string address)
         {
-            try
+            Program.Listen(address, 23, client => Serve(client, root));
+        }
+
+        static void Serve(TcpClient client, string root)
+        {
+            using (client)
+            using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+            using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true })
             {
-                for (string line; (line = reader.ReadLine()) != null;)
-                    writer.Write(Answer(line.Split(' '), root));
-            }
-            catch (IOException)
-            {
-                // The client went away.
+                try
+                {
+                    for (string line; (line = reader.ReadLine()) != null;)
+                        writer.Write(Answer(line.Split(' '), root));
+                }
+                catch (IOException)
+                {
+                    // The client went away.
+                }
             }
         }
-    }
 
-    static string Answer(string[] words, string root)
-    {
-        if (words.Length != 4 || words[0] != "Util_Pwd")
-            return "unknown command\r\n";
-        return Commands.IsPassword(words[3]) || Commands.IsPassword(words[2]) && Commands.SetPassword(root, words[3]) ? "OK\r\n" : "access denied\r\n";
+        static string Answer(string[] words, string root)
+        {
+            if (words.Length != 4 || words[0] != "Util_Pwd")
+                return "unknown command\r\n";
+            return Commands.IsPassword(words[3]) || Commands.IsPassword(words[2]) && Commands.SetPassword(root, words[3]) ? "OK\r\n" : "access denied\r\n";
+        }
     }
 }

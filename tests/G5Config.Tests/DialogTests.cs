@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using G5Config.Utility;
-using Microsoft.Win32;
 using Xunit;
+using static G5Config.Tests.StartedForm;
 
 namespace G5Config.Tests
 {
@@ -14,18 +14,25 @@ namespace G5Config.Tests
         [Fact]
         public void LicenceIsAcceptedOnlyThroughTheFormsAcceptButton()
         {
-            Registry.CurrentUser.CreateSubKey(@"Software\Dorsaro Power Solutions").DeleteValue("LicenseAccepted", false);
-            using (var form = new LicenseForm())
+            // The account's acceptance is put back as it was, so the program's next start asks as it would have.
+            var before = LicenceAcceptance;
+            LicenceAcceptance = null;
+            try
             {
-                form.Show();
-                Click(form, "DeclineBtn");
-                Assert.False(Legal.HasAcceptedLicense());
+                using (var form = new LicenseForm())
+                {
+                    form.Show();
+                    Find<Button>(form, "DeclineBtn").PerformClick();
+                    Assert.False(Legal.HasAcceptedLicense());
 
-                Click(form, "AcceptBtn");
-                Assert.True(Legal.HasAcceptedLicense());
+                    Find<Button>(form, "AcceptBtn").PerformClick();
+                    Assert.True(Legal.HasAcceptedLicense());
+                }
+            }
+            finally
+            {
+                LicenceAcceptance = before;
             }
         }
-
-        private static void Click(Form form, string button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
     }
 }

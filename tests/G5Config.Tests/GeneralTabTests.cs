@@ -4,45 +4,59 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Security.Claims;
+using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using FubarDev.FtpServer;
 using FubarDev.FtpServer.AccountManagement;
 using FubarDev.FtpServer.FileSystem.DotNet;
 using G5Config.Controls;
+using G5Config.Properties;
 using G5Config.Utility;
 using Microsoft.Extensions.DependencyInjection;
 using MiraVik.Configuration;
 using Xunit;
+using static G5Config.Tests.StartedForm;
 
 namespace G5Config.Tests
 {
     /// <summary>
-    /// General tab: comms, the RTU string check, report cards and the report server test.
-    /// MainForm is started through its own Load handler (a new configuration); the licence gate
-    /// (Shown) is not part of these jobs.
+    /// General tab: credentials, comms, the RTU string check, report cards and the report server test, on the main
+    /// window started with a new configuration (see StartedForm).
     /// </summary>
     [Collection("WinForms")]
     public class GeneralTabTests
     {
         [Fact]
+        public void DefaultPasswordIsStoredProtectedAndLoadedAtTheNextStart()
+        {
+            using (var started = new StartedForm())
+                started.Field<TextBox>("DefaultUtilityPasswordBox").Text = "s3cret";
+            Assert.DoesNotContain("s3cret", Encoding.UTF8.GetString(Convert.FromBase64String(new Settings().DefaultUtilityPassword)));
+            using (var next = new StartedForm())
+            {
+                Call(next.Form, "LoadDefaultUtiltyPassword");
+                Assert.Equal("s3cret", next.Field<TextBox>("DefaultUtilityPasswordBox").Text);
+            }
+        }
+
+        [Fact]
         public void CommsEditGoesIntoTheConfiguration()
         {
-            using (var form = LoadedMainForm())
+            using (var started = new StartedForm())
             {
-                Find<TextBox>(form, "AtStringBox").Text = "AT X4";
-                Assert.Equal("AT X4", form.ChangeManagerBoss.ChangeManager.Config.AT_String);
+                Find<TextBox>(started.Form, "AtStringBox").Text = "AT X4";
+                Assert.Equal("AT X4", started.Config.AT_String);
             }
         }
 
         [Fact]
         public void RtuStringCheckAcceptsAValidStringAndRejectsABadOne()
         {
-            using (var form = LoadedMainForm())
+            using (var started = new StartedForm())
             {
-                var box = Find<TextBox>(form, "RTUCommsConfig");
+                var box = Find<TextBox>(started.Form, "RTUCommsConfig");
                 box.Text = "19200,8,1,e";
                 Assert.Equal(("19200,8,1,E", Color.White), (box.Text, box.BackColor));
                 box.Text = "19200,7,3,X";
@@ -53,8 +67,9 @@ namespace G5Config.Tests
         [Fact]
         public void ReportCardsAreAddedCopiedWithANewIdAndTheLastOneIsKept()
         {
-            using (var form = LoadedMainForm())
+            using (var started = new StartedForm(shown: true))
             {
+                var form = started.Form;
                 var panel = Find<FlowLayoutPanel>(form, "ReportsLayoutPanel");
                 var source = (ReportControl)panel.Controls[0];
                 form.AddReportToReportsLayout(source);
@@ -70,7 +85,7 @@ namespace G5Config.Tests
                 Assert.NotEqual(source.Id, copy.Id);
 
                 // The copy's own Add button adds exactly one card.
-                ((Action<object>)typeof(ReportControl).GetField("AddReportClicked", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(copy))(copy);
+                Find<Button>(copy, "AddBtn").PerformClick();
                 Assert.Equal(4, panel.Controls.Count);
 
                 foreach (var card in panel.Controls.Cast<ReportControl>().ToList())
@@ -84,10 +99,10 @@ namespace G5Config.Tests
         [Fact]
         public void OnlyOneReportIsThePrimarySite()
         {
-            using (var form = LoadedMainForm())
+            using (var started = new StartedForm())
             {
-                form.AddReportToReportsLayout(null);
-                var cards = Find<FlowLayoutPanel>(form, "ReportsLayoutPanel").Controls.Cast<ReportControl>().ToList();
+                started.Form.AddReportToReportsLayout(null);
+                var cards = Find<FlowLayoutPanel>(started.Form, "ReportsLayoutPanel").Controls.Cast<ReportControl>().ToList();
                 cards[0].IsPrimarySite = true;
                 cards[1].IsPrimarySite = true;
                 Assert.Equal((false, true), (cards[0].IsPrimarySite, cards[1].IsPrimarySite));
@@ -98,14 +113,12 @@ namespace G5Config.Tests
         public void TestButtonUploadsToTheReportServerAndShowsTheResult()
         {
             using (var server = new LocalFtpServer())
-            using (var form = new Form())
+            using (var started = new StartedForm(shown: true))
             {
-                var card = new ReportControl { Method = UnitConfig.ReportMethod.FTP, RemoteHost = "127.0.0.1", Port = server.Port, UserName = LocalFtpServer.User, Password = LocalFtpServer.Password, DataPath = "Download" };
-                form.Controls.Add(card);
-                form.Show();
+                var card = (ReportControl)Find<FlowLayoutPanel>(started.Form, "ReportsLayoutPanel").Controls[0];
+                (card.Method, card.RemoteHost, card.Port, card.UserName, card.Password, card.DataPath) = (UnitConfig.ReportMethod.FTP, "127.0.0.1", server.Port, LocalFtpServer.User, LocalFtpServer.Password, "Download");
                 var testButton = Find<Button>(card, "TestBtn");
                 // The click's await resumes through the test's pump, on this thread, as under a message loop.
-                PumpContext.Install();
                 testButton.PerformClick();
                 PumpContext.Pump(() => testButton.Enabled);
                 Assert.Equal("Report communications parameters worked.", Find<Label>(card, "TestResultLabel").Text);
@@ -127,20 +140,6 @@ namespace G5Config.Tests
                 report.Method = (int)UnitConfig.ReportMethod.SFTP;
                 Assert.Equal((false, "Unsupported FTP method in report"), TestReportComms.TestFTPCoordinates(report));
             }
-        }
-
-        private static MainForm LoadedMainForm()
-        {
-            // In the test's body, so xunit does not wait for the form's async handlers after it (see PumpContext).
-            PumpContext.Install();
-            var form = new MainForm();
-            typeof(MainForm).GetMethod("MainForm_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-            return form;
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
         }
 
         /// <summary>

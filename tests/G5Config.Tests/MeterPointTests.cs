@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using G5Config.Controls;
 using G5Config.Controls.MeterPoints;
 using MiraVik.Configuration;
 using Xunit;
+using static G5Config.Tests.StartedForm;
 
 namespace G5Config.Tests
 {
@@ -18,46 +18,35 @@ namespace G5Config.Tests
     [Collection("WinForms")]
     public class MeterPointTests : IDisposable
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private MainForm _form;
+        private StartedForm _started;
 
-        /// <summary>Loads a new configuration into the form; each test starts with it, in its own body (see PumpContext).</summary>
+        /// <summary>A new configuration; each test starts with it, in its own body (see PumpContext).</summary>
         private void Load()
         {
-            PumpContext.Install();
-            _form = new MainForm();
-            // The layout is rebuilt through Invoke, which needs the handle.
-            _ = _form.Handle;
-            Call(_form, "MainForm_Load", null, EventArgs.Empty);
+            _started = new StartedForm();
             Pump(() => Config != null);
         }
 
-        public void Dispose() => _form?.Dispose();
+        public void Dispose() => _started?.Dispose();
 
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
+        private UnitConfig Config => _started.Config;
 
-        private static void Call(object owner, string method, params object[] args) => owner.GetType().GetMethod(method, Private).Invoke(owner, args);
-
-        private T Field<T>(string name) => Field<T>(_form, name);
-
-        private UnitConfig Config => _form.ChangeManagerBoss.ChangeManager?.Config;
-
-        private List<MeterPointCtrl> Cards => Field<FlowLayoutPanel>("MeterPointLayoutPanel").Controls.Cast<MeterPointCtrl>().ToList();
+        private List<MeterPointCtrl> Cards => _started.Field<FlowLayoutPanel>("MeterPointLayoutPanel").Controls.Cast<MeterPointCtrl>().ToList();
 
         /// <summary>Runs the form's messages and handlers until done() and the meter point refresh has run to its end.</summary>
         private static void Pump(Func<bool> done) => PumpContext.Pump(() => done() && !PumpContext.Busy, 15);
 
         private void Apply(int threePhase, int singlePhase)
         {
-            Field<NumericUpDown>("ThreePhaseNumBox").Value = threePhase;
-            Field<NumericUpDown>("SinglePhaseNumBox").Value = singlePhase;
+            _started.Field<NumericUpDown>("ThreePhaseNumBox").Value = threePhase;
+            _started.Field<NumericUpDown>("SinglePhaseNumBox").Value = singlePhase;
             Commit();
         }
 
         private void Commit()
         {
             int before = Config.VirtualMeters.Count;
-            Call(_form, "CommitBtn_Click", null, EventArgs.Empty);
+            Call(_started.Form, "CommitBtn_Click", null, EventArgs.Empty);
             Pump(() => Config.VirtualMeters.Count != before && Cards.Count == Config.VirtualMeters.Count);
         }
 
@@ -67,19 +56,22 @@ namespace G5Config.Tests
         public void ApplyBuildsTheRequestedMeterPointsAndTheirCards()
         {
             Load();
+            _started.Field<NumericUpDown>("NumPulseCountersBox").Value = 2;
             Apply(threePhase: 2, singlePhase: 3);
 
             Assert.Equal(new[] { 3, 3, 1, 1, 1 }, Config.VirtualMeters.Select(m => m.Element.Count));
+            var pulseCounterTitles = _started.Field<FlowLayoutPanel>("PulseCounterLayoutPanel").Controls.Cast<PulseCounterCtrl>().Select(c => Find<Label>(c, "TitleLabel").Text);
+            Assert.Equal(2, pulseCounterTitles.Distinct().Count());
             Assert.Equal(Config.VirtualMeters, Cards.Select(c => c.MeterPoint));
             Assert.Equal(new[] { 3, 3, 1, 1, 1 }, Cards.Select(c => ShownElements(c).Length));
-            Assert.True(Field<Button>("UndoBtn").Enabled);
+            Assert.True(_started.Field<Button>("UndoBtn").Enabled);
         }
 
         [Fact]
         public void PhasesPerModuleBuildOnlyThatModule()
         {
             Load();
-            Field<PhasesByModuleCtrl>("PhasesByModuleCtrl2").PhaseCount = 2;
+            _started.Field<PhasesByModuleCtrl>("PhasesByModuleCtrl2").PhaseCount = 2;
             Commit();
 
             Assert.Equal(6, Config.VirtualMeters.Count);
@@ -91,10 +83,10 @@ namespace G5Config.Tests
         public void MoreElementsThanAModuleHasLeftIsRefused()
         {
             Load();
-            var module1 = Field<PhasesByModuleCtrl>("PhasesByModuleCtrl1");
+            var module1 = _started.Field<PhasesByModuleCtrl>("PhasesByModuleCtrl1");
             module1.PhaseCount = 3;
             Commit();
-            Assert.Equal(0, _form.ChangeManagerBoss.ChangeManager.CtModule1ElementsRemaining);
+            Assert.Equal(0, _started.Form.ChangeManagerBoss.ChangeManager.CtModule1ElementsRemaining);
 
             module1.PhaseCount = 1;
 
@@ -126,25 +118,31 @@ namespace G5Config.Tests
             Apply(threePhase: 0, singlePhase: 3);
             Assert.Equal(5, Config.VirtualMeters.Count);
 
-            Call(_form, "UndoBtn_Click", null, EventArgs.Empty);
+            Call(_started.Form, "UndoBtn_Click", null, EventArgs.Empty);
             Pump(() => Cards.Count == 2);
 
             Assert.Equal(new[] { 3, 3 }, Config.VirtualMeters.Select(m => m.Element.Count));
             Assert.Equal(2, Cards.Count);
+            // The module view follows the restored modules.
+            Assert.Same(Config.Modules, _started.Form.ChangeManagerBoss.ChangeManager.ModuleConfig.Modules);
         }
 
         [Fact]
-        public void ResetEmptiesTheLayout()
+        public void ResetEmptiesTheLayoutAndAReusedCardShowsAllItsElements()
         {
             Load();
             Apply(threePhase: 1, singlePhase: 2);
 
-            Call(_form, "ResetMeterPointsBtn_Click", null, EventArgs.Empty);
+            Call(_started.Form, "ResetMeterPointsBtn_Click", null, EventArgs.Empty);
             Pump(() => true);
 
             Assert.Empty(Config.VirtualMeters);
             Assert.Empty(Config.PulseCounters);
             Assert.Empty(Cards);
+
+            // The second card held one element, which spans both columns; now it holds three, one column each.
+            Apply(threePhase: 2, singlePhase: 0);
+            Assert.All(Cards[1].Elements, e => Assert.Equal(1, Field<TableLayoutPanel>(Cards[1], "ElementsLayoutPanel").GetColumnSpan(e)));
         }
 
         [Fact]
@@ -152,7 +150,7 @@ namespace G5Config.Tests
         {
             Load();
             Apply(threePhase: 1, singlePhase: 2);
-            var badges = Field<BadgeNumberCtrl>("DropDownBadgeNumberUserCtrl");
+            var badges = _started.Field<BadgeNumberCtrl>("DropDownBadgeNumberUserCtrl");
             Field<TextBox>(badges, "TextBoxBNPrefix").Text = "MP";
             Field<TextBox>(badges, "TextBoxBNBadgeNumber").Text = "100";
 
@@ -179,14 +177,14 @@ namespace G5Config.Tests
         public void ChoosingAModuleTypeWritesItIntoTheConfiguration()
         {
             Load();
-            var slot4 = Field<ModuleConfigCtrl>("ModuleConfigUserCtrl").GetModuleInformationCtrl(4);
+            var slot4 = _started.Field<ModuleConfigCtrl>("ModuleConfigUserCtrl").GetModuleInformationCtrl(4);
 
             Field<ComboBox>(slot4, "ModuleCombo").SelectedItem = PartsData.MeasurementModule333Mv2Refs;
             Pump(() => true);
 
             Assert.Equal(PartsData.MeasurementModule333Mv2Refs.PartNumber, Config.Modules[3].Part);
             Assert.EndsWith("3", Config.ModelSuffix);
-            Assert.Equal(48, _form.ChangeManagerBoss.ChangeManager.NumElementsAvailableToConfigure);
+            Assert.Equal(48, _started.Form.ChangeManagerBoss.ChangeManager.NumElementsAvailableToConfigure);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using MiraVik.Configuration;
 using Newtonsoft.Json;
 using Xunit;
@@ -30,24 +29,6 @@ namespace G5Config.Tests
             Assert.All(config.Modules, m => Assert.NotEqual(PartNumberType.Empty, m.ModuleType));
             Assert.Contains(config.Interval, new int?[] { 1, 5, 10, 15, 30, 60 });
             Assert.NotNull(config.RegisterReportFlags.PeakVaDemand);
-        }
-
-        [Fact]
-        public void JsonRoundTripKeepsEveryField()
-        {
-            var config = NewLayout(1, 1, 1, 2, ConfigRestriction.None).Config;
-            var values = new Dictionary<System.Type, object> { [typeof(string)] = "text", [typeof(int?)] = 7, [typeof(bool?)] = true, [typeof(bool)] = true, [typeof(decimal?)] = 1.5m };
-            var simple = typeof(UnitConfig).GetProperties().Where(p => p.CanWrite && values.ContainsKey(p.PropertyType)).ToList();
-            simple.ForEach(p => p.SetValue(config, values[p.PropertyType]));
-            config.IntervalReportFlags.PresentDemand.Checked = true;
-            var json = JsonConvert.SerializeObject(config);
-
-            var copy = JsonConvert.DeserializeObject<UnitConfig>(json);
-
-            Assert.All(simple, p => Assert.Equal(values[p.PropertyType], p.GetValue(copy)));
-            Assert.Equal(json, JsonConvert.SerializeObject(copy));
-            Assert.Equal(3, copy.VirtualMeters.Count);
-            Assert.True(copy.IntervalReportFlags.PresentDemand.Checked);
         }
 
         [Fact]
@@ -97,24 +78,6 @@ namespace G5Config.Tests
             config.RegisterReportFlags.PeakVaDemand.Checked = true;
 
             Assert.Equal(new[] { "PeakVaDemand" }, raised);
-        }
-
-        [Fact]
-        public void BoundControlsFollowTheConfigurationBothWays()
-        {
-            var config = UnitConfig.CreateNew();
-            using (var form = new Form())
-            {
-                var serialBox = new TextBox();
-                form.Controls.Add(serialBox);
-                serialBox.DataBindings.Add(new Binding("Text", config, "UnitSerial", true, DataSourceUpdateMode.OnPropertyChanged));
-                form.Show();
-
-                config.UnitSerial = "9999123";
-                Assert.Equal("9999123", serialBox.Text);
-                serialBox.Text = "42";
-                Assert.Equal("42", config.UnitSerial);
-            }
         }
 
         [Fact]

@@ -38,11 +38,17 @@ namespace G5Config.Tests
             var watch = Stopwatch.StartNew();
             while (!done() && watch.Elapsed < TimeSpan.FromSeconds(seconds))
             {
-                while ((Current as PumpContext)?._work.TryDequeue(out var work) == true)
-                    work();
+                RunQueued();
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>Runs the queued work, as a modal dialog's loop runs the program's posted messages.</summary>
+        public static void RunQueued()
+        {
+            while ((Current as PumpContext)?._work.TryDequeue(out var work) == true)
+                work();
         }
     }
 }

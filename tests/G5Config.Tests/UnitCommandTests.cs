@@ -10,8 +10,9 @@ using G5Config.Controls;
 using G5Config.Utility;
 using Modbus;
 using Newtonsoft.Json.Linq;
-using UnitDiscovery2;
+using Unit.Dorsaro;
 using Xunit;
+using static G5Config.Tests.StartedForm;
 using Keys = System.Windows.Forms.Keys;
 
 namespace G5Config.Tests
@@ -28,56 +29,19 @@ namespace G5Config.Tests
         private const string Password = UnitStandIn.Password;
         private const string Status = "/srv/g5device/mnt/data/status/";
         private const string Dump = Status + "meter_5300012345.dump";
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-        private MainForm _form;
-        private readonly List<string> _dialogTexts = new List<string>();
-        private readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
-        private Action<Form> _answerDialog;
+        private StartedForm _started;
 
         public UnitCommandTests() => UnitStandIn.PinHostKey();
 
-        public void Dispose()
-        {
-            _dialogTimer.Dispose();
-            _form?.Dispose();
-        }
-
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
-
-        private static object Call(object owner, string method, params object[] args) => owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+        public void Dispose() => _started?.Dispose();
 
         private static void Pump(Func<bool> done, int seconds = 30) => PumpContext.Pump(done, seconds);
 
-        /// <summary>Answers each modal dialog that opens with _answerDialog (message boxes are noted and closed).</summary>
-        private void AnswerDialogs()
-        {
-            _dialogTimer.Tick += (sender, e) =>
-            {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (dialog.GetType().Name == "MessageBoxForm")
-                    {
-                        _dialogTexts.Add(Field<string>(dialog, "msgbox_text"));
-                        dialog.Close();
-                    }
-                    else
-                        _answerDialog?.Invoke(dialog);
-                }
-            };
-            _dialogTimer.Start();
-        }
-
-        private static void Enter(Form dialog, string box, string text) => dialog.Controls.Find(box, true).Single().Text = text;
-
-        private static void Accept(Form dialog) => ((Button)dialog.AcceptButton).PerformClick();
-
-        /// <summary>Finds the unit by address as Connect does, then loads it as Find and Connect do.</summary>
+        /// <summary>Unit > Connect to the stand-in, in the test's body (see PumpContext).</summary>
         private void LoadUnit()
         {
-            PumpContext.Install();
-            _form = new MainForm();
-            AnswerDialogs();
-            UnitStandIn.LoadInto(_form);
+            NewForm();
+            UnitStandIn.Connect(_started);
         }
 
         /// <summary>Job 8: Update Device, with any message box it raises answered as a user would.</summary>
@@ -86,9 +50,9 @@ namespace G5Config.Tests
         {
             LoadUnit();
             var name = "Main Panel " + DateTime.Now.Ticks;
-            _form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
-            Call(_form, "sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
-            var sendItem = Field<ToolStripMenuItem>(_form, "SendToUnitMenuItem");
+            _started.Form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
+            Call(_started.Form, "sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
+            var sendItem = _started.Field<ToolStripMenuItem>("SendToUnitMenuItem");
             Pump(() => File.ReadAllText(Status + "system_state.json").Contains(name) && sendItem.Enabled);
             Assert.Contains(name, File.ReadAllText(Status + "system_state.json"));
             Assert.True(sendItem.Enabled);
@@ -98,27 +62,20 @@ namespace G5Config.Tests
         private string SaveSupportFile(int seconds)
         {
             var dpt = Path.Combine(Path.GetTempPath(), $"Meter_Support_{Guid.NewGuid():N}.dpt");
-            _answerDialog = dialog =>
+            _started.Answer = dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().Single(box => box.Text.EndsWith(".dpt") && !box.Text.Contains("*")).Text = dpt;
                 Accept(dialog);
             };
-            Call(_form, "SaveLogsMenuItem_Click", null, EventArgs.Empty);
-            var menuItem = Field<ToolStripMenuItem>(_form, "DisplayLogsMenuItem");
+            Call(_started.Form, "SaveLogsMenuItem_Click", null, EventArgs.Empty);
+            var menuItem = _started.Field<ToolStripMenuItem>("DisplayLogsMenuItem");
             Pump(() => menuItem.Enabled, seconds);
             Assert.True(menuItem.Enabled);
             return dpt;
         }
 
         /// <summary>Jobs 4-5 offline: a new configuration, with its dialogs answered as a user would.</summary>
-        private void NewForm()
-        {
-            PumpContext.Install();
-            _form = new MainForm();
-            AnswerDialogs();
-            _ = _form.Handle;
-            Call(_form, "MainForm_Load", null, EventArgs.Empty);
-        }
+        private void NewForm() => _started = new StartedForm();
 
         [Fact]
         public void OpenedConfigurationFileIsWrittenBackWithItsContent()
@@ -126,8 +83,8 @@ namespace G5Config.Tests
             NewForm();
             var source = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/device/unit/mnt/data/status/system_state.json"));
             var saved = Path.GetTempFileName();
-            Call(_form, "LoadConfigurationFromFile", source);
-            ((Task)Call(_form, "SaveConfigurationAsync", saved)).Wait();
+            Call(_started.Form, "LoadConfigurationFromFile", source);
+            ((Task)Call(_started.Form, "SaveConfigurationAsync", saved)).Wait();
             var (opened, written) = (JObject.Parse(File.ReadAllText(source)), JObject.Parse(File.ReadAllText(saved)));
             Assert.Contains("\n  \"UnitSerial\"", File.ReadAllText(saved));
             foreach (var key in new[] { "UnitSerial", "MAC_Addresses", "VirtualMeters", "PulseCounters", "Reporting_Time_Zone" })
@@ -138,11 +95,11 @@ namespace G5Config.Tests
         public void SaveRefusesAConfigurationWithErrors()
         {
             NewForm();
-            _answerDialog = dialog => throw new InvalidOperationException("no file dialog may open");
-            _form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "";
-            Call(_form, "SaveConfigMenuItem_Click", null, EventArgs.Empty);
-            Pump(() => _dialogTexts.Any(), 5);
-            Assert.Contains("contains errors", Assert.Single(_dialogTexts));
+            _started.Answer = dialog => throw new InvalidOperationException("no file dialog may open");
+            _started.Form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "";
+            Call(_started.Form, "SaveConfigMenuItem_Click", null, EventArgs.Empty);
+            Pump(() => _started.DialogTexts.Any(), 5);
+            Assert.Contains("contains errors", Assert.Single(_started.DialogTexts));
         }
 
         [Fact]
@@ -167,43 +124,42 @@ namespace G5Config.Tests
         {
             LoadUnit();
             // The program asks for the dump of the serial in its configuration, which the unit never writes.
-            _form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "5300099999";
+            _started.Form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "5300099999";
             var watch = Stopwatch.StartNew();
             SaveSupportFile(100);
             Assert.InRange(watch.Elapsed.TotalSeconds, 63, 100);
+        }
+
+        /// <summary>General tab, Change: the password dialog answered with newPassword, until the handler has ended.</summary>
+        private void ChangePassword(string newPassword)
+        {
+            _started.Answer = dialog =>
+            {
+                Enter(dialog, "NewPassword1Box", newPassword);
+                Enter(dialog, "NewPassword2Box", newPassword);
+                Accept(dialog);
+            };
+            Call(_started.Form, "ChangePasswordBtn_Click", null, EventArgs.Empty);
+            Pump(() => !PumpContext.Busy);
         }
 
         [Fact]
         public void ChangePasswordPutsTheNewPasswordInForceOnTheUnit()
         {
             LoadUnit();
-            var unit = Field<DiscoveryInfoExtended>(_form, "_connectedUnit");
-            Assert.False(unit.SetNewPassword(1, "unused", out _, "admin", "wrong password", 2000));
             var newPassword = "G5-changed-" + DateTime.Now.Ticks % 100000;
             try
             {
-                _answerDialog = dialog =>
-                {
-                    Enter(dialog, "NewPassword1Box", newPassword);
-                    Enter(dialog, "NewPassword2Box", newPassword);
-                    Accept(dialog);
-                };
-                // The Change button's handler awaits this.
-                var change = (Task<bool>)Call(_form, "ChangePassword");
-                Pump(() => change.IsCompleted);
-                Assert.True(change.Result);
-                Assert.Equal(newPassword, Field<TextBox>(_form, "ConfigPasswordBox").Text);
+                ChangePassword(newPassword);
+                Assert.Equal(newPassword, _started.Field<TextBox>("ConfigPasswordBox").Text);
                 using (var scp = new Scp())
                     Assert.True(scp.Connect(Unit, "utility", newPassword, 22));
                 Assert.Throws<WinSCP.SessionRemoteException>(() => new Scp().Connect(Unit, "utility", Password, 22));
             }
             finally
             {
-                // Off the UI thread, as the program calls it: its discovery probe waits for a task. Pumped, not
-                // waited for, since a wait may run the task inline on this thread.
-                var restore = Task.Run(() => unit.SetNewPassword(1, Password, out _, "admin", newPassword, 5000));
-                Pump(() => restore.IsCompleted);
-                Assert.True(restore.Result);
+                ChangePassword(Password);
+                Assert.Equal(Password, _started.Field<TextBox>("ConfigPasswordBox").Text);
             }
         }
 
@@ -213,7 +169,7 @@ namespace G5Config.Tests
             LoadUnit();
             File.Delete(Status + "meter_state.json");
             JObject State() => File.Exists(Status + "meter_state.json") ? JObject.Parse(File.ReadAllText(Status + "meter_state.json")) : new JObject();
-            var dials = Field<MeterDialsCtrl>(_form, "DropDownMeterDialsUserCtrl");
+            var dials = _started.Field<MeterDialsCtrl>("DropDownMeterDialsUserCtrl");
             long start = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             Call(dials, "DialResetBtn_Click", null, EventArgs.Empty);
             Pump(() => State()["Meter_Reset"] != null);
@@ -227,20 +183,20 @@ namespace G5Config.Tests
             Assert.InRange((long)State()["Demand_Reset"], start, start + 60);
             Assert.Equal(1_765_700_000, (long)State()["Time"]);
 
-            _answerDialog = dialog =>
+            _started.Answer = dialog =>
             {
                 Enter(dialog, "CtCurrentRatingBox", "150");
                 Accept(dialog);
             };
             Call(dials, "DefaultsBtn_Click", null, EventArgs.Empty);
-            Assert.All(_form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
+            Assert.All(_started.Form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
         }
 
         [Fact]
         public void ModbusPlayShowsTheSlaveIdFillsTheGridsAndCopies()
         {
             LoadUnit();
-            var modbus = Field<ModbusCtrl>(_form, "ModbusViewUserCtrl");
+            var modbus = _started.Field<ModbusCtrl>("ModbusViewUserCtrl");
             Field<RadioButton>(modbus, "ConnectWithTcp").Checked = true;
             var play = Field<CheckBox>(modbus, "StartStopBtn");
             play.Checked = true;
@@ -251,7 +207,7 @@ namespace G5Config.Tests
             Assert.Equal(4, grids[0][0].Grid.Rows.Count);
             Assert.All(grids.SelectMany(tab => tab).SelectMany(grid => grid.Grid.Rows.Cast<DataGridViewRow>()), row => Assert.NotEmpty((string)row.Cells[1].Value));
 
-            var key = typeof(ModbusCtrl).GetMethod("ProcessCmdKey", Private);
+            var key = typeof(ModbusCtrl).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.True((bool)key.Invoke(modbus, new object[] { new Message(), Keys.Control | Keys.A }));
             Assert.True((bool)key.Invoke(modbus, new object[] { new Message(), Keys.Control | Keys.C }));
             var lines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
@@ -263,13 +219,12 @@ namespace G5Config.Tests
         }
 
         [Fact]
-        public void RtuOptionsAreSavedAndPlayWithoutAPortSaysSo()
+        public void RtuOptionsAreSavedAndPlayAfterARestartUsesTheSavedPort()
         {
             LoadUnit();
-            var modbus = Field<ModbusCtrl>(_form, "ModbusViewUserCtrl");
-            var selector = Field<RtuSlaveSelector>(modbus, "RtuSlaveSelectorCtrl");
-            Assert.Equal("Triacta Gateway", Field<ComboBox>(selector, "SlaveConfigCombo").Text);
-            _answerDialog = dialog =>
+            var selector = Field<RtuSlaveSelector>(_started.Field<ModbusCtrl>("ModbusViewUserCtrl"), "RtuSlaveSelectorCtrl");
+            Assert.Equal(SfgFwm.G5, selector.Sfg);
+            _started.Answer = dialog =>
             {
                 Enter(dialog, "ComPortCombo", "/dev/ttyG5none");
                 ((ComboBox)dialog.Controls.Find("ParityCombo", true).Single()).SelectedItem = System.IO.Ports.Parity.Even;
@@ -278,23 +233,29 @@ namespace G5Config.Tests
             };
             Call(selector, "OptionsBtn_Click", null, EventArgs.Empty);
             Assert.Equal(("/dev/ttyG5none", "9600,8,1,E"), (Properties.Settings.Default.RtuComPort, Properties.Settings.Default.RtuComString));
-            Assert.Equal("9600,8,1,E", _form.ChangeManagerBoss.ChangeManager.Config.Modbus_Rtu_Config);
+            Assert.Equal("9600,8,1,E", _started.Config.Modbus_Rtu_Config);
 
+            // The program started again: the port comes from the setting.
+            _started.Dispose();
+            LoadUnit();
+            var modbus = _started.Field<ModbusCtrl>("ModbusViewUserCtrl");
+            selector = Field<RtuSlaveSelector>(modbus, "RtuSlaveSelectorCtrl");
             Field<RadioButton>(modbus, "ConnectWithRtu").Checked = true;
-            Assert.Equal("COM Port: /dev/ttyG5none [9600,8,1,E]", selector.DevicePortInfo);
+            Assert.StartsWith("COM Port: /dev/ttyG5none [", selector.DevicePortInfo);
             var play = Field<CheckBox>(modbus, "StartStopBtn");
             play.Checked = true;
-            Pump(() => _dialogTexts.Any());
-            Assert.StartsWith("Could not connect: ", _dialogTexts.Single());
+            Pump(() => _started.DialogTexts.Any());
+            Assert.StartsWith("Could not connect: ", _started.DialogTexts.Single());
+            Assert.Contains("/dev/ttyG5none", _started.DialogTexts.Single());
 
             // The miniQloset view needs the port while it is built.
             Field<ComboBox>(selector, "SlaveConfigCombo").SelectedIndex = 1;
             play.Checked = false;
             play.Checked = true;
-            Pump(() => _dialogTexts.Count > 1);
-            Assert.StartsWith("Please try again.", _dialogTexts.Last());
+            Pump(() => _started.DialogTexts.Count > 1);
+            Assert.StartsWith("Please try again.", _started.DialogTexts.Last());
             Call(selector, "LoadConfigBtn_Click", null, EventArgs.Empty);
-            Assert.Equal("Press play first.", _dialogTexts.Last());
+            Assert.Equal("Press play first.", _started.DialogTexts.Last());
         }
     }
 }

@@ -1,10 +1,6 @@
 using System;
-using System.Linq;
-using System.Net;
-using System.Reflection;
-using System.Threading.Tasks;
 using System.Windows.Forms;
-using UnitDiscovery2;
+using static G5Config.Tests.StartedForm;
 
 namespace G5Config.Tests
 {
@@ -16,7 +12,6 @@ namespace G5Config.Tests
     {
         public const string Address = "127.0.0.2";
         public const string Password = "G5-stand-in";
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>Pins the unit's host key in the SSHHostFingerPrints setting, as a user accepting it would do.</summary>
         public static void PinHostKey()
@@ -25,16 +20,18 @@ namespace G5Config.Tests
             Properties.Settings.Default.SSHHostFingerPrints = $"{Address},{session.ScanFingerprint(new WinSCP.SessionOptions { HostName = Address }, "SHA-256")}";
         }
 
-        /// <summary>Finds the unit by address as Connect does, then loads it into the form as Find and Connect do.</summary>
-        public static void LoadInto(MainForm form)
+        /// <summary>Unit > Connect with the unit's password in the credentials box, its address entered in the dialog.</summary>
+        public static void Connect(StartedForm started)
         {
-            var reply = Task.Run(() => new UnitUdpDiscovery { TimeoutMs = 2000 }.UdpProbe(new[] { IPAddress.Parse(Address) })).Result.Single();
-            _ = form.Handle;
-            typeof(MainForm).GetMethod("MainForm_Load", Private).Invoke(form, new object[] { null, EventArgs.Empty });
-            ((TextBox)typeof(MainForm).GetField("ConfigPasswordBox", Private).GetValue(form)).Text = Password;
-            typeof(MainForm).GetField("DiscoveredUnit", Private).SetValue(form, DiscoveryInfoExtended.ParseFromG5ResponseString(reply));
-            typeof(MainForm).GetMethod("LoadUnitFromNetwork", Private).Invoke(form, null);
-            PumpContext.Pump(() => form.Text.Contains("Connected to"));
+            started.Field<TextBox>("ConfigPasswordBox").Text = Password;
+            started.Answer = dialog =>
+            {
+                Enter(dialog, "AddressBox", Address);
+                Accept(dialog);
+            };
+            Call(started.Form, "ConnectToUnitMenuItem_Click", null, EventArgs.Empty);
+            PumpContext.Pump(() => started.Form.Text.Contains("Connected to"));
+            started.Answer = null;
         }
     }
 }

@@ -1,6 +1,4 @@
 using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using Unit.Dorsaro;
 using UnitDiscovery2;
@@ -48,23 +46,12 @@ namespace G5Config.Tests
         }
 
         [Fact]
-        public async Task BroadcastReachesTheSetTargetAndASilentAddressGivesNoReply()
+        public async Task BroadcastReachesTheUnitAtTheSetTargetAndASilentAddressGivesNoReply()
         {
-            using (var unit = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.77"), 2000)))
-            {
-                // A thread of its own answers at once, where a pool thread may start after the quiet period has ended.
-                new System.Threading.Thread(() =>
-                {
-                    var from = new IPEndPoint(IPAddress.Any, 0);
-                    unit.Receive(ref from);
-                    var reply = Encoding.ASCII.GetBytes("G5:G5-3P-08,777");
-                    unit.Send(reply, reply.Length, from);
-                }) { IsBackground = true }.Start();
-                var discovery = new UnitUdpDiscovery { TimeoutMs = 1000, BroadcastAddress = IPAddress.Parse("127.0.0.77") };
-                var replies = await discovery.Broadcast();
-                Assert.Equal("G5:G5-3P-08,777", Assert.Single(replies).Response);
-                Assert.Empty(await discovery.UdpProbe(new[] { IPAddress.Parse("127.0.0.78") }));
-            }
+            var discovery = new UnitUdpDiscovery { TimeoutMs = 1000, BroadcastAddress = IPAddress.Parse(UnitStandIn.Address) };
+            var unit = DiscoveryInfoExtended.ParseFromG5ResponseString(Assert.Single(await discovery.Broadcast()));
+            Assert.Equal("5300012345", unit.SerialNo);
+            Assert.Empty(await discovery.UdpProbe(new[] { IPAddress.Parse("127.0.0.78") }));
         }
     }
 }

@@ -33,10 +33,11 @@ namespace G5Config.Tests
         }
 
         [Fact]
-        public void ANewerPublishedVersionIsReported() => Assert.True(NewVersionAt(Document("999.0.0")));
-
-        [Fact]
-        public void AnOlderPublishedVersionIsNotReported() => Assert.False(NewVersionAt(Document("0.0.1")));
+        public void OnlyANewerPublishedVersionIsReported()
+        {
+            Assert.True(NewVersionAt(Document("999.0.0")));
+            Assert.False(NewVersionAt(Document("0.0.1")));
+        }
 
         [Fact]
         public void AnUnreachableDocumentIsNotReported() => Assert.False(NewVersionAt("http://127.0.0.1:9/version.txt"));

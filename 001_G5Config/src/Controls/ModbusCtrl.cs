@@ -556,7 +556,7 @@ namespace G5Config.Controls
                 Sfg = SfgFwm.G57xxA;
             }
 
-            RtuSlaveSelectorCtrl.Sfg = Sfg == SfgFwm.G57200 ? SfgFwm.QuadMiniQloset : SfgFwm.G5;
+            RtuSlaveSelectorCtrl.Sfg = Sfg;
 
             StatusLabel.Text = "Not connected to Modbus ...";
             // With no discovered unit only the serial line is possible, so RTU is selected.
@@ -573,8 +573,7 @@ namespace G5Config.Controls
 
         private void RtuOnSlaveSelectorCtrlOnSlaveConfigChange(object sender, SfgFwm sfg, string config)
         {
-            // The selector's slave types: the gateway (G5) polls as G57xxA, the miniQloset as G57200.
-            Sfg = sfg == SfgFwm.QuadMiniQloset ? SfgFwm.G57200 : SfgFwm.G57xxA;
+            Sfg = sfg;
 
             COMPort = RtuSlaveSelectorCtrl.ComPort;
             RtuCommsConfigString = config;
@@ -617,6 +616,8 @@ namespace G5Config.Controls
             // This is detached before the switch and reattached only when the switch completes;
             // the early returns leave it detached.
             RtuSlaveSelectorCtrl.ModbusEngineNeeded -= RtuSlaveSelectorCtrl_ModbusEngineNeeded;
+            // After a restart the port is the selector's, loaded from the RtuComPort setting.
+            COMPort ??= RtuSlaveSelectorCtrl.ComPort;
             switch (Sfg)
             {
                 case SfgFwm.G5300S:

@@ -470,6 +470,7 @@ namespace G5Config.Controls.MeterPoints
                 else
                 {
                     ec.Anchor = AnchorStyles.Left | AnchorStyles.Top;
+                    ElementsLayoutPanel.SetColumnSpan( ec, 1 );
                     ElementsLayoutPanel.Controls.Add( ec, index, 0 );
                 }
 

@@ -47,7 +47,7 @@ namespace G5Config.Controls.MeterPoints
         }
 
         /// <summary>
-        /// Zero-based, like Module and Index; the title shows them one-based.
+        /// Zero-based, like Module; the title shows both one-based.
         /// </summary>
         public int Circuit
         {
@@ -91,7 +91,7 @@ namespace G5Config.Controls.MeterPoints
 
         private void UpdateTitle()
         {
-            TitleLabel.Text = $"PC{Index + 1:00}   Module {Module + 1}   Circuit {Circuit + 1}";
+            TitleLabel.Text = $"Module {Module + 1}   Circuit {Circuit + 1}";
         }
 
         private void PcCounter_PropertyChanged(object sender, PropertyChangedEventArgs e)
