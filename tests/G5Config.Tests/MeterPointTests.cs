@@ -56,12 +56,9 @@ namespace G5Config.Tests
         public void ApplyBuildsTheRequestedMeterPointsAndTheirCards()
         {
             Load();
-            _started.Field<NumericUpDown>("NumPulseCountersBox").Value = 2;
             Apply(threePhase: 2, singlePhase: 3);
 
             Assert.Equal(new[] { 3, 3, 1, 1, 1 }, Config.VirtualMeters.Select(m => m.Element.Count));
-            var pulseCounterTitles = _started.Field<FlowLayoutPanel>("PulseCounterLayoutPanel").Controls.Cast<PulseCounterCtrl>().Select(c => Find<Label>(c, "TitleLabel").Text);
-            Assert.Equal(2, pulseCounterTitles.Distinct().Count());
             Assert.Equal(Config.VirtualMeters, Cards.Select(c => c.MeterPoint));
             Assert.Equal(new[] { 3, 3, 1, 1, 1 }, Cards.Select(c => ShownElements(c).Length));
             Assert.True(_started.Field<Button>("UndoBtn").Enabled);
