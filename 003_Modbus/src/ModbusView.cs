@@ -63,7 +63,7 @@ namespace Modbus
         }
 
         /// <summary>
-        /// The view for a model over RTU: the G5 gateway (G57xxA) or the G57200 sub-meter (miniQloset).
+        /// The view for a model over RTU: the G5 gateway (G57xxA) or the G57200 sub-meter.
         /// </summary>
         public static IModbusView GetModbusViewForModel(SfgFwm model, int slaveId, string portName, int baudRate, int dataBits, Parity parity, StopBits stopBits, ModbusConfigParms parms)
         {

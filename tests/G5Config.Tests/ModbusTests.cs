@@ -67,7 +67,7 @@ namespace G5Config.Tests
             Assert.IsType<PHG5MBView>(gateway);
             Assert.False(gateway.Connected);
             Assert.Throws<ModbusConnectionException>(() => gateway.Reconnect());
-            // The miniQloset view reads its wiring while it is built, so it needs the port at once.
+            // The G57200 view reads its wiring while it is built, so it needs the port at once.
             Assert.Throws<ModbusConnectionException>(() => ModbusView.GetModbusViewForModel(SfgFwm.G57200, 7, "/dev/nonexistent", 19200, 8, Parity.Even, StopBits.One, parms));
             Assert.Throws<ArgumentOutOfRangeException>(() => ModbusView.GetModbusViewForModel(SfgFwm.G5300S, Device, 1, parms, 502));
         }

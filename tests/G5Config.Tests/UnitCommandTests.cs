@@ -50,7 +50,7 @@ namespace G5Config.Tests
         {
             LoadUnit();
             var name = "Main Panel " + DateTime.Now.Ticks;
-            _started.Form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters[0].Name = name;
+            _started.Config.VirtualMeters[0].Name = name;
             Call(_started.Form, "sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
             var sendItem = _started.Field<ToolStripMenuItem>("SendToUnitMenuItem");
             Pump(() => File.ReadAllText(Status + "system_state.json").Contains(name) && sendItem.Enabled);
@@ -96,7 +96,7 @@ namespace G5Config.Tests
         {
             NewForm();
             _started.Answer = dialog => throw new InvalidOperationException("no file dialog may open");
-            _started.Form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "";
+            _started.Config.UnitSerial = "";
             Call(_started.Form, "SaveConfigMenuItem_Click", null, EventArgs.Empty);
             Pump(() => _started.DialogTexts.Any(), 5);
             Assert.Contains("contains errors", Assert.Single(_started.DialogTexts));
@@ -124,7 +124,7 @@ namespace G5Config.Tests
         {
             LoadUnit();
             // The program asks for the dump of the serial in its configuration, which the unit never writes.
-            _started.Form.ChangeManagerBoss.ChangeManager.Config.UnitSerial = "5300099999";
+            _started.Config.UnitSerial = "5300099999";
             var watch = Stopwatch.StartNew();
             SaveSupportFile(100);
             Assert.InRange(watch.Elapsed.TotalSeconds, 63, 100);
@@ -189,7 +189,7 @@ namespace G5Config.Tests
                 Accept(dialog);
             };
             Call(dials, "DefaultsBtn_Click", null, EventArgs.Empty);
-            Assert.All(_started.Form.ChangeManagerBoss.ChangeManager.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
+            Assert.All(_started.Config.VirtualMeters.SelectMany(meter => meter.Element), element => Assert.Equal(150, element.Current));
         }
 
         [Fact]
@@ -248,7 +248,7 @@ namespace G5Config.Tests
             Assert.StartsWith("Could not connect: ", _started.DialogTexts.Single());
             Assert.Contains("/dev/ttyG5none", _started.DialogTexts.Single());
 
-            // The miniQloset view needs the port while it is built.
+            // The G57200 view needs the port while it is built.
             Field<ComboBox>(selector, "SlaveConfigCombo").SelectedIndex = 1;
             play.Checked = false;
             play.Checked = true;

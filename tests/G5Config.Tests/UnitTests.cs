@@ -17,7 +17,7 @@ namespace G5Config.Tests
             Assert.Equal("PH", skin.ModelNamePrefix);
             Assert.Equal("PH6212-230V", UnitSkin.GetOEMUnitSkinForModel(SfgFwm.PH6212_V230, 0, skin.SkinId).ModelName);
             Assert.Null(UnitSkin.GetUnitSkinForModel("NO-SUCH-MODEL"));
-            Assert.Contains(UnitSkin.GetVendorInfo(), v => v.VendorName == "Quadlogic");
+            Assert.Contains(UnitSkin.GetVendorInfo(), v => v.VendorName == "Dorsaro G5 Gateway");
         }
 
         [Fact]

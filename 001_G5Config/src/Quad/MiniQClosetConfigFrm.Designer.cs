@@ -137,7 +137,7 @@ namespace G5Config.Quad
             this.MinimizeBox = false;
             this.Name = "MiniQClosetConfigFrm";
             this.ShowIcon = false;
-            this.Text = "Quadlogic miniQloset Configuration";
+            this.Text = "G57200 Sub-meter Configuration";
             this.Load += new System.EventHandler(this.MiniQClosetConfigFrm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.PropertiesGrid)).EndInit();
             this.ResumeLayout(false);

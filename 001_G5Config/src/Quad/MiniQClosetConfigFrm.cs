@@ -9,7 +9,7 @@ using QuadKeys = Modbus.Keys.Quad;
 namespace G5Config.Quad
 {
     /// <summary>
-    /// Reads the Quadlogic miniQloset's vendor settings over Modbus, lets the user edit the
+    /// Reads the G57200 sub-meter's vendor settings over Modbus, lets the user edit the
     /// writable ones (wiring, PT ratio, pulse settings, metering point CT ratings) and writes them
     /// back. The engine writes only the values that differ from what it read.
     /// </summary>
