@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using G5Config.Controls;
 using Xunit;
 using static G5Config.Tests.StartedForm;
@@ -33,7 +34,7 @@ namespace G5Config.Tests
                 // Whole seconds rounded to nearest: up to one past the truncated time afterwards.
                 var after = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 1;
                 // The serial goes into the box (its binding hands it on to UnitSerial on screen), the MAC into the configuration.
-                var serial = unitInfo.Controls.Find("SerialNumberBox", true)[0].Text;
+                var serial = Find<TextBox>(unitInfo, "SerialNumberBox").Text;
                 var mac = started.Config.MAC_Addresses;
                 Assert.Matches("^9999[0-9]{10}$", serial);
                 Assert.InRange(long.Parse(serial.Substring(4)), before, after);

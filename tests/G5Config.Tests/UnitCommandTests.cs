@@ -227,8 +227,8 @@ namespace G5Config.Tests
             _started.Answer = dialog =>
             {
                 Enter(dialog, "ComPortCombo", "/dev/ttyG5none");
-                ((ComboBox)dialog.Controls.Find("ParityCombo", true).Single()).SelectedItem = System.IO.Ports.Parity.Even;
-                ((ComboBox)dialog.Controls.Find("BaudRateCombo", true).Single()).SelectedItem = 9600;
+                Find<ComboBox>(dialog, "ParityCombo").SelectedItem = System.IO.Ports.Parity.Even;
+                Find<ComboBox>(dialog, "BaudRateCombo").SelectedItem = 9600;
                 Accept(dialog);
             };
             Call(selector, "OptionsBtn_Click", null, EventArgs.Empty);
