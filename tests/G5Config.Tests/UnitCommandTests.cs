@@ -44,17 +44,39 @@ namespace G5Config.Tests
             UnitStandIn.Connect(_started);
         }
 
-        /// <summary>Job 8: Update Device, with any message box it raises answered as a user would.</summary>
+        /// <summary>
+        /// Job 8: Update Device after Unit > Open File, with any dialog it raises answered as a user would. The file's
+        /// meter point goes to the unit; its serial and MAC do not, as the connected unit keeps its identity. The window
+        /// is shown, so its bindings are live.
+        /// </summary>
         [Fact]
-        public void UpdateDeviceSendsTheEditedConfigurationToTheUnit()
+        public void UpdateDeviceSendsTheOpenedConfigurationWithTheUnitsIdentity()
         {
-            LoadUnit();
+            _started = new StartedForm(shown: true);
+            UnitStandIn.Connect(_started);
             var name = "Main Panel " + DateTime.Now.Ticks;
-            _started.Config.VirtualMeters[0].Name = name;
+            var file = JObject.Parse(File.ReadAllText(Status + "system_state.json"));
+            var (serial, mac) = ((string)file["UnitSerial"], (string)file["MAC_Addresses"]);
+            file["UnitSerial"] = "9999000000";
+            file["MAC_Addresses"] = "0050C2000001";
+            file["VirtualMeters"][0]["Name"] = name;
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, file.ToString());
+            _started.Answer = dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Accept(dialog);
+            };
+            Call(_started.Form, "OpenConfigFileMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(name, _started.Config.VirtualMeters[0].Name);
+            Assert.Equal(serial, Find<TextBox>(_started.Form, "SerialNumberBox").Text);
+            Assert.Equal(mac, Find<TextBox>(_started.Form, "MacAddressBox").Text);
             Call(_started.Form, "sendToUnitToolStripMenuItem_Click", null, EventArgs.Empty);
             var sendItem = _started.Field<ToolStripMenuItem>("SendToUnitMenuItem");
             Pump(() => File.ReadAllText(Status + "system_state.json").Contains(name) && sendItem.Enabled);
-            Assert.Contains(name, File.ReadAllText(Status + "system_state.json"));
+            var sent = JObject.Parse(File.ReadAllText(Status + "system_state.json"));
+            Assert.Equal(name, (string)sent["VirtualMeters"][0]["Name"]);
+            Assert.Equal((serial, mac), ((string)sent["UnitSerial"], (string)sent["MAC_Addresses"]));
             Assert.True(sendItem.Enabled);
         }
 

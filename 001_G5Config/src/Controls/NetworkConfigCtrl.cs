@@ -61,6 +61,8 @@ namespace G5Config.Controls
             dataBinding = new Binding("Checked", data, "Wifi_Enabled", true, DataSourceUpdateMode.OnPropertyChanged);
             this.WifiEnabledChk.DataBindings.Add(dataBinding);
 
+            // Mono keeps a cleared binding writing the box's text into its old source; stop it first.
+            foreach (Binding old in this.MacAddressBox.DataBindings) { old.DataSourceUpdateMode = DataSourceUpdateMode.Never; }
             this.MacAddressBox.DataBindings.Clear();
             dataBinding = new Binding("Text", data, "MAC_Addresses", true, DataSourceUpdateMode.OnPropertyChanged);
             this.MacAddressBox.DataBindings.Add(dataBinding);

@@ -83,6 +83,8 @@ namespace G5Config.Controls
         {
             if (Config == null) { return; }
             // Text can carry only one binding, so the old one is cleared before rebinding.
+            // Mono keeps a cleared binding writing the box's text into its old source; stop it first.
+            foreach (Binding old in SerialNumberBox.DataBindings) { old.DataSourceUpdateMode = DataSourceUpdateMode.Never; }
             SerialNumberBox.DataBindings.Clear();
             Binding b = new Binding("Text", _config, "UnitSerial", true, DataSourceUpdateMode.OnPropertyChanged);
             SerialNumberBox.DataBindings.Add(b);
