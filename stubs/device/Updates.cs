@@ -40,10 +40,13 @@ namespace Device
                 var update = JsonNode.Parse(text).AsObject();
                 if (update.ContainsKey("UnitSerial"))
                 {
-                    File.WriteAllText(Path.Combine(root, "mnt/data/status/system_state.json"), text);
-                    // The unit takes a password saved in the configuration, as its console does.
+                    // The unit takes a password saved in the configuration, as its console does, and keeps the
+                    // configuration without the one-time request.
                     if (update["ChangePassword"]?.GetValue<bool>() == true)
                         Device.Commands.SetPassword(root, update["Util_Pwd"].GetValue<string>());
+                    update["ChangePassword"] = false;
+                    update.Remove("Util_Pwd");
+                    File.WriteAllText(Path.Combine(root, "mnt/data/status/system_state.json"), update.ToJsonString());
                 }
                 else
                     foreach (var (key, value) in update)
