@@ -72,6 +72,7 @@ namespace G5Config
             // The snapshot is taken before the element is removed, so undo can bring the element
             // back.
             CreateRestorePoint();
+            UpdateUndoButtonAvailability();
 
             mp.Element.Remove(el);
 
@@ -81,6 +82,7 @@ namespace G5Config
             if (mp.Element.Any() is false)
             {
                 ChangeManagerBoss.ChangeManager.Config.VirtualMeters.Remove(mp);
+                ChangeManagerBoss.UnsubscribeFromNotifications(ctrl);
                 ctrl.ElementPropertyChanged -= MainForm_ElementPropertyChanged;
                 ctrl.MeterElementDeleted -= MeterPointElementDeleted;
 

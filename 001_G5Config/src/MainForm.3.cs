@@ -728,13 +728,12 @@ namespace G5Config
                 // unsubscribe all the children from changemanager
                 ChangeManagerBoss.Remove((IEnumerable)ReportsLayoutPanel.Controls);
 
-                // Dispose and remove all reports.
-                foreach (var ctl in ReportsLayoutPanel.Controls)
+                // Dispose and remove all reports. Disposing a control takes it out of the panel, so
+                // the loop runs over a copy of the list; Clear removes whatever is left.
+                foreach (var ctl in ReportsLayoutPanel.Controls.Cast<Control>().ToList())
                 {
-                    ((Control)ctl).Dispose();
+                    ctl.Dispose();
                 }
-                // Disposing a control takes it out of the panel, so the loop above may not reach
-                // every child. Clear removes whatever is left.
                 ReportsLayoutPanel.Controls.Clear();
 
                 foreach (Report report in _configuration.Reports)

@@ -192,9 +192,9 @@ namespace G5Config
                     hadStructuralError = true;
                 }
 
-                // The rollbacks below swap in the previous configuration, which may be null. When
-                // it is, the code that follows throws, and the catch block erases the metering
-                // setup.
+                // The rollbacks below swap in the previous configuration, which may be null, and a
+                // change manager for it. When it is null, the code that follows throws, and the
+                // catch block erases the metering setup.
                 if (string.IsNullOrEmpty(_configuration.UnitSerial))
                 {
                     SysDialog.Warn("This configuration does not specify a serial number. It cannot be loaded.");
@@ -207,6 +207,11 @@ namespace G5Config
                     SysDialog.Error("This configuration does not contain module information. It is unusable.");
                     _configuration = _previousConfiguration;
                     hadStructuralError = true;
+                }
+
+                if (ChangeManagerBoss.ChangeManager.Config != _configuration)
+                {
+                    ChangeManagerBoss.NewChangeManager(_configuration, ConnectedUnit == null);
                 }
 
                 // This case means a unit is connected but this file was not read from it. Settings
@@ -463,9 +468,9 @@ namespace G5Config
                 }
                 catch (Exception ex)
                 {
-                    // A connect failure is reported but not rethrown, so the upload below is still
-                    // attempted and normally fails with a second error report.
+                    // A connect failure is reported once, and no upload is attempted.
                     this.Invoke(new MethodInvoker(() => errorAction(ex)));
+                    return success;
                 }
 
                 // Resolved after connecting, so the remote path follows the version of the unit
@@ -524,10 +529,9 @@ namespace G5Config
                     // errTitle when it runs rather than when it was created.
                     errTitle = "Could not connect to the device";
                     errorAction(ex);
+                    return success;
                 }
 
-                // Runs even after a failed connect, so a connection error is usually followed by a
-                // download error.
                 try
                 {
                     scp.DownloadFile(remoteFile, localFile);

@@ -140,6 +140,11 @@ namespace G5Config.Tests
                 report.Method = (int)UnitConfig.ReportMethod.SFTP;
                 Assert.Equal((false, "Unsupported FTP method in report"), TestReportComms.TestFTPCoordinates(report));
             }
+
+            // An SFTP client whose server cannot be reached can still be disconnected.
+            var sftp = new FtpClient { Method = FtpMethod.SshFtp, Host = "127.0.0.1", Port = 9, Credentials = new NetworkCredential("reportuser", "secret") };
+            Assert.ThrowsAny<Exception>(() => sftp.Connect());
+            sftp.Disconnect();
         }
 
         /// <summary>

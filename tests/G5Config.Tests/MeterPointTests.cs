@@ -146,6 +146,7 @@ namespace G5Config.Tests
         public void BadgeAssignmentNumbersTheMeterPoints()
         {
             Load();
+            _started.Field<NumericUpDown>("NumPulseCountersBox").Value = 1;
             Apply(threePhase: 1, singlePhase: 2);
             var badges = _started.Field<BadgeNumberCtrl>("DropDownBadgeNumberUserCtrl");
             Field<TextBox>(badges, "TextBoxBNPrefix").Text = "MP";
@@ -155,6 +156,35 @@ namespace G5Config.Tests
 
             Assert.Equal(new[] { "MP100", "MP101", "MP102" }, Config.VirtualMeters.Select(m => m.Badge));
             Assert.Equal(new[] { "MP100", "MP101", "MP102" }, Cards.Select(c => c.BadgeNumber));
+
+            // Suffix mode: meter points and pulse counters share the start number, the suffix counting on.
+            Field<CheckBox>(badges, "PulseCounterChk").Checked = true;
+            Field<RadioButton>(badges, "SingleBadgeNumberRadio").Checked = true;
+            Call(badges, "AssignNumbersBtn_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "MP100-01", "MP100-02", "MP100-03" }, Config.VirtualMeters.Select(m => m.Badge));
+            Assert.Equal("MP100-04", Config.PulseCounters.Single().Pulse_Badge);
+
+            // Without a layout to number, Assign does nothing.
+            using (var unattached = new BadgeNumberCtrl())
+                Call(unattached, "AssignNumbersBtn_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void TickingDefaultPhasesAgainGivesTheNextApplyTheDefaultOrder()
+        {
+            Load();
+            var phases = _started.Field<PhaseAllocationCtrl>("DropDownPhaseAllocationUserCtrl");
+            var useDefault = Field<CheckBox>(phases, "UseDefaultChk");
+            useDefault.Checked = false;
+            Field<ComboBox>(phases, "ThreePhaseCombo1").SelectedIndex = 3;
+            Field<ComboBox>(phases, "ThreePhaseCombo3").SelectedIndex = 1;
+            Apply(threePhase: 1, singlePhase: 0);
+            Assert.Equal(new int?[] { 2, 1, 0 }, Config.VirtualMeters[0].Element.Select(e => e.Phase));
+
+            useDefault.Checked = true;
+            Apply(threePhase: 1, singlePhase: 0);
+
+            Assert.Equal(new int?[] { 0, 1, 2 }, Config.VirtualMeters[1].Element.Select(e => e.Phase));
         }
 
         [Fact]

@@ -40,6 +40,10 @@ namespace G5Config.Tests
                 Assert.InRange(long.Parse(serial.Substring(4)), before, after);
                 Assert.Matches("^TBD[0-9A-F]{9}$", mac);
                 Assert.InRange(Convert.ToInt64(mac.Substring(3), 16), before, after);
+
+                // Let go of its manager, the box offers no editing and no New.
+                unitInfo.ChangeManager = null;
+                Assert.True(Find<TextBox>(unitInfo, "SerialNumberBox").ReadOnly);
             }
         }
     }

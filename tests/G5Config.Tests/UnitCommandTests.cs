@@ -114,6 +114,23 @@ namespace G5Config.Tests
         }
 
         [Fact]
+        public void AFileWithoutASerialIsRefusedAndTheFormKeepsEditingItsOwnConfiguration()
+        {
+            NewForm();
+            var before = _started.Config;
+            var file = JObject.Parse(File.ReadAllText(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/device/unit/mnt/data/status/system_state.json"))));
+            file.Remove("UnitSerial");
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, file.ToString());
+
+            Call(_started.Form, "LoadConfigurationFromFile", path);
+
+            Assert.Contains(_started.DialogTexts, text => text.Contains("does not specify a serial number"));
+            Assert.Same(before, _started.Field<MiraVik.Configuration.UnitConfig>("_configuration"));
+            Assert.Same(before, _started.Config);
+        }
+
+        [Fact]
         public void SaveRefusesAConfigurationWithErrors()
         {
             NewForm();

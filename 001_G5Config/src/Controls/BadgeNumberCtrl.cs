@@ -142,9 +142,9 @@ namespace G5Config.Controls
             if (_badgeNumberOk && TextBoxBNBadgeNumber.Text.Length > 0)
             {
                 // With start 100, two meters and one pulse counter, the second label shows prefix
-                // plus 103. Without a ChangeManager the total is null, and the value falls back to
-                // -1.
-                NextBadgeNumber = (_badgeNumberStart + TotalBadgesNumbersNeeded) ?? -1;
+                // plus 102, the last number assigned. Without a ChangeManager the total is null,
+                // and the value falls back to -1.
+                NextBadgeNumber = (_badgeNumberStart + TotalBadgesNumbersNeeded - 1) ?? -1;
 
                 if (IncrementBadgeNumbersRadio.Checked)
                 {
@@ -272,7 +272,7 @@ namespace G5Config.Controls
             if (BadgeNumbersChk.Checked)
             {
                 var applicableMeters = ApplicableMeters;
-                if (ChangeManager.Config.VirtualMeters != null)
+                if (applicableMeters != null)
                 {
                     for (int indexMeter = 0; indexMeter < applicableMeters.Count; indexMeter++)
                     {
@@ -300,11 +300,11 @@ namespace G5Config.Controls
 
             if (PulseCounterChk.Checked)
             {
-                // The suffix count carries on from the meters. With three meters, the first pulse
-                // counter gets "-04".
+                // The suffix count carries on from the meters on the same base number. With three
+                // meters, the first pulse counter gets "-04".
                 var totalPulseAssiged = totalMetersAssigned;
                 var applicablePulseCounters = ApplicablePulseCounters;
-                if (ChangeManager.Config.PulseCounters != null)
+                if (applicablePulseCounters != null)
                 {
                     for (int indexMeter = 0; indexMeter < applicablePulseCounters.Count; indexMeter++)
                     {
@@ -313,7 +313,7 @@ namespace G5Config.Controls
                         if (_badgeNumberOk && TextBoxBNBadgeNumber.Text.Length > 0)
                         {
                             int badgeNumber = nextBadgeNumber + indexMeter;
-                            meter.Pulse_Badge = IncrementBadgeNumbersRadio.Checked ? CreateBadge(badgeNumber) : CreateBadge(nextBadgeNumber, $"-{totalPulseAssiged:00}");
+                            meter.Pulse_Badge = IncrementBadgeNumbersRadio.Checked ? CreateBadge(badgeNumber) : CreateBadge(_badgeNumberStart, $"-{totalPulseAssiged:00}");
                         }
                         else
                         {

@@ -186,7 +186,8 @@ namespace G5Config.Controls {
             var isPhaseCompSupported = UnitConfig.SupportedFeatures[UnitConfig.ConfigurableOption.PhaseCompensation](Config);
             if (isPhaseCompSupported)
             {
-                PhaseCompCombo.SelectedIndex = PhaseCompCombo.Items.IndexOf((Config.Phase_Comp ?? 0).ToString());
+                // Both 0 and null select item 0, "Disabled", as on a property change.
+                PhaseCompCombo.SelectedIndex = (Config.Phase_Comp ?? 0) == 0 ? 0 : PhaseCompCombo.Items.IndexOf(Config.Phase_Comp.ToString());
                 // A value not in the list is shown as typed text, since this combo is editable.
                 if (PhaseCompCombo.SelectedIndex < 0)
                 {

@@ -726,13 +726,14 @@ namespace G5Config.Controls
             RtuSlaveSelectorCtrl.ModbusEngineNeeded += RtuSlaveSelectorCtrl_ModbusEngineNeeded;
 
             UpdateStatusText();
-            ClearSetupRegisterViews();
 
             if (ModbusRegisterEngine == null)
             {
                 SysDialog.Warn("Modbus was diconnected. Please connect to a meter again.");
                 return;
             }
+
+            ClearSetupRegisterViews();
 
             // Reached from the handler after the press has checked the button, so Playing is false
             // and the stop icon (index 1) is shown; setting Checked again below raises no second
@@ -777,9 +778,8 @@ namespace G5Config.Controls
                     var labelledGrids = _Grids[this.ModbusRegistersTabCtrl.TabPages.IndexOf(this.ModbusRegistersTabCtrl.SelectedTab)];
                     // Ctrl+A builds one line per row index, made of "name: value" pairs from each
                     // grid joined by commas, under a header of the grid labels. Two grids G1 (A 1,
-                    // B 2) and G2 (C 3, D 4) give "G1, G2", "A: 1,C: 3", "B: 2,D: 4". Later grids
-                    // must have no more rows than the first, because lines are created only for
-                    // the first grid's rows.
+                    // B 2) and G2 (C 3, D 4) give "G1, G2", "A: 1,C: 3", "B: 2,D: 4". A later grid
+                    // with more rows than those before it starts a line for each extra row.
                     _GridClipBoardData = new List<StringBuilder>();
                     var first = true;
                     var header = new StringBuilder();
@@ -799,7 +799,7 @@ namespace G5Config.Controls
                         {
                             StringBuilder regval;
 
-                            if (first)
+                            if (first || i >= _GridClipBoardData.Count)
                             {
                                 regval = new StringBuilder();
                                 _GridClipBoardData.Add(regval);
@@ -853,10 +853,11 @@ namespace G5Config.Controls
                     var sb = new StringBuilder();
                     var lines = new List<StringBuilder>();
                     var needMulti = labelledGrids.Any(g=>g.Grid.SelectedRows.Count > 1);
-                    // Only grids with more than one selected row are copied, largest selection
-                    // first. Each grid's rows are sorted by their name cell, and line k collects
-                    // the k-th row of each grid.
-                    foreach (var grid in labelledGrids.Where(view => view.Grid.SelectedRows.Count > 1).OrderBy(v => v.Grid.SelectedRows.Count).Reverse())
+                    // With any multi-row selection only grids with more than one selected row are
+                    // copied, largest selection first; otherwise each grid's single selected row is.
+                    // Each grid's rows are sorted by their name cell, and line k collects the k-th
+                    // row of each grid.
+                    foreach (var grid in labelledGrids.Where(view => view.Grid.SelectedRows.Count > (needMulti ? 1 : 0)).OrderBy(v => v.Grid.SelectedRows.Count).Reverse())
                     {
                         if (needMulti)
                         {

@@ -64,8 +64,11 @@ namespace G5Config.Controls
             Init();
             EnableDisablePhaseControls(!UseDefaultChk.Checked);
             // Resets the choices on every toggle, so unchecking also starts the technician from
-            // the default order.
+            // the default order. The reset raises no combo events, so listeners are told here.
             SetDefaultAllocation();
+            SinglePhaseSequenceChanged?.Invoke(this, null);
+            DualPhaseSequenceChanged?.Invoke(this, null);
+            ThreePhaseSequenceChanged?.Invoke(this, null);
             // Called directly because the reset does not reach the combo handlers that would
             // otherwise refresh the preview.
             UpdateExamples();

@@ -70,6 +70,10 @@ namespace G5Config.Controls
             else
             {
                 BacnetEnabledChk.Enabled = false;
+                // The old binding is stopped and cleared, so the box writes nothing into the previous
+                // configuration (Mono keeps a cleared binding writing into its old source).
+                foreach (Binding old in BacnetEnabledChk.DataBindings) { old.DataSourceUpdateMode = DataSourceUpdateMode.Never; }
+                BacnetEnabledChk.DataBindings.Clear();
                 BacnetEnabledChk.Checked = false;
             }
 
@@ -140,6 +144,9 @@ namespace G5Config.Controls
             else
             {
                 ModbusTcpEnabledChk.Enabled = false;
+                // As for BacnetEnabledChk, the old binding is stopped and cleared first.
+                foreach (Binding old in ModbusTcpEnabledChk.DataBindings) { old.DataSourceUpdateMode = DataSourceUpdateMode.Never; }
+                ModbusTcpEnabledChk.DataBindings.Clear();
                 ModbusTcpEnabledChk.Checked = false;
             }
 
@@ -153,6 +160,9 @@ namespace G5Config.Controls
             else
             {
                 ModbusRtuEnabledChk.Enabled = false;
+                // As for BacnetEnabledChk, the old binding is stopped and cleared first.
+                foreach (Binding old in ModbusRtuEnabledChk.DataBindings) { old.DataSourceUpdateMode = DataSourceUpdateMode.Never; }
+                ModbusRtuEnabledChk.DataBindings.Clear();
                 ModbusRtuEnabledChk.Checked = false;
             }
 

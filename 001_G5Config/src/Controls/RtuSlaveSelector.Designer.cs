@@ -17,6 +17,11 @@ namespace G5Config.Controls
 			{
 				components.Dispose();
 			}
+			// The settings outlive this control, so their event lets go of it here.
+			if (disposing)
+			{
+				Properties.Settings.Default.SettingsLoaded -= Default_SettingsLoaded;
+			}
 			base.Dispose(disposing);
 		}
 

@@ -17,6 +17,11 @@ namespace G5Config.Controls
 			{
 				components.Dispose();
 			}
+			// The hide timer is made on the first message, outside components.
+			if (disposing)
+			{
+				_hideTimer?.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

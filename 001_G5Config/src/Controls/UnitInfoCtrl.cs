@@ -114,8 +114,8 @@ namespace G5Config.Controls
                     return;
                 }
                 _config = value;
-                SerialNumberBox.ReadOnly = !ChangeManager.AllowRestrictedProperties;
-                NewSerialNumBtn.Visible = ChangeManager.AllowRestrictedProperties && NewSerialFunctionEnabled;
+                SerialNumberBox.ReadOnly = !(ChangeManager?.AllowRestrictedProperties ?? false);
+                NewSerialNumBtn.Visible = (ChangeManager?.AllowRestrictedProperties ?? false) && NewSerialFunctionEnabled;
                 ToggleDisabledLook();
                 BindControls();
             }

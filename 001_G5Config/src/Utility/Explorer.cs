@@ -57,7 +57,7 @@ namespace G5Config.Utility
             // Starting the shell is done only after the wait loop has confirmed the taskbar window
             // is gone.
             var w = Environment.GetEnvironmentVariable("WINDIR");
-            var p = new Process
+            using var p = new Process
             {
                 StartInfo = { FileName = w + "\\explorer.exe", UseShellExecute = true }
             };

@@ -47,6 +47,7 @@ namespace G5Config.Utility
 
         // SFTP
         private WinSCP.Session _sftp;
+        private string _sftpDir;
 
         // FTP & FTPS
         private FluentFTP.FtpClient _ftp;
@@ -87,6 +88,7 @@ namespace G5Config.Utility
                 };
 
                 _sftp = new Session();
+                _sftpDir = null;
                 _sftp.Open(Options);
             }
             else if (Method == FtpMethod.Normal || Method == FtpMethod.ExplicitTlsFtp || Method == FtpMethod.ImplicitTlsFtp)
@@ -104,9 +106,8 @@ namespace G5Config.Utility
                         config.EncryptionMode = FluentFTP.FtpEncryptionMode.None;
                         break;
                 }
-                // When Passive is false this uses AutoPassive, which still tries passive modes
-                // first.
-                config.DataConnectionType = Passive ? FluentFTP.FtpDataConnectionType.PASV : FluentFTP.FtpDataConnectionType.AutoPassive;
+                // When Passive is false this uses AutoActive, which tries the active modes.
+                config.DataConnectionType = Passive ? FluentFTP.FtpDataConnectionType.PASV : FluentFTP.FtpDataConnectionType.AutoActive;
                 config.FXPDataType = TransferModeBinary ? FluentFTP.FtpDataType.Binary : FluentFTP.FtpDataType.ASCII;
                 config.DownloadDataType = TransferModeBinary ? FluentFTP.FtpDataType.Binary : FluentFTP.FtpDataType.ASCII;
                 config.UploadDataType = TransferModeBinary ? FluentFTP.FtpDataType.Binary : FluentFTP.FtpDataType.ASCII;
@@ -142,12 +143,14 @@ namespace G5Config.Utility
             else
             {
                 // Wraps the path in single quotes and escapes inner quotes as '\'' so that the
-                // shell reads it as one word.
+                // shell reads it as one word. That shell's cd does not change the session's
+                // directory, so the directory is kept and UploadFile puts files into it.
                 var r = _sftp.ExecuteCommand("cd '" + (dir ?? string.Empty).Replace("'", "'\\''") + "'");
                 if (!r.IsSuccess)
                 {
                     throw new ApplicationException(r.Output);
                 }
+                _sftpDir = dir;
             }
         }
 
@@ -160,7 +163,8 @@ namespace G5Config.Utility
             }
             else
             {
-                _sftp.Close();
+                // Null when Connect failed before the session was made.
+                _sftp?.Close();
             }
         }
 
@@ -185,7 +189,7 @@ namespace G5Config.Utility
                     ResumeSupport = { State = WinSCP.TransferResumeSupportState.Off }
                 };
 
-                var r = _sftp.PutFiles(file, Path.GetFileName(file), false, options);
+                var r = _sftp.PutFiles(file, string.IsNullOrEmpty(_sftpDir) ? Path.GetFileName(file) : $"{_sftpDir.TrimEnd('/')}/{Path.GetFileName(file)}", false, options);
                 if (!r.IsSuccess)
                 {
                     throw new ApplicationException("Failed to put file: " + file + "\n" + string.Join(Environment.NewLine, _sftp.Output));

@@ -16,9 +16,9 @@ namespace G5Config.Utility
         static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(PhTimeZone));
 
         /// <summary>
-        /// A convenience field that you can use instead of implementing one within your own code if you don't already have one, which I admit I don't!
+        /// A convenience property, read at each use, that you can use instead of implementing one within your own code if you don't already have one, which I admit I don't!
         /// </summary>
-        public static readonly DateTime JustTheTimeNow = DateTime.Now;
+        public static DateTime JustTheTimeNow => DateTime.Now;
 
         /// <summary>
         /// The unix epoch date & time (UTC)
@@ -204,7 +204,8 @@ namespace G5Config.Utility
         {
             // Fails with ArgumentOutOfRangeException for hours outside 0-23 or minutes and seconds
             // outside 0-59.
-            return new DateTime(JustTheTimeNow.Year, JustTheTimeNow.Month, JustTheTimeNow.Day, hours, minutes, seconds, milliseconds);
+            var now = JustTheTimeNow;
+            return new DateTime(now.Year, now.Month, now.Day, hours, minutes, seconds, milliseconds);
         }
 
         /// <summary>

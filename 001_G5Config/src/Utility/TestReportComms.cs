@@ -36,6 +36,7 @@ namespace G5Config.Utility
                 message = "The service provider failed to return an FTP Client.";
                 throw new InvalidOperationException(message);
             }
+            string file = null;
             try
             {
                 switch (method)
@@ -86,8 +87,8 @@ namespace G5Config.Utility
                 }
 
                 // A GUID in the name keeps repeated tests from overwriting each other's files. The
-                // local temp file is not removed here.
-                var file = Path.Combine(Path.GetTempPath(), $"TEST FILE TO DELETE {Guid.NewGuid()}.TXT");
+                // local temp file is removed at the end.
+                file = Path.Combine(Path.GetTempPath(), $"TEST FILE TO DELETE {Guid.NewGuid()}.TXT");
                 File.WriteAllText(file, "This is a test file that is safe to delete.");
                 client.UploadFile(file);
                 return (true, "Report communications parameters worked.");
@@ -95,6 +96,13 @@ namespace G5Config.Utility
             catch (Exception ex)
             {
                 message = ex.Message;
+            }
+            finally
+            {
+                // Closes the shared client's connection; its next Connect opens a new one.
+                client.Dispose();
+                if (file != null)
+                    File.Delete(file);
             }
             return (false, message);
         }

@@ -37,13 +37,14 @@ namespace G5Config.Utility {
             throw new ArgumentException( "selector and condition may not be null." );
          int i = 0;
          foreach( T item in items ) {
-            // The first item only seeds max when it passes; otherwise max stays default(U), so
-            // with no passing values below default(U), e.g. all negative ints, the result is 0.
+            // The first passing item seeds max; i counts from there, so later values are compared
+            // with a value that passed, never with default(U).
             if( i == 0 ) {
                val = selector( item );
-               if( condition( val ) )
+               if( condition( val ) ) {
                   max = val;
-               i++;
+                  i++;
+               }
             } else {
                val = selector( item );
                if( condition( val ) && val.CompareTo( max ) > 0 )
@@ -56,8 +57,8 @@ namespace G5Config.Utility {
       }
 
       /// <summary>
-      /// Mirror of Max: with all passing values above default(U), e.g. ints 3 and 5, the result is
-      /// 0 rather than 3.
+      /// Mirror of Max: the smallest selected value that passes condition, e.g. 3 for ints 3 and 5,
+      /// or default(U) when items is empty or nothing passes.
       /// </summary>
       public static U Min<T, U>( IEnumerable<T> items, Func<T, U> selector, Func<U, bool> condition )
        where U : IComparable<U> {
@@ -70,9 +71,10 @@ namespace G5Config.Utility {
          foreach( T item in items ) {
             if( i == 0 ) {
                val = selector( item );
-               if( condition( val ) )
+               if( condition( val ) ) {
                   min = val;
-               i++;
+                  i++;
+               }
             } else {
                val = selector( item );
                if( condition( val ) && val.CompareTo( min ) < 0 )

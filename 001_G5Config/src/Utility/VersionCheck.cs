@@ -20,7 +20,7 @@ namespace G5Config.Utility {
       public static async Task<bool> NewVersionAvailable() {
          return await Task.Run(() => {
             try {
-               WebClient c = new WebClient();
+               using WebClient c = new WebClient();
                byte[] data = c.DownloadData( Settings.Default.VersionUrl );
                // Trim drops trailing newlines in the published file before matching.
                string s = Encoding.UTF8.GetString( data ).Trim();

@@ -40,11 +40,18 @@ namespace G5Config.Controls.Flex
                 return;
             }
 
-            // Unchecking LastButton below raises this handler while LastButton is still current.
-            // Returning here lets the restyle after it run alone.
+            // Unchecking LastButton below raises this handler while LastButton is still current and
+            // another button is checked. Returning here lets the restyle after it run alone.
             if ( changed == LastButton )
             {
-                return;
+                if ( changed.Checked || Buttons.Any( btn => btn.Checked ) )
+                {
+                    return;
+                }
+
+                // Unchecked with nothing else selected: it is no longer the current button.
+                changed.Font = RegularFont;
+                LastButton = null;
             }
 
             if ( changed.Checked )

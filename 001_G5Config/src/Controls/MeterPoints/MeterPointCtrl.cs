@@ -70,9 +70,9 @@ namespace G5Config.Controls.MeterPoints
         public void SetMeterAndManager( MetrologyChangeManager changeManager, Meter meter )
         {
             // Set before MeterPoint because that setter rebinds and reads ChangeManager.Config.
-            _changeManager = changeManager;
-            MeterPoint = meter;
+            // Through the setter, so the manager's handlers are subscribed.
             ChangeManager = changeManager;
+            MeterPoint = meter;
         }
 
         public int Index { get; set; }
