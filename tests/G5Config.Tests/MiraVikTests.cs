@@ -60,12 +60,49 @@ namespace G5Config.Tests
         {
             Assert.True(NewLayout(2, 3, 4, 0, ConfigRestriction.NoFlex3P2P).Config.IsValidNoFlex3P2PConfig);
 
+            // A sealed build of 3P and 2P meters alone is announced; one asking for more 3P meters than free chips is refused whole.
+            var sealedLayout = new MetrologyChangeManager(UnitConfig.CreateNew(), true);
+            var changes = 0;
+            sealedLayout.MetrologyChange += (sender, e) => changes++;
+            sealedLayout.BuildCircuits(1, 1, 0, 0, 0, Abc, Abc, Abc, ConfigRestriction.NoFlex3P2P);
+            Assert.Equal(1, changes);
+            Assert.Throws<MetrologyConfigurationException>(() => sealedLayout.BuildCircuits(sealedLayout.NumSealedThreePhaseMeterPointsAvailableToConfigure + 1, 0, 0, 0, 0, Abc, Abc, Abc, ConfigRestriction.NoFlex3P2P));
+            Assert.Equal(2, sealedLayout.Config.VirtualMeters.Count);
+
             // Flex placement packs circuits: the 1P takes circuit 0, so the 3P gets circuits 1-3 (chips 0 and 1).
             var manager = NewLayout(0, 0, 1, 0, ConfigRestriction.None);
             manager.BuildCircuits(1, 0, 0, 0, 0, Abc, Abc, Abc);
 
             Assert.False(manager.Config.IsValidNoFlex3P2PConfig);
             Assert.Equal("Meter 02", manager.Config.GetInvalid3P2PMeterPoints());
+        }
+
+        [Fact]
+        public void AConfigurationWithoutMeterListsHasEveryCircuitAndChipFree()
+        {
+            var config = UnitConfig.CreateNew();
+            config.VirtualMeters = null;
+            config.PulseCounters = null;
+            var manager = new MetrologyChangeManager(config, true);
+
+            Assert.Equal(12, manager.CtModule1ElementsRemaining);
+            Assert.Equal(12, manager.PulseModule4CircuitsRemaining);
+            Assert.Equal(12, manager.NumSealedThreePhaseMeterPointsAvailableToConfigure);
+            Assert.Equal(12, manager.NumSealedTwoPhaseMeterPointsAvailableToConfigure);
+        }
+
+        [Fact]
+        public void ComparersFindEqualCopiesAndAMeterKeepsItsOwnElementList()
+        {
+            var config = NewLayout(1, 0, 0, 0, ConfigRestriction.None).Config;
+            var report = new Report { Id = "r1", Remote_Host = "reports.example", Port = 21, Method = 2 };
+            var reportCopy = JsonConvert.DeserializeObject<Report>(JsonConvert.SerializeObject(report));
+            Assert.Single(new[] { report, reportCopy }.Distinct(new ReportComparer()));
+            Assert.Single(new[] { config.Modules[0], config.Modules[0].Copy() }.Distinct(new ModuleComparer()));
+
+            var meter = config.VirtualMeters[0];
+            meter.Element = meter.Element;
+            Assert.Equal(3, meter.Element.Count);
         }
 
         [Fact]

@@ -36,9 +36,8 @@ namespace MiraVik.Configuration
         /// <param name="obj">The <see cref="T:System.Object"/> for which a hash code is to be returned.</param><exception cref="T:System.ArgumentNullException"><paramref name="obj"/> is null.</exception>
         public int GetHashCode(Report obj)
         {
-            // The hash comes from the object's own reference hash, not from the compared
-            // properties, so hash-based lookups will not match equal copies.
-            return obj.GetHashCode();
+            // The hash comes from the compared properties, so equal copies hash alike.
+            return obj.GetType().GetProperties().Aggregate(17, (hash, field) => unchecked(hash * 31 + (field.GetValue(obj)?.GetHashCode() ?? 0)));
         }
 
         #endregion
@@ -74,8 +73,8 @@ namespace MiraVik.Configuration
         /// <param name="obj">The <see cref="Module"/> for which a hash code is to be returned.</param><exception cref="T:System.ArgumentNullException"><paramref name="obj"/> is null.</exception>
         public int GetHashCode(Module obj)
         {
-            // Reference-based hash, so it does not agree with Equals for copies.
-            return obj.GetHashCode();
+            // From the compared properties, as for reports, so it agrees with Equals for copies.
+            return obj.GetType().GetProperties().Aggregate(17, (hash, field) => unchecked(hash * 31 + (field.GetValue(obj)?.GetHashCode() ?? 0)));
         }
 
         #endregion

@@ -28,7 +28,7 @@ namespace MiraVik.Configuration
                 Index = Index,
                 Name = (string.Copy(Name ?? string.Empty)),
                 Badge = (string.Copy(Badge ?? string.Empty)),
-                Element = Element.Select(el => el.Copy()).ToList()
+                Element = Element?.Select(el => el.Copy()).ToList() ?? new List<AnElement>()
             };
         }
 
@@ -46,10 +46,9 @@ namespace MiraVik.Configuration
             foreach (var el in Element)
             {
                 el.SetRoCoilEnabledForCircuit(modules, enabled);
-                // Raised once per element, not once per meter, so listeners receive it as many
-                // times as there are elements.
-                RoCoilIntegratorStateChanged?.Invoke(this, enabled);
             }
+            // Raised once per meter, after every element is set.
+            RoCoilIntegratorStateChanged?.Invoke(this, enabled);
         }
 
         public event RoCoilIntegratorStateChangedHandler RoCoilIntegratorStateChanged;
@@ -94,8 +93,8 @@ namespace MiraVik.Configuration
         public IList<AnElement> Element
         {
             get { return _elements; }
-            // Detaches handlers from the old list before replacing it. The old list is cleared, so
-            // a caller still holding it will see it empty.
+            // Detaches handlers from the old list before replacing it. An old list other than the
+            // new one is cleared, so a caller still holding it will see it empty.
             set
             {
                 if (_elements != null)
@@ -105,7 +104,10 @@ namespace MiraVik.Configuration
                         element.PropertyChanged -= El_PropertyChanged;
                     }
 
-                    _elements.Clear();
+                    if (_elements != value)
+                    {
+                        _elements.Clear();
+                    }
                 }
 
                 _elements = value;

@@ -134,7 +134,7 @@ namespace MiraVik.Configuration
 
         /// <summary>
         /// This is null when VirtualMeters is null. The properties that count from it use null
-        /// propagation for that reason.
+        /// propagation for that reason, and count no elements then.
         /// </summary>
         public List<AnElement> ConfiguredElements => Config.VirtualMeters?.SelectMany(vm => vm.Element).ToList();
 
@@ -145,16 +145,16 @@ namespace MiraVik.Configuration
         /// elements, one per circuit.
         /// </summary>
         public bool CtModule1IsFull => ConfiguredElements?.Count(e => e.Module == 0) == 12;
-        public int CtModule1ElementsRemaining => 12 - ConfiguredElements?.Count(e => e.Module == 0) ?? 0;
+        public int CtModule1ElementsRemaining => 12 - (ConfiguredElements?.Count(e => e.Module == 0) ?? 0);
 
         public bool CtModule2IsFull => ConfiguredElements?.Count(e => e.Module == 1) == 12;
-        public int CtModule2ElementsRemaining => 12 - ConfiguredElements?.Count(e => e.Module == 1) ?? 0;
+        public int CtModule2ElementsRemaining => 12 - (ConfiguredElements?.Count(e => e.Module == 1) ?? 0);
 
         public bool CtModule3IsFull => ConfiguredElements?.Count(e => e.Module == 2) == 12;
-        public int CtModule3ElementsRemaining => 12 - ConfiguredElements?.Count(e => e.Module == 2) ?? 0;
+        public int CtModule3ElementsRemaining => 12 - (ConfiguredElements?.Count(e => e.Module == 2) ?? 0);
 
         public bool CtModule4IsFull => ConfiguredElements?.Count(e => e.Module == 3) == 12;
-        public int CtModule4ElementsRemaining => 12 - ConfiguredElements?.Count(e => e.Module == 3) ?? 0;
+        public int CtModule4ElementsRemaining => 12 - (ConfiguredElements?.Count(e => e.Module == 3) ?? 0);
 
         #endregion
 
@@ -164,16 +164,16 @@ namespace MiraVik.Configuration
         /// A pulse module is full at 12 counters.
         /// </summary>
         public bool PulseModule1IsFull => Config.PulseCounters?.Count(pc => pc.Pulse_Module == 0) == 12;
-        public int PulseModule1CircuitsRemaining => 12 - Config.PulseCounters?.Count(pc => pc.Pulse_Module == 0) ?? 0;
+        public int PulseModule1CircuitsRemaining => 12 - (Config.PulseCounters?.Count(pc => pc.Pulse_Module == 0) ?? 0);
 
         public bool PulseModule2IsFull => Config.PulseCounters?.Count(pc => pc.Pulse_Module == 1) == 12;
-        public int PulseModule2CircuitsRemaining => 12 - Config.PulseCounters?.Count(pc => pc.Pulse_Module == 1) ?? 0;
+        public int PulseModule2CircuitsRemaining => 12 - (Config.PulseCounters?.Count(pc => pc.Pulse_Module == 1) ?? 0);
 
         public bool PulseModule3IsFull => Config.PulseCounters?.Count(pc => pc.Pulse_Module == 2) == 12;
-        public int PulseModule3CircuitsRemaining => 12 - Config.PulseCounters?.Count(pc => pc.Pulse_Module == 2) ?? 0;
+        public int PulseModule3CircuitsRemaining => 12 - (Config.PulseCounters?.Count(pc => pc.Pulse_Module == 2) ?? 0);
 
         public bool PulseModule4IsFull => Config.PulseCounters?.Count(pc => pc.Pulse_Module == 3) == 12;
-        public int PulseModule4CircuitsRemaining => 12 - Config.PulseCounters?.Count(pc => pc.Pulse_Module == 3) ?? 0;
+        public int PulseModule4CircuitsRemaining => 12 - (Config.PulseCounters?.Count(pc => pc.Pulse_Module == 3) ?? 0);
 
         #endregion
 
@@ -193,7 +193,7 @@ namespace MiraVik.Configuration
             get
             {
                 var energyModules = Config.Modules.Where(m => PartsData.ElectricityModulePartNumbers.Contains(m.Part)).ToList();
-                var usedElements = ConfiguredElements;
+                var usedElements = ConfiguredElements ?? new List<AnElement>();
                 var chips = GetEnergyModuleChips(energyModules);
                 // A 3P meter needs all three circuits of one chip. A chip with even one configured
                 // element on it is therefore not offered for sealing.
@@ -208,7 +208,7 @@ namespace MiraVik.Configuration
             get
             {
                 var energyModules = Config.Modules.Where(m => PartsData.ElectricityModulePartNumbers.Contains(m.Part)).ToList();
-                var usedElements = ConfiguredElements;
+                var usedElements = ConfiguredElements ?? new List<AnElement>();
                 var chips = GetEnergyModuleChips(energyModules);
                 // A 2P6 chip is a single two-circuit pair, so any element on it makes it
                 // unavailable. A standard chip has three circuits and can still hold a 2P meter
@@ -380,10 +380,9 @@ namespace MiraVik.Configuration
                     // 05" when four meters exist. The :00 format pads to two digits.
                     var nextMeterNumber = Config.VirtualMeters.Count + 1;
 
-                    // The 3P check rejects the request only when no chip is free. If there are
-                    // fewer chips than requested, the loop below stops once the chips run out. The
-                    // 2P check further down rejects any shortfall instead.
-                    if (chips.Count() == 0 && total3PMps > 0)
+                    // As the 2P check further down, the 3P check rejects any shortfall of free
+                    // chips.
+                    if (chips.Count() < total3PMps)
                         throw new MetrologyConfigurationException($"There is no room available to configure {total3PMps} 3P meter point(s) in a sealing configuration.");
 
                     // create 3P meters
@@ -507,6 +506,8 @@ namespace MiraVik.Configuration
                     FlexBuildCircuits(0, 0, total1PMps, totalPcs, startingModule, seq1, seq2, seq3, restriction);
                 else if (!Config.ValidateCircuits())
                     throw new MetrologyConfigurationException(Config.ValidationErrorsString);
+                else
+                    MetrologyChange?.Invoke(this, null);
             }
             catch (Exception)
             {
@@ -923,8 +924,7 @@ namespace MiraVik.Configuration
                 if (!Config.ValidateCircuits())
                     throw new MetrologyConfigurationException(Config.ValidationErrorsString);
 
-                // The event is raised only after validation succeeds in the flex path. A sealed
-                // build that adds no 1P meters or pulse counters never raises it.
+                // The event is raised only after validation succeeds.
                 MetrologyChange?.Invoke(this, null);
             }
             catch

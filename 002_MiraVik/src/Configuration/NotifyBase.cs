@@ -12,7 +12,7 @@ namespace MiraVik.Configuration
     /// one shared routine that converts bound values between types.
     /// </summary>
     [TypeDescriptionProvider(typeof(NotifyTypeDescriptionProvider))]
-    public class NotifyBase
+    public class NotifyBase : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

@@ -47,15 +47,16 @@ namespace MiraVik.Utility
             var i = 0;
             foreach (var item in items)
             {
-                // The first item's value is taken without comparison if it passes; later values
-                // must also exceed the current max.
+                // The first passing value is taken without comparison; i counts from there, so
+                // later values must exceed a max that passed.
                 if (0 == i)
                 {
                     test = selector(item);
                     if (condition(test))
+                    {
                         max = test;
-
-                    i++;
+                        i++;
+                    }
                 } else
                 {
                     test = selector(item);
@@ -90,9 +91,10 @@ namespace MiraVik.Utility
                 {
                     test = selector(item);
                     if (condition(test))
+                    {
                         min = test;
-
-                    i++;
+                        i++;
+                    }
                 }
                 else
                 {
