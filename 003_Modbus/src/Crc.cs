@@ -5,8 +5,9 @@ using System.Linq;
 namespace Modbus
 {
     /// <summary>
-    /// Table-driven CRC calculator. Lookup tables are static and built on first use, then set back
-    /// to null at the end of each computation, so every call rebuilds the table it needs.
+    /// Table-driven CRC calculator. Lookup tables are static per thread and built on first use, then
+    /// set back to null at the end of each computation, so every call rebuilds the table it needs
+    /// and no thread sees another's table half built or dropped.
     /// </summary>
     public class Crc
     {
@@ -28,10 +29,15 @@ namespace Modbus
         public const uint P_KERMIT = 0x8408;
         public const uint P_SICK = 0x8005;
 
+        [System.ThreadStatic]
         private static ushort[] crc_tab16;
+        [System.ThreadStatic]
         private static uint[] crc_tab32;
+        [System.ThreadStatic]
         private static ushort[] crc_tabccitt;
+        [System.ThreadStatic]
         private static ushort[] crc_tabdnp;
+        [System.ThreadStatic]
         private static ushort[] crc_tabkermit;
 
         /// <summary>

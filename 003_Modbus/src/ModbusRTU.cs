@@ -27,8 +27,9 @@ namespace Modbus
             WriteTimeout = 1000,
             DtrEnable = false,
             Encoding = Encoding.Default,
-            Handshake = Handshake.RequestToSend,
-            RtsEnable = true
+            // Set before the handshake: RtsEnable cannot be set once RequestToSend handshaking is on.
+            RtsEnable = true,
+            Handshake = Handshake.RequestToSend
         };
 
         // Creating the crc object here speeds up the reads.
@@ -411,10 +412,11 @@ namespace Modbus
             }
             else
             {
-                frame[2] = (byte)address;              // LSB address
-                frame[3] = (byte)(address >> 8);       // MSB address
-                frame[4] = (byte)value;                // LSB value
-                frame[5] = (byte)(value >> 8);         // MSB value
+                // Shifts do not depend on the host's byte order, so the frame is the same.
+                frame[2] = (byte)(address >> 8);       // MSB address
+                frame[3] = (byte)address;              // LSB address
+                frame[4] = (byte)(value >> 8);         // MSB value
+                frame[5] = (byte)value;                // LSB value
             }
 
             // CRC calculations

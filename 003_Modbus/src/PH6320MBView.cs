@@ -79,22 +79,22 @@ namespace Modbus
                     new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.Watt,
                         CreateAddressSpaceModbusRegisters(PER_PHASE_WATTS_C_BASE, typeof(float), 20, "MP", "Watts by phase (C)", "W", 10, null, -1, false)),
                     // Per-Phase Amps per port (as PHA)
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.Watt,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.CurrentByPhase,
                         CreateAddressSpaceModbusRegisters(PER_PHASE_AMPS_A_BASE, typeof(float), 20, "MP", "Amps by phase (A)", "A", 10, null, -1, false)),
                     // Per-Phase Amps per port (as PHB)
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.Watt,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.CurrentByPhase,
                         CreateAddressSpaceModbusRegisters(PER_PHASE_AMPS_B_BASE, typeof(float), 20, "MP", "Amps by phase (B)", "A", 10, null, -1, false)),
                     // Per-Phase Amps per port (as PHC)
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.Watt,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.CurrentByPhase,
                         CreateAddressSpaceModbusRegisters(PER_PHASE_AMPS_C_BASE, typeof(float), 20, "MP", "Amps by phase (C)", "A", 10, null, -1, false)),
                     // V_A
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.WattHourDelivered,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.VoltageByPhase,
                         CreateAddressSpaceModbusRegisters(V_A_BASE, typeof(float), 1, "MP", "Volts", "V", 10, null, -1, false)),
                     // V_B
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.WattHourDelivered,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.VoltageByPhase,
                         CreateAddressSpaceModbusRegisters(V_B_BASE, typeof(float), 1, "MP", "Volts", "V", 10, null, -1, false)),
                     // V_C
-                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.WattHourDelivered,
+                    new KeyValuePair<RegisterType, ThreadedBindingList<ModbusRegister>>(RegisterType.VoltageByPhase,
                         CreateAddressSpaceModbusRegisters(V_C_BASE, typeof(float), 1, "MP", "Volts", "V", 10, null, -1, false)),
                 };
         }

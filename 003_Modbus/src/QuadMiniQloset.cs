@@ -359,7 +359,7 @@ namespace Modbus
                 SerialPort.Lock();
                 // FC6 exceptions are not caught here and reach the caller once the lock has been
                 // released.
-                Rb.SendFc6((byte)SlaveId, 4301, 2570, QuadWaitTimeMs);
+                WriteRegister(4301, 2570);
             }
             finally
             {
@@ -376,7 +376,7 @@ namespace Modbus
             try
             {
                 SerialPort.Lock();
-                Rb.SendFc6((byte)SlaveId, 4300, 2570, QuadWaitTimeMs);
+                WriteRegister(4300, 2570);
             }
             finally
             {
@@ -386,9 +386,9 @@ namespace Modbus
 
 		/// <summary>
 		/// Writes settings back to the device. With a cached snapshot, only changed fields and
-		/// metering points are written. Without one, the five general settings are written
-		/// unconditionally. All exceptions are swallowed, so a failure partway through leaves any
-		/// earlier writes already applied.
+		/// metering points are written, and the snapshot then holds the written values. Without one,
+		/// the five general settings are written unconditionally. A failed write or a missing key
+		/// throws, leaving any earlier writes already applied.
 		/// </summary>
 		public override void SetVendorSpecificProperties(Dictionary<string, object> values)
 		{
@@ -422,27 +422,27 @@ namespace Modbus
 
 					if (ptRatio != modifiedPtRatio)
 					{
-						Rb.SendFc6((byte)SlaveId, 4044, ptRatio, QuadWaitTimeMs);
+						WriteRegister(4044, ptRatio);
 					}
 
 					if (vpmp != modifiedVpmp)
 					{
-						Rb.SendFc6((byte)SlaveId, 4029, vpmp, QuadWaitTimeMs);
+						WriteRegister(4029, vpmp);
 					}
 
 					if (systemWiring != modifiedSystemWiring)
 					{
-						Rb.SendFc6((byte)SlaveId, 4041, systemWiring, QuadWaitTimeMs);
+						WriteRegister(4041, systemWiring);
 					}
 
 					if (pulseConstant != MpPulse)
 					{
-						Rb.SendFc6((byte)SlaveId, 4027, pulseConstant, QuadWaitTimeMs);
+						WriteRegister(4027, pulseConstant);
 					}
 
 					if (pulseOuputCurrenValue != pulseOutput)
 					{
-						Rb.SendFc6((byte)SlaveId, 4028, pulseOutput, QuadWaitTimeMs);
+						WriteRegister(4028, pulseOutput);
 					}
 
 					// Metering point n is at 4044 + n, the same layout used for the read at 4045.
@@ -451,15 +451,21 @@ namespace Modbus
 					for (int i = 0; i < 24; i++)
 					{
 						// Keys are matched by prefix. A missing MPnn key in either map makes
-						// First() throw, which ends the write loop silently.
+						// First() throw, which ends the write loop.
 						short expectedValue = Var.Parse<short>(values[values.Keys.First(k => k.StartsWith($"MP{i + 1:00}"))], short.TryParse);
 						short currentValue = Var.Parse<short>(_MeterProperties[_MeterProperties.Keys.First(k => k.StartsWith($"MP{i + 1:00}"))], short.TryParse);
 						
 						if (expectedValue != currentValue)
 						{
-							Rb.SendFc6((byte)SlaveId, (ushort)currentAddr, expectedValue, QuadWaitTimeMs);
+							WriteRegister((ushort)currentAddr, expectedValue);
 						}
 						currentAddr++;
+					}
+
+					// The device now holds these values, so the next save compares with them.
+					foreach (var value in values)
+					{
+						_MeterProperties[value.Key] = value.Value;
 					}
 				}
 				else
@@ -467,19 +473,27 @@ namespace Modbus
 					// No snapshot exists here, so metering points are not written at all. Only the
 					// general settings are sent, in a fixed order.
 					Reconnect();
-					Rb.SendFc6((byte)SlaveId, 4029, vpmp, QuadWaitTimeMs);
-					Rb.SendFc6((byte)SlaveId, 4044, ptRatio, QuadWaitTimeMs);
-					Rb.SendFc6((byte)SlaveId, 4041, systemWiring, QuadWaitTimeMs);
-					Rb.SendFc6((byte)SlaveId, 4027, pulseConstant, QuadWaitTimeMs);
-					Rb.SendFc6((byte)SlaveId, 4028, pulseOutput, QuadWaitTimeMs);
+					WriteRegister(4029, vpmp);
+					WriteRegister(4044, ptRatio);
+					WriteRegister(4041, systemWiring);
+					WriteRegister(4027, pulseConstant);
+					WriteRegister(4028, pulseOutput);
 				}
-			}
-			catch (Exception)
-			{
 			}
 			finally
 			{
 				SerialPort.Release();
+			}
+		}
+
+		/// <summary>
+		/// Writes one holding register; a write that fails throws, so no caller takes it for done.
+		/// </summary>
+		private void WriteRegister(ushort address, short value)
+		{
+			if (!Rb.SendFc6((byte)SlaveId, address, value, QuadWaitTimeMs))
+			{
+				throw new ModbusConnectionException(Rb.ModbusStatus);
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -117,7 +118,6 @@ namespace Modbus
             }
 
             Client = new TcpClient() { SendTimeout = TcpTimeout, ReceiveTimeout = TcpRecvTimeout };
-            Client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Debug, 1);
             Client.Connect(Ip, Port);
         }
 
@@ -260,27 +260,27 @@ namespace Modbus
         }
 
         /// <summary>
-        /// Reads numInputs registers in pieces of at most 72 (0x48), calling readFn(count, start)
-        /// and placing each reply at two bytes per register. Example: 150 registers become requests
-        /// of 72, 72 and 6.
+        /// Reads numInputs registers (or coils and inputs, at bitsPerInput 1) in pieces of at most
+        /// 72 (0x48), calling readFn(count, start) and placing each reply at two bytes per register
+        /// (one bit per coil). Example: 150 registers become requests of 72, 72 and 6.
         /// </summary>
-        protected byte[] DoMultipleReads(Func<int, int, byte[]> readFn, int startAddress, ushort numInputs)
+        protected byte[] DoMultipleReads(Func<int, int, byte[]> readFn, int startAddress, ushort numInputs, int bitsPerInput = 16)
         {
             var maxChunkSize = 72;
             var processed = 0;
 
-            var buffer = new byte[numInputs * 2];
+            var buffer = new byte[(numInputs * bitsPerInput + 7) / 8];
 
             while (maxChunkSize > 0)
             {
                 var localbuffer = readFn(maxChunkSize, startAddress);
 
-                Array.Copy(localbuffer, 0, buffer, processed * 2, localbuffer.Length);
+                Array.Copy(localbuffer, 0, buffer, processed * bitsPerInput / 8, localbuffer.Length);
 
                 // Progress follows the bytes actually returned, so a short reply is resumed from
                 // the next unread address. A reply longer than the remaining buffer makes
-                // Array.Copy throw.
-                var localProcessed = localbuffer.Length / 2;
+                // Array.Copy throw. Pieces of 72 coils fill whole bytes.
+                var localProcessed = localbuffer.Length * 8 / bitsPerInput;
 
                 processed += localProcessed;
                 // Reaches zero once every register is read, which ends the loop.
@@ -301,8 +301,8 @@ namespace Modbus
         public byte[] ReadF17SlaveString(ushort id)
         {
             byte[] buffer = CreateF17ReadHeader(id);
-            // -1 makes SendReceive read until the stream goes quiet; alignData 1 skips the first
-            // payload byte.
+            // The reply's length field tells SendReceive how much to read; alignData 1 skips the
+            // first payload byte.
             return SendReceive(buffer, id, -1, alignData: 1);
         }
 
@@ -326,7 +326,7 @@ namespace Modbus
                 {
                     byte[] buffer = CreateReadHeader(id, (ushort) start, (ushort)num, FctReadCoil);
                     return SendReceive(buffer, id, num);
-                }, startAddress, numInputs);
+                }, startAddress, numInputs, 1);
             }
         }
 
@@ -350,7 +350,7 @@ namespace Modbus
                 {
                     byte[] buffer = CreateReadHeader(id, (ushort)start, (ushort)num, FctReadDiscreteInputs);
                     return SendReceive(buffer, id, num);
-                }, startAddress, numInputs);
+                }, startAddress, numInputs, 1);
             }
         }
 
@@ -515,17 +515,13 @@ namespace Modbus
         /// </summary>
         /// <param name="writeData">Data to send</param>
         /// <param name="id">Slave id (needed to check for possible configuration problems)</param>
-        /// <param name="numInputsExpected">Number of expected inputs (needed to check is there arrived enough bytes from slave, use 0 for write requests)</param>
+        /// <param name="numInputsExpected">Number of expected inputs (0 for write requests); the reply's own length field tells how many bytes to read</param>
         /// <param name="alignData">Offset of the data in the response payload</param>
         protected byte[] SendReceive(byte[] writeData, ushort id, int numInputsExpected, int alignData=0)
         {
             byte[] recvData = new byte[2048];
 
             var stream = this.Client.GetStream();
-
-            // Expected reply size for reads: 9 bytes (MBAP header, function, byte count) plus two
-            // per register. For example, 10 registers need 29 bytes.
-            var inputsOffset = 9 + (numInputsExpected * 2);
 
             //Send data:
             var sendRetry = 0;
@@ -560,32 +556,28 @@ namespace Modbus
             {
                 try
                 {
-                    // Reads until the 7-byte header is in. For reads it stops once inputsOffset
-                    // bytes have arrived. For writes and function 17 (numInputsExpected 0 or less)
-                    // it keeps reading until a read returns nothing or times out, so these calls
-                    // end by waiting out the receive timeout.
-                    while (offset < 7 || (recvLength > 0 && numInputsExpected <= 0) || (offset < inputsOffset && numInputsExpected > 0))
+                    // Reads until the 7-byte header is in, then until the rest of the reply that
+                    // its length field (bytes 4 and 5) counts has arrived: 9 bytes plus the data
+                    // for reads, 12 for writes, 9 for an exception reply.
+                    while (offset < 7 || offset < 6 + (recvData[4] << 8 | recvData[5]))
                     {
-                        // Reset first so a throwing Read does not leave the previous count keeping
-                        // the loop alive.
-                        recvLength = 0;
                         recvLength = stream.Read(recvData, offset, recvData.Length - offset);
+                        // Nothing read means the peer closed the connection.
+                        if (recvLength == 0)
+                        {
+                            throw new IOException("The connection closed before the whole reply arrived.");
+                        }
                         offset += recvLength;
                     }
                 }
                 catch (SocketException sex)
                 {
                     // A timed-out read is resumed at the current offset without resending, up to
-                    // six times, while a read still lacks bytes. For writes the timeout ends the
-                    // receive phase.
+                    // six times, as the reply still lacks bytes; then the error propagates.
                     if (sex.SocketErrorCode == SocketError.TimedOut && sendRetry < 6)
                     {
-                        if (numInputsExpected > 0 && offset < inputsOffset)
-                        {
-                            sendRetry++;
-                            continue;
-                        }
-                        break;
+                        sendRetry++;
+                        continue;
                     }
                     throw;
                 }
@@ -593,21 +585,14 @@ namespace Modbus
                 {
 
                     // NetworkStream wraps socket errors in IOException, so the timeout is found
-                    // here as the inner exception. Once the retries run out, this path goes on to
-                    // parse whatever arrived instead of throwing.
+                    // here as the inner exception. Any other error, or a timeout once the retries
+                    // run out, propagates.
                     var sex = ((ex?.InnerException) as SocketException);
 
-                    if (sex != null)
+                    if (sex != null && sex.SocketErrorCode == SocketError.TimedOut && sendRetry < 6)
                     {
-                        if (sex.SocketErrorCode == SocketError.TimedOut && sendRetry < 6)
-                        {
-                            if (numInputsExpected > 0 && offset < inputsOffset)
-                            {
-                                sendRetry++;
-                                continue;
-                            }
-                        }
-                        break;
+                        sendRetry++;
+                        continue;
                     }
 
                     throw;
@@ -625,10 +610,10 @@ namespace Modbus
                 //Is Modbus Exception
 
                 fctCode -= ExcExceptionOffset;
-                // The code passed on is the request's function number (reply byte minus 128). The
-                // device's exception code is byte 8 and appears only in the message text.
+                // The message names the request's function number (reply byte minus 128); the code
+                // passed on is the device's exception code, byte 8.
                 throw new TcpModbusException
-                    (string.Format("Modbus error {0:X} on id: {1:X} - data {2}", fctCode, id, recvData[8]), fctCode);
+                    (string.Format("Modbus error {0:X} on id: {1:X} - data {2}", fctCode, id, recvData[8]), recvData[8]);
             }
             else
             {

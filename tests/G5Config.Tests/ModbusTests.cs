@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Modbus;
 using Unit.Dorsaro;
 using Xunit;
@@ -57,6 +60,92 @@ namespace G5Config.Tests
             Assert.False(rtu.CheckResponse(new byte[] { 0x01, 0x03, 0x02, 0x00, 0x2B, 0x39, 0x9B }));
             Assert.False(rtu.SendFc3(1, 0, 10, out _));
             Assert.Equal("Serial port not open", rtu.ModbusStatus);
+        }
+
+        [Fact]
+        public void CrcIsTheSameOnThreadsComputingAtOnce()
+        {
+            var data = Enumerable.Range(0, 50_000).Select(i => (byte)(i * 7)).ToArray();
+            var expected = new Crc().ComputeCRC(data, Crc.CrcType.CRC_Modbus);
+            var threads = Enumerable.Range(0, 4).Select(t => Task.Run(() => Enumerable.Range(0, 20).Select(i => new Crc().ComputeCRC(data, Crc.CrcType.CRC_Modbus)).ToList())).ToArray();
+            Assert.All(threads.SelectMany(thread => thread.Result), crc => Assert.Equal(expected, crc));
+        }
+
+        /// <summary>
+        /// A Modbus TCP peer on loopback for one connection: each request's PDU gets reply(pdu) back as it is (a frame or
+        /// part of one), then the peer hangs up if hangUp is set. The client waits receiveTimeout ms per read (0: no limit).
+        /// </summary>
+        private static TcpModbus Peer(Func<byte[], byte[]> reply, bool hangUp = false, int receiveTimeout = 100)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    listener.Stop();
+                    var request = new byte[260];
+                    while (stream.Read(request, 0, request.Length) > 0)
+                    {
+                        var frame = reply(request.Skip(7).Take((request[4] << 8 | request[5]) - 1).ToArray());
+                        stream.Write(frame, 0, frame.Length);
+                        if (hangUp)
+                            return;
+                    }
+                }
+            });
+            var modbus = new TcpModbus(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port) { TcpRecvTimeout = receiveTimeout };
+            modbus.Connect();
+            return modbus;
+        }
+
+        private static byte[] Frame(params byte[] pdu) => new byte[] { 0, 1, 0, 0, 0, (byte)(pdu.Length + 1), 1 }.Concat(pdu).ToArray();
+
+        [Fact]
+        public void CoilsAndInputsAreReadOneBitEach()
+        {
+            // Every third address is on; 150 of them are read in pieces of 72, 72 and 6.
+            byte[] Bits(byte[] pdu)
+            {
+                int start = pdu[1] << 8 | pdu[2], count = pdu[3] << 8 | pdu[4];
+                var bytes = new byte[(count + 7) / 8];
+                for (var i = 0; i < count; i++)
+                    bytes[i / 8] |= (byte)((start + i) % 3 == 0 ? 1 << (i % 8) : 0);
+                return Frame(new[] { pdu[0], (byte)bytes.Length }.Concat(bytes).ToArray());
+            }
+            var modbus = Peer(Bits);
+            var reads = Task.Run(() => new[] { modbus.ReadCoils(1, 0, 150), modbus.ReadDiscreteInputs(1, 0, 150) });
+            Assert.True(reads.Wait(TimeSpan.FromSeconds(30)));
+            foreach (var read in reads.Result)
+            {
+                Assert.Equal(19, read.Length);
+                Assert.All(Enumerable.Range(0, 150), i => Assert.Equal(i % 3 == 0, (read[i / 8] >> (i % 8) & 1) == 1));
+            }
+        }
+
+        [Fact]
+        public void ARepliesLengthEndsTheReadAndADeviceErrorCarriesItsCode()
+        {
+            // No receive time limit: the reply's own length tells when it is complete.
+            var modbus = Peer(pdu => pdu[0] == 6 ? Frame(pdu) : Frame((byte)(pdu[0] | 0x80), 2), receiveTimeout: 0);
+            var write = Task.Run(() => modbus.WriteSingleRegister(1, 40, new byte[] { 0x12, 0x34 }));
+            Assert.True(write.Wait(TimeSpan.FromSeconds(10)));
+
+            var read = Task.Run(() => Assert.Throws<TcpModbusException>(() => modbus.ReadHoldingRegister(1, 0, 3)));
+            Assert.True(read.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(2, read.Result.ModbusErrorCode);
+        }
+
+        [Fact]
+        public void AnIncompleteReplyFailsWhetherThePeerWaitsOrHangsUp()
+        {
+            byte[] Part(byte[] pdu) => Frame(3, 6, 0, 1, 0, 2, 0, 3).Take(10).ToArray();
+            Assert.Throws<IOException>(() => Peer(Part).ReadHoldingRegister(1, 0, 3));
+
+            var closed = Peer(Part, hangUp: true);
+            var read = Task.Run(() => Assert.Throws<IOException>(() => closed.ReadHoldingRegister(1, 0, 3)));
+            Assert.True(read.Wait(TimeSpan.FromSeconds(10)));
         }
 
         [Fact]

@@ -31,17 +31,16 @@ namespace Modbus.Utility
 			int i = 0;
 			foreach (var item in items)
 			{
-				// The first item sets val only if it matches. Otherwise default(U) stays the value
-				// that later matches must beat.
+				// The first matching item sets val; i counts from there, so later matches must beat
+				// a value that matched, not default(U).
 				if (i == 0)
 				{
 					temp = selector(item);
 					if(condition(temp))
 					{
 						val = temp;
+						++i;
 					}
-
-					++i;
 				}
 				else
 				{
@@ -82,15 +81,14 @@ namespace Modbus.Utility
 					if(condition(temp))
 					{
 						val = temp;
+						++i;
 					}
-
-					++i;
 				}
 				else
 				{
 					temp = selector(item);
-					// As in Max, if the first item does not match, later matches are compared with
-					// default(U). Equal minima keep the earliest.
+					// As in Max, later matches are compared with the first match. Equal minima keep
+					// the earliest.
 					if(condition(temp) && temp.CompareTo(val) < 0)
 					{
 						val = temp;
@@ -502,15 +500,21 @@ namespace Modbus.Utility
                             // set the associated parameters object (add all parameters being passed to call the function)
                             param = new object[] { str, formatString, format, styles, result };
                         }
-                        else
+                        else if (typeof(T) == typeof(DateTime))
                         {
-                            // A type with no TryParse taking a provider and a style, such as bool,
-                            // gets a null methInfo and returns errValue.
                             methInfo = type.GetMethod(method, new Type[] { typeof(string), typeof(IFormatProvider), styleType, type.MakeByRefType() });
 
                             // set the associated parameters object (add all parameters being passed to call the function)
                             param = new object[] { str, format, styles, result };
 
+                        }
+                        else
+                        {
+                            // Numeric TryParse takes the style before the provider. A type with no
+                            // TryParse taking both, such as bool, gets a null methInfo and returns
+                            // errValue.
+                            methInfo = type.GetMethod(method, new Type[] { typeof(string), styleType, typeof(IFormatProvider), type.MakeByRefType() });
+                            param = new object[] { str, styles, format, result };
                         }
                     }
                     else
