@@ -34,7 +34,7 @@ namespace Unit
 
             foreach (var item in items)
             {
-                // The first item seeds result only if it passes condition. An empty sequence, or
+                // The first passing item seeds result; i counts from there. An empty sequence, or
                 // one where nothing passes, returns default(U).
                 if (i == 0)
                 {
@@ -43,9 +43,8 @@ namespace Unit
                     if (condition(temp))
                     {
                         result = temp;
+                        i++;
                     }
-
-                    i++;
                 }
                 else
                 {
@@ -82,7 +81,7 @@ namespace Unit
 
             foreach (var item in items)
             {
-                // The first item seeds result only if it passes condition. An empty sequence, or
+                // The first passing item seeds result; i counts from there. An empty sequence, or
                 // one where nothing passes, returns default(U).
                 if (i == 0)
                 {
@@ -91,9 +90,8 @@ namespace Unit
                     if (condition(temp))
                     {
                         result = temp;
+                        i++;
                     }
-
-                    i++;
                 }
                 else
                 {
@@ -349,10 +347,16 @@ namespace Unit
                             mi = type.GetMethod(methodname, new Type[] { typeof(string), typeof(string), typeof(IFormatProvider), stylestype, type.MakeByRefType() });
                             penv = new object[] { input, formatString, format, styles, value };
                         }
-                        else
+                        else if (typeof(T) == typeof(DateTime))
                         {
                             mi = type.GetMethod(methodname, new Type[] { typeof(string), typeof(IFormatProvider), stylestype, type.MakeByRefType() });
                             penv = new object[] { input, format, styles, value };
+                        }
+                        else
+                        {
+                            // Numeric TryParse takes the styles before the provider.
+                            mi = type.GetMethod(methodname, new Type[] { typeof(string), stylestype, typeof(IFormatProvider), type.MakeByRefType() });
+                            penv = new object[] { input, styles, format, value };
                         }
 
                     }
