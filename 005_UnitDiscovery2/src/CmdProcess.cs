@@ -110,11 +110,14 @@ namespace UnitDiscovery2
                 RedirectStandardOutput = true
             };
 
-            // Verb is only honoured by the shell; with UseShellExecute false, as set above,
-            // "runas" has no effect on how the process starts.
+            // Verb is only honoured by the shell, so elevation starts through it; the shell cannot
+            // redirect the output, so StdError and StdOutput stay empty then.
             if (escalate)
             { // elevation needed
                 info.Verb = "runas";
+                info.UseShellExecute = true;
+                info.RedirectStandardError = false;
+                info.RedirectStandardOutput = false;
             }
 
             // Reset per run so a kill from an earlier run does not carry over to this one.
@@ -135,6 +138,8 @@ namespace UnitDiscovery2
                     // Process.Start can return null without throwing, so null here reports that no
                     // process was started.
                     started = Proc != null; // indicates command is running
+                    // The thread drains the output and closes Proc once the process ends.
+                    SignalWhenDoneButDontBlock();
                 }
                 else if (wait && ProcessExited != null)
                 {
@@ -184,6 +189,7 @@ namespace UnitDiscovery2
         protected bool Wait()
         {
             var result = false;
+            var exited = false;
 
             if (Proc != null)
             {
@@ -197,25 +203,38 @@ namespace UnitDiscovery2
 
                 try
                 {
-                    // True only if the process exited within TimeoutInMilliSeconds; the exit code
-                    // is never checked here.
-                    result = WaitHandle.WaitAll(waitHandles, new TimeSpan(0, 0, 0, 0, TimeoutInMilliSeconds));
+                    // Both streams are read while waiting, so a child that fills a redirected pipe
+                    // is not blocked before it exits.
+                    var redirected = Proc.StartInfo.RedirectStandardOutput;
+                    var error = redirected ? Proc.StandardError.ReadToEndAsync() : null;
+                    var output = redirected ? Proc.StandardOutput.ReadToEndAsync() : null;
 
-                    // Both streams are read to the end only after the wait, so a child that fills
-                    // a redirected pipe before exiting stays blocked until the timeout; with -1 it
-                    // can hang.
-                    StdError = Proc.StandardError.ReadToEnd();
-                    StdOutput = Proc.StandardOutput.ReadToEnd();
+                    // True only if the process exited within TimeoutInMilliSeconds; one that did
+                    // not is killed, so its streams end.
+                    exited = WaitHandle.WaitAll(waitHandles, new TimeSpan(0, 0, 0, 0, TimeoutInMilliSeconds));
+                    if (!exited)
+                    {
+                        Proc.Kill();
+                    }
+
+                    StdError = error?.Result;
+                    StdOutput = output?.Result;
+                    // Success is an exit within the time with exit code 0.
+                    result = exited && Proc.ExitCode == 0;
                 }
                 finally
                 {
                     // Set in finally so TimedOut is also updated when reading the output throws.
-                    TimedOut = !result;
+                    TimedOut = !exited;
 
                     finished.Close();
 
-                    // process FREED
-                    Proc.Close();
+                    // process FREED, under the lock Interrupt takes, and let go of.
+                    lock (_procLock)
+                    {
+                        Proc.Close();
+                        Proc = null;
+                    }
                 }
             }
             
@@ -237,15 +256,20 @@ namespace UnitDiscovery2
         /// </summary>
         public void Interrupt()
         {
-            // Proc is closed once Wait() finishes, and HasExited on a closed Process throws, so
-            // this only applies while a run is in progress.
-            if (Proc != null && Proc.HasExited == false)
+            // Wait() closes Proc and sets it to null under the same lock, so this only applies
+            // while a run is in progress.
+            lock (_procLock)
             {
-                Proc.Kill();
-                // Waits so that Interrupted is set only after the process has actually ended.
-                Proc.WaitForExit();
-                Interrupted = true;
+                if (Proc != null && Proc.HasExited == false)
+                {
+                    Proc.Kill();
+                    // Waits so that Interrupted is set only after the process has actually ended.
+                    Proc.WaitForExit();
+                    Interrupted = true;
+                }
             }
         }
+
+        private readonly object _procLock = new object();
     }
 }

@@ -55,7 +55,7 @@ namespace UnitDiscovery2
 
         /// <summary>
         /// Runs the system arp tool and returns the hardware address from the first output line
-        /// that contains the IP's text. The address comes back as uppercase hex with dashes and
+        /// whose first column is the IP's text. The address comes back as uppercase hex with dashes and
         /// colons removed, or null when no line matches. On Windows it passes "-a " and reads
         /// column 1; on Unix it passes no arguments and reads column 2.
         /// </summary>
@@ -87,14 +87,16 @@ namespace UnitDiscovery2
             }
             catch (Exception ex)
             {
+                // Without the tool there is no table to read, so no address is found.
                 Console.WriteLine($"Process failed: {ex}");
+                return null;
             }
             
             // Example: a column reading "aa-bb-cc-dd-ee-ff" becomes "AABBCCDDEEFF".
             string[] results = p.StandardOutput
                                 .ReadToEnd()
                                 .Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
-                                .Where(line => line.Contains(ip.ToString()))
+                                .Where(line => line.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() == ip.ToString())
                                 .Select(line => line.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[idx].Replace("-", string.Empty).Replace(":", string.Empty).ToUpper())
                                 .ToArray();
             

@@ -218,15 +218,15 @@ namespace UnitDiscovery2
                             MessageBoxButtons.OK, 
                             MessageBoxIcon.Warning);
 
-                        // This return leaves the method; the new UdpClient is not disposed on this
-                        // path.
+                        // The new UdpClient is disposed before this return leaves the method.
+                        udpc.Dispose();
                         return null;
                     }
                 }
                 catch
                 {
-                    // Each failed attempt leaves its UdpClient undisposed before a new one is
-                    // made.
+                    // Each failed attempt disposes its UdpClient before a new one is made.
+                    udpc.Dispose();
                     if (attempt++ < 5)
                     {
                         Thread.Sleep(100);

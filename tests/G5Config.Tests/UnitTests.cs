@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Unit.Dorsaro;
@@ -43,6 +47,60 @@ namespace G5Config.Tests
             Assert.Equal("0021B6000001", info.Mac);
             Assert.Equal(ip, info.Ip);
             Assert.Null(DiscoveryInfoExtended.ParseFromG5ResponseString(new DiscoveryInfo { RemoteIp = ip, Response = "PH:6212,12345" }));
+        }
+
+        [Fact]
+        public void ArpLookupMatchesTheWholeAddressAndAMissingToolGivesNoAddress()
+        {
+            // An arp on the PATH that lists 192.168.1.10 before 192.168.1.1, then none at all.
+            var tools = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "arp-" + Guid.NewGuid())).FullName;
+            File.WriteAllText(Path.Combine(tools, "arp"), "#!/bin/sh\necho 'Address HWtype HWaddress Flags Mask Iface'\n" +
+                "echo '192.168.1.10 ether 00:21:b6:00:00:10 C eth0'\necho '192.168.1.1 ether 00:21:b6:00:00:01 C eth0'\n");
+            Process.Start("chmod", $"+x {tools}/arp").WaitForExit();
+            var path = Environment.GetEnvironmentVariable("PATH");
+            try
+            {
+                Environment.SetEnvironmentVariable("PATH", tools);
+                Assert.Equal("0021B6000001", DiscoveryInfoExtended.GetMacAddressForIp(IPAddress.Parse("192.168.1.1")));
+                File.Delete(Path.Combine(tools, "arp"));
+                Assert.Null(DiscoveryInfoExtended.GetMacAddressForIp(IPAddress.Parse("192.168.1.1")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(tools, true);
+            }
+        }
+
+        [Fact]
+        public void CommandsReportTheirExitCodeOutputAndTimeout()
+        {
+            CmdProcess Shell(string script) => new CmdProcess { Command = "/bin/sh", Arguments = $"-c \"{script}\"", TimeoutInMilliSeconds = 10_000 };
+
+            // More output than a pipe holds is read while the command runs.
+            var big = Shell("yes | head -c 200000");
+            var run = Task.Run(() => big.ExecAndWait(false));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(20)) && run.Result);
+            Assert.Equal(200_000, big.StdOutput.Length);
+            big.Interrupt();
+
+            var failing = Shell("echo oops >&2; exit 3");
+            Assert.False(failing.ExecAndWait(false));
+            Assert.Equal(("oops", false), (failing.StdError.Trim(), failing.TimedOut));
+
+            var slow = new CmdProcess { Command = "/bin/sleep", Arguments = "30", TimeoutInMilliSeconds = 500 };
+            var watch = Stopwatch.StartNew();
+            Assert.False(slow.ExecAndWait(false));
+            Assert.True(slow.TimedOut);
+            Assert.InRange(watch.Elapsed.TotalSeconds, 0, 10);
+
+            // Started without waiting, the command's output is still collected when it ends.
+            var started = Shell("yes | head -c 200000");
+            Assert.True(started.Exec(false));
+            watch.Restart();
+            while (started.StdOutput == null && watch.Elapsed.TotalSeconds < 10)
+                System.Threading.Thread.Sleep(50);
+            Assert.Equal(200_000, started.StdOutput?.Length);
         }
 
         [Fact]

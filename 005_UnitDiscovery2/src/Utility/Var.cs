@@ -10,8 +10,8 @@ namespace UnitDiscovery2.Utility
     {
 		/// <summary>
 		/// Returns the largest selected value among items that meet the condition. The first item
-		/// is taken without comparison if it meets the condition. Later items are compared against
-		/// the current value, which is still default(U) when the first item failed the condition.
+		/// that meets it is taken without comparison; i counts from there, so later items are
+		/// compared against a value that qualified.
 		/// Returns default(U) for empty items or when nothing qualifies. Throws ArgumentException
 		/// when either delegate is null.
 		/// </summary>
@@ -24,9 +24,10 @@ namespace UnitDiscovery2.Utility
 			foreach (T item in items) {
 				if (i == 0) {
 					next = selector(item);					
-					if (condition(next))
+					if (condition(next)) {
 						max = next;
-					i++;
+						i++;
+					}
 				} else {
 					next = selector(item);
 					if (condition(next) && next.CompareTo(max) > 0)
@@ -49,9 +50,10 @@ namespace UnitDiscovery2.Utility
 			foreach (T item in items) {
 				if (i == 0) {
 					next = selector(item);					
-					if (condition(next))
+					if (condition(next)) {
 						min = next;
-					i++;
+						i++;
+					}
 				} else {
 					next = selector(item);
 					if (condition(next) && next.CompareTo(min) < 0)
@@ -197,9 +199,13 @@ namespace UnitDiscovery2.Utility
                             // errValue is returned.
                             mi = tt.GetMethod(method, new[] { typeof(string), typeof(string), typeof(IFormatProvider), ts, tt.MakeByRefType() });
                             ret = new object[] { number, formatString, format, styles, t };
-                        } else {
+                        } else if (typeof(T) == typeof(DateTime)) {
                             mi = tt.GetMethod(method, new[] { typeof(string), typeof(IFormatProvider), ts, tt.MakeByRefType() });
                             ret = new object[] { number, format, styles, t };
+                        } else {
+                            // Numeric TryParse takes the styles before the provider.
+                            mi = tt.GetMethod(method, new[] { typeof(string), ts, typeof(IFormatProvider), tt.MakeByRefType() });
+                            ret = new object[] { number, styles, format, t };
                         }
                     } else {
                         mi = tt.GetMethod(method, new[] { typeof(string), tt.MakeByRefType() });
