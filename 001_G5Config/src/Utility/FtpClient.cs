@@ -56,6 +56,7 @@ namespace G5Config.Utility
         {
             _sftp?.Dispose();
             _sftp = null;
+            _sftpDir = null;
             _ftp?.Dispose();
             _ftp = null;
         }
@@ -88,7 +89,6 @@ namespace G5Config.Utility
                 };
 
                 _sftp = new Session();
-                _sftpDir = null;
                 _sftp.Open(Options);
             }
             else if (Method == FtpMethod.Normal || Method == FtpMethod.ExplicitTlsFtp || Method == FtpMethod.ImplicitTlsFtp)
