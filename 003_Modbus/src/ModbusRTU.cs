@@ -403,21 +403,11 @@ namespace Modbus
             frame[0] = slave; // Slave address
             frame[1] = 6;     // Function code (6 for write)
 
-            if (BitConverter.IsLittleEndian)
-            {
-                frame[2] = (byte)(address >> 8);       // MSB address
-                frame[3] = (byte)address;              // LSB address
-                frame[4] = (byte)(value >> 8);         // MSB value
-                frame[5] = (byte)value;                // LSB value
-            }
-            else
-            {
-                // Shifts do not depend on the host's byte order, so the frame is the same.
-                frame[2] = (byte)(address >> 8);       // MSB address
-                frame[3] = (byte)address;              // LSB address
-                frame[4] = (byte)(value >> 8);         // MSB value
-                frame[5] = (byte)value;                // LSB value
-            }
+            // Shifts do not depend on the host's byte order, so one frame serves every host.
+            frame[2] = (byte)(address >> 8);       // MSB address
+            frame[3] = (byte)address;              // LSB address
+            frame[4] = (byte)(value >> 8);         // MSB value
+            frame[5] = (byte)value;                // LSB value
 
             // CRC calculations
             byte[] bufferCRC = new byte[frame.Length + 2];
