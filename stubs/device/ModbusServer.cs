@@ -1,6 +1,6 @@
 // Modbus TCP part of the unit stand-in (the unit is a device and is not rebuilt). It serves Modbus TCP on the
 // given loopback address, port 502, from a table of 65536 holding registers seeded with plausible readings at the
-// addresses the G5 register view (003_Modbus PHG5MBView) polls. Function 3 returns what the table holds, and
+// addresses the G5 register view (Modbus PHG5MBView) polls. Function 3 returns what the table holds, and
 // function 17 (report slave ID) answers the unit's identity from <root>/mnt/data/status/system_state.json.
 using System;
 using System.IO;
