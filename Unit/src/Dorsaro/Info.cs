@@ -384,7 +384,7 @@ namespace Unit.Dorsaro
         /// The returned strings are in the form GetNumMeterProbesForConfig parses. Example: "3P-08"
         /// gives 8. OEM members and Invalid throw.
         /// </summary>
-        public static string GetDefaultConfigForSfg(Dorsaro.SfgFwm sfg)
+        public static string GetDefaultConfigForSfg(SfgFwm sfg)
         {
             switch (sfg)
             {
@@ -453,7 +453,7 @@ namespace Unit.Dorsaro
         /// <summary>
         /// OEM members and Invalid throw ArgumentOutOfRangeException, as in GetDefaultConfigForSfg.
         /// </summary>
-        public static int GetNumberOfMetersForSfg(Dorsaro.SfgFwm sfg)
+        public static int GetNumberOfMetersForSfg(SfgFwm sfg)
         {
             switch (sfg)
             {
@@ -500,7 +500,7 @@ namespace Unit.Dorsaro
                 case SfgFwm.PH4418_V120:
                     return 18;
 
-                case Dorsaro.SfgFwm.Invalid:
+                case SfgFwm.Invalid:
                 default:
                     throw new ArgumentOutOfRangeException(nameof(sfg), sfg, null);
             }
