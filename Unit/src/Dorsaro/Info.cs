@@ -320,11 +320,11 @@ namespace Unit.Dorsaro
         /// <summary>
         /// Determines whether the SFG passed is a member of the 6x supported family of Units (i.e. 60A meters). 
         /// </summary>
-        /// <param name="e">    The SFG indicator. </param>
+        /// <param name="sfg">    The SFG indicator. </param>
         /// <returns>   True if 6x family member, false if not. </returns>
-        public static bool Is6XFamilyOfMeter(SfgFwm e)
+        public static bool Is6XFamilyOfMeter(SfgFwm sfg)
         {
-            return PH4X12Family.Contains(e) || PH4X18Family.Contains(e) || PH6X03Family.Contains(e) || PH6X12Family.Contains(e);
+            return PH4X12Family.Contains(sfg) || PH4X18Family.Contains(sfg) || PH6X03Family.Contains(sfg) || PH6X12Family.Contains(sfg);
         }
 
         public struct VoltageFrequency
