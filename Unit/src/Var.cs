@@ -287,7 +287,7 @@ namespace Unit
                     {
                         input = n.ToString();
                     }
-                    object[] penv;
+                    object[] args;
                     // When no format string, provider or styles are given, the plain
                     // TryParse(string, out T) overload is looked up. Otherwise defaults are filled
                     // in so the longer overloads can be matched by exact parameter types.
@@ -345,33 +345,33 @@ namespace Unit
                             // match, such as DateTime. For int and other numeric types mi is null,
                             // so any format string makes the call return errValue.
                             mi = type.GetMethod(methodname, new Type[] { typeof(string), typeof(string), typeof(IFormatProvider), stylestype, type.MakeByRefType() });
-                            penv = new object[] { input, formatString, format, styles, value };
+                            args = new object[] { input, formatString, format, styles, value };
                         }
                         else if (typeof(T) == typeof(DateTime))
                         {
                             mi = type.GetMethod(methodname, new Type[] { typeof(string), typeof(IFormatProvider), stylestype, type.MakeByRefType() });
-                            penv = new object[] { input, format, styles, value };
+                            args = new object[] { input, format, styles, value };
                         }
                         else
                         {
                             // Numeric TryParse takes the styles before the provider.
                             mi = type.GetMethod(methodname, new Type[] { typeof(string), stylestype, typeof(IFormatProvider), type.MakeByRefType() });
-                            penv = new object[] { input, styles, format, value };
+                            args = new object[] { input, styles, format, value };
                         }
 
                     }
                     else
                     {
                         mi = type.GetMethod(methodname, new Type[] { typeof(string), type.MakeByRefType() });
-                        penv = new object[] { input, value };
+                        args = new object[] { input, value };
                     }
 
-                    if (mi != null && (bool)mi.Invoke(null, penv))
+                    if (mi != null && (bool)mi.Invoke(null, args))
                     {
                         // Reflection writes the by-ref result back into the argument array, so the
                         // parsed value is always its last element. It is read only on success, so
                         // a failed TryParse leaves errValue.
-                        value = (T)penv[penv.Length - 1];
+                        value = (T)args[args.Length - 1];
                     }
 
                 }
