@@ -427,37 +427,37 @@ namespace Unit
 
         public static bool AssignToIntegerDial(string s, Action<int> valueFn, Func<decimal, bool> isInRangeFn = null, Func<decimal, decimal> manipulateFn = null)
         {
-            var b = false;
+            var assigned = false;
 
-            decimal r;
+            decimal value;
 
             // The text is parsed as a decimal with invariant culture and NumberStyles.Number, so
             // "1,250.5" and "-3" are accepted. A null valueFn or unparsable text returns false
             // without calling anything.
-            if (valueFn != null && decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out r))
+            if (valueFn != null && decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
             {
                 try
                 {
                     // The range check sees the value before manipulateFn runs, and the cast
                     // truncates toward zero. Example: "1.25" with manipulateFn x => x * 10 gives
                     // 12.5 and assigns 12.
-                    if (isInRangeFn == null || isInRangeFn(r))
+                    if (isInRangeFn == null || isInRangeFn(value))
                     {
                         if (manipulateFn != null)
-                            r = manipulateFn(r);
+                            value = manipulateFn(value);
 
-                        valueFn((int)r);
-                        b = true;
+                        valueFn((int)value);
+                        assigned = true;
                     }
                 }
                 catch
                 {
-                    b = false;
+                    assigned = false;
                 }
 
             }
 
-            return b;
+            return assigned;
         }
 
         #region Xml
