@@ -136,14 +136,14 @@ namespace UnitDiscovery2
             try
             {
                 // build up the response string
-                var murge = new byte[1024];
+                var buffer = new byte[1024];
                 // The checks below run on the text gathered so far, so a marker split across two
                 // reads is still found.
-                int size = ns.Read(murge, 0, 1024);
+                int size = ns.Read(buffer, 0, 1024);
                 while (size > 0)
                 {
                     // concat
-                    contents += Encoding.ASCII.GetString(murge, 0, size);
+                    contents += Encoding.ASCII.GetString(buffer, 0, size);
 
                     // device is already connected
                     if (IsConnectionBlocked(contents))
@@ -162,14 +162,14 @@ namespace UnitDiscovery2
                     }
 
                     // not 100% sure this is bullet proof
-                    if (murge[size - 1] == 0x0a || murge[size - 1] == 0x0d)
+                    if (buffer[size - 1] == 0x0a || buffer[size - 1] == 0x0d)
                     {
                         // A chunk that ends in LF or CR is taken as the end of the reply. A reply
                         // whose chunk happens to end on a line break mid-stream is cut short.
                         break;
                     }
 
-                    size = ns.Read(murge, 0, 1024);
+                    size = ns.Read(buffer, 0, 1024);
                 }
             }
             catch (System.IO.IOException)
