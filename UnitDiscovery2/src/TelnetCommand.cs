@@ -175,10 +175,10 @@ namespace UnitDiscovery2
             catch (System.IO.IOException)
             {
             }
-            catch (System.Net.Sockets.SocketException socex)
+            catch (SocketException socex)
             {
                 // this just means no more data to read
-                if (socex.SocketErrorCode != System.Net.Sockets.SocketError.TimedOut)
+                if (socex.SocketErrorCode != SocketError.TimedOut)
                 {
                     // A timeout keeps the partial contents; other socket errors give null. Both
                     // IOException (the usual wrapper from NetworkStream) and this socket error

@@ -127,7 +127,7 @@ namespace UnitDiscovery2
                                 timer.Reset();
 
                                 // send the received data back to the caller
-                                var answer = System.Text.Encoding.ASCII.GetString(data).Trim("\0 \r\n\t".ToCharArray());
+                                var answer = Encoding.ASCII.GetString(data).Trim("\0 \r\n\t".ToCharArray());
                                 // Replies are kept in arrival order, and one device that answers
                                 // twice is added twice.
                                 results.Add(new DiscoveryInfo() { RemoteIp = receiveEp.Address, Response = answer });
@@ -265,7 +265,7 @@ namespace UnitDiscovery2
                             IPEndPoint gate = new IPEndPoint(ip, 2000);
 
                             // using a ReusaPort makes sure it's finished 
-                            using (var sender = new System.Net.Sockets.UdpClient())
+                            using (var sender = new UdpClient())
                             {
                                 try
                                 {
@@ -290,7 +290,7 @@ namespace UnitDiscovery2
 
                                             // Unlike Broadcast, nulls and whitespace are not
                                             // trimmed, so an empty reply passes the filter below.
-                                            var answer = System.Text.Encoding.ASCII.GetString(data);
+                                            var answer = Encoding.ASCII.GetString(data);
 
                                             return answer;
                                         }
