@@ -134,9 +134,9 @@ namespace UnitDiscovery2
                             }
                             catch (SocketException sex)
                             {
-                                // 10004 is WSAEINTR, raised when Close() interrupts a blocking
+                                // SocketError.Interrupted (WSAEINTR) is raised when Close() interrupts a blocking
                                 // call; that is the normal end of the loop after the timer fires.
-                                if (sex.ErrorCode == 10004)
+                                if (sex.ErrorCode == (int)SocketError.Interrupted)
                                 {
                                     // eg. socket was closed
                                     break;
