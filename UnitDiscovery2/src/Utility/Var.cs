@@ -110,7 +110,7 @@ namespace UnitDiscovery2.Utility
         
         public static T Nval<T>(object n) where T : struct
         {
-            return Nval<T>(n, (string)null);
+            return Nval<T>(n, null);
         }
         
         public static T Nval<T>(object n, string formatString) where T : struct
@@ -130,7 +130,7 @@ namespace UnitDiscovery2.Utility
 
         public static T Nval<T>(object n, T errValue) where T : struct
         {
-            return Nval<T>(n, errValue, (string)null);
+            return Nval<T>(n, errValue, null);
         }
 
         public static T Nval<T>(object n, T errValue, string formatString) where T : struct
