@@ -154,40 +154,40 @@ namespace UnitDiscovery2.Utility
         {
 			T t = errValue;
             if (n != null) {
-                Type tt = typeof(T);
+                Type type = typeof(T);
                 
                 try {
                     MethodInfo mi;
                     string method = "TryParse";
-                    string number;
+                    string input;
                     if (n is string) {
-                        number = (string)n;
+                        input = (string)n;
                     } else {
-                        number = n is XmlNode ? (n is XmlAttribute ? ((XmlAttribute)n).Value : ((XmlNode)n).InnerText) : n.ToString();
+                        input = n is XmlNode ? (n is XmlAttribute ? ((XmlAttribute)n).Value : ((XmlNode)n).InnerText) : n.ToString();
                     }
                     
-                    object[] ret;
+                    object[] args;
                     if (!string.IsNullOrEmpty(formatString) || format != null || styles != null) {
-                        Type ts;
+                        Type stylesType;
                         if (typeof(T) == typeof(DateTime)) {
                             if (styles == null) {
-                                ts = typeof(DateTimeStyles);
+                                stylesType = typeof(DateTimeStyles);
                                 styles = DateTimeStyles.AllowWhiteSpaces; 
                             } else {
-                                ts = styles.GetType();
+                                stylesType = styles.GetType();
                             }
                             if (format == null) {
                                 format = DateTimeFormatInfo.InvariantInfo;
                             }
                         } else {
                             if (styles == null) {
-                                ts = typeof(NumberStyles);
+                                stylesType = typeof(NumberStyles);
                                 // These defaults allow surrounding spaces, a decimal point, a
                                 // trailing sign and a currency symbol, but no thousands separator
                                 // or exponent.
                                 styles = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowTrailingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowCurrencySymbol; 
                             } else {
-                                ts = styles.GetType();                                
+                                stylesType = styles.GetType();                                
                             }
                             if (format == null) {
                                 format = NumberFormatInfo.InvariantInfo;
@@ -197,25 +197,25 @@ namespace UnitDiscovery2.Utility
                             method = "TryParseExact";
                             // Types without a TryParseExact of this shape leave mi null, so
                             // errValue is returned.
-                            mi = tt.GetMethod(method, new[] { typeof(string), typeof(string), typeof(IFormatProvider), ts, tt.MakeByRefType() });
-                            ret = new object[] { number, formatString, format, styles, t };
+                            mi = type.GetMethod(method, new[] { typeof(string), typeof(string), typeof(IFormatProvider), stylesType, type.MakeByRefType() });
+                            args = new object[] { input, formatString, format, styles, t };
                         } else if (typeof(T) == typeof(DateTime)) {
-                            mi = tt.GetMethod(method, new[] { typeof(string), typeof(IFormatProvider), ts, tt.MakeByRefType() });
-                            ret = new object[] { number, format, styles, t };
+                            mi = type.GetMethod(method, new[] { typeof(string), typeof(IFormatProvider), stylesType, type.MakeByRefType() });
+                            args = new object[] { input, format, styles, t };
                         } else {
                             // Numeric TryParse takes the styles before the provider.
-                            mi = tt.GetMethod(method, new[] { typeof(string), ts, typeof(IFormatProvider), tt.MakeByRefType() });
-                            ret = new object[] { number, styles, format, t };
+                            mi = type.GetMethod(method, new[] { typeof(string), stylesType, typeof(IFormatProvider), type.MakeByRefType() });
+                            args = new object[] { input, styles, format, t };
                         }
                     } else {
-                        mi = tt.GetMethod(method, new[] { typeof(string), tt.MakeByRefType() });
-                        ret = new object[] { number, t };
+                        mi = type.GetMethod(method, new[] { typeof(string), type.MakeByRefType() });
+                        args = new object[] { input, t };
                     }
 
                     // Invoke writes the out argument back into the last array slot, so the parsed
                     // value is read from there.
-                    if (mi != null && (bool)mi.Invoke(null, ret)) {
-                        t = (T)ret[ret.Length - 1];
+                    if (mi != null && (bool)mi.Invoke(null, args)) {
+                        t = (T)args[args.Length - 1];
                     }
                 }
                 catch (ArgumentException) {}
