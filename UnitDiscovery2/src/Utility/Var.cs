@@ -259,23 +259,23 @@ namespace UnitDiscovery2.Utility
         /// </summary>
         public static bool AssignToIntegerDial(string s, Action<int> valueFn, Func<decimal, bool> isInRangeFn = null, Func<decimal, decimal> manipulateFn = null)
         {
-			bool b = false;
-            decimal pos;
-            if (valueFn != null && decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out pos)) {
+			bool assigned = false;
+            decimal value;
+            if (valueFn != null && decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out value)) {
                 try {
-                    if (isInRangeFn == null || isInRangeFn(pos)) {
+                    if (isInRangeFn == null || isInRangeFn(value)) {
                         if (manipulateFn != null) {
-                            pos = manipulateFn(pos);
+                            value = manipulateFn(value);
                         }
-                        valueFn((int)pos);
-						b = true;
+                        valueFn((int)value);
+						assigned = true;
                     }
                 }
                 catch {
-					b = false;
+					assigned = false;
 				}
             }
-			return b;
+			return assigned;
         }
 
         /// <summary>
