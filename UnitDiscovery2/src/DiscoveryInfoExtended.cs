@@ -63,10 +63,10 @@ namespace UnitDiscovery2
         {
             // Set up the arp arguments to work with unix and windows.
             // NOTE:  the format given back is different between linux and windows. (-)
-            string pattern = Platform.IsUnix() ? string.Empty : "-a ";
+            string arguments = Platform.IsUnix() ? string.Empty : "-a ";
             // We are expecting the octets seperated by white space.  The .NET string.Split function
             // will help us here.
-            int idx = Platform.IsUnix() ? 2 : 1;
+            int column = Platform.IsUnix() ? 2 : 1;
 
             // Create a process instance and tell it what we're going to do.
             var p = new System.Diagnostics.Process
@@ -74,7 +74,7 @@ namespace UnitDiscovery2
                 StartInfo =
                 {
                     FileName = "arp",
-                    Arguments = pattern,
+                    Arguments = arguments,
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
                     CreateNoWindow = true
@@ -97,7 +97,7 @@ namespace UnitDiscovery2
                                 .ReadToEnd()
                                 .Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries)
                                 .Where(line => line.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() == ip.ToString())
-                                .Select(line => line.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[idx].Replace("-", string.Empty).Replace(":", string.Empty).ToUpper())
+                                .Select(line => line.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries)[column].Replace("-", string.Empty).Replace(":", string.Empty).ToUpper())
                                 .ToArray();
             
             return results.FirstOrDefault(); // Give the first one (should always be just one!)
