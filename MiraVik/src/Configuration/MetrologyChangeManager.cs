@@ -394,7 +394,7 @@ namespace MiraVik.Configuration
                         if (chip == null)
                             throw new MetrologyConfigurationException("Available modules do not accomodate more 3P meters.");
 
-                        var newElement = new Meter
+                        var newMeter = new Meter
                         {
                             Element = new List<AnElement>
                             {
@@ -427,7 +427,7 @@ namespace MiraVik.Configuration
                         };
 
                         total3PMps--;
-                        Config.VirtualMeters.Add(newElement);
+                        Config.VirtualMeters.Add(newMeter);
                         chips.Remove(chip);
                     }
 
@@ -470,7 +470,7 @@ namespace MiraVik.Configuration
                             circuitB = unused[1];
                         }
 
-                        var newElement = new Meter
+                        var newMeter = new Meter
                         {
                             Element = new List<AnElement>
                             {
@@ -496,7 +496,7 @@ namespace MiraVik.Configuration
 
                         total2PMps--;
 
-                        Config.VirtualMeters.Add(newElement);
+                        Config.VirtualMeters.Add(newMeter);
                         chips2P.Remove(chip);
                     }
                 }
@@ -876,7 +876,7 @@ namespace MiraVik.Configuration
                 {
                     // This counts the pulse counters already on each pulse module. The counts are
                     // updated in place as counters are added, so modules fill in list order.
-                    var pmModule = ModuleConfig.PulseCounterModules.Select(pm => new ModulePoints()
+                    var pulseModules = ModuleConfig.PulseCounterModules.Select(pm => new ModulePoints()
                     {
                         NumPointsUsed = Config.PulseCounters.Count(pc => pc.Pulse_Module == pm.ID),
                         Module = pm
@@ -892,13 +892,13 @@ namespace MiraVik.Configuration
                         throw new MetrologyConfigurationException("The total number of measurement points exceeds available number of pulse counters available..");
 
                     // create and add the meters
-                    var nextMeterNumber = Config.PulseCounters.Count + 1;
+                    var nextCounterNumber = Config.PulseCounters.Count + 1;
 
                     for (var pc = 0; pc < totalPcs; pc++)
                     {
                         // The first module with fewer than 12 counters is used. Once every module
                         // is full, the loop ends without adding the rest.
-                        var module = pmModule.FirstOrDefault(m => m.NumPointsUsed < 12);
+                        var module = pulseModules.FirstOrDefault(m => m.NumPointsUsed < 12);
                         if (module == null)
                             break;
 
@@ -907,7 +907,7 @@ namespace MiraVik.Configuration
                         var pulseCounter = new PulseCounter
                         {
                             Pulse_Circuit = module.NumPointsUsed,
-                            Pulse_Name = $"Pulse Counter {nextMeterNumber++:00}",
+                            Pulse_Name = $"Pulse Counter {nextCounterNumber++:00}",
                             Pulse_Badge = string.Empty,
                             Pulse_Scale = 1,
                             Pulse_Units = "0",

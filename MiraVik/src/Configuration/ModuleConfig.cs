@@ -9,9 +9,9 @@ namespace MiraVik.Configuration
     /// </summary>
     public class ModuleConfig
     {
-        public ModuleConfig( UnitConfig notify )
+        public ModuleConfig( UnitConfig config )
         {
-            Modules = notify.Modules;
+            Modules = config.Modules;
         }
 
         public List<Module> PulseCounterModules

@@ -65,21 +65,21 @@ namespace MiraVik.Configuration
                 return;
             }
 
-            Type isNullableUnderline = Nullable.GetUnderlyingType(carg.DesiredType);
+            Type underlyingType = Nullable.GetUnderlyingType(carg.DesiredType);
             // A boxed Nullable<T> that has a value boxes as T. So a value already of the target
             // type, or of the underlying type of a nullable target, passes through unconverted.
             // This check runs before the per-type branches, so those branches only ever see values
             // of a different type.
-            if(carg.Value.GetType() == carg.DesiredType || carg.Value.GetType() == isNullableUnderline)
+            if(carg.Value.GetType() == carg.DesiredType || carg.Value.GetType() == underlyingType)
             {
-                if(isNullableUnderline == null)
+                if(underlyingType == null)
                 {
                     carg.Value = carg.Value;
                     return;
                 }
                 else
                 {
-                    Type nullableType = typeof(Nullable<>).MakeGenericType(isNullableUnderline);
+                    Type nullableType = typeof(Nullable<>).MakeGenericType(underlyingType);
                     object dynamicValue = Activator.CreateInstance(nullableType);
                     dynamicValue = carg.Value;
                     carg.Value = dynamicValue;
@@ -88,9 +88,9 @@ namespace MiraVik.Configuration
             }
             // A decimal target accepts text, int and long. Both int and long widen to decimal
             // exactly.
-            if (carg.DesiredType == typeof(decimal) || isNullableUnderline == typeof(decimal))
+            if (carg.DesiredType == typeof(decimal) || underlyingType == typeof(decimal))
             {
-                if(isNullableUnderline == null)
+                if(underlyingType == null)
                 {
                     if (carg.Value is String)
                     {
@@ -131,9 +131,9 @@ namespace MiraVik.Configuration
                 carg.Value = result.MakeNullable<decimal>();
                 return;
             }
-            else if (carg.DesiredType == typeof(Int32) || isNullableUnderline == typeof(Int32))
+            else if (carg.DesiredType == typeof(Int32) || underlyingType == typeof(Int32))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     if (carg.Value is string)
                     {
@@ -190,9 +190,9 @@ namespace MiraVik.Configuration
                 carg.Value = result.MakeNullable<int>();
                 return;
             }
-            else if (carg.DesiredType == typeof(float) || isNullableUnderline == typeof(float))
+            else if (carg.DesiredType == typeof(float) || underlyingType == typeof(float))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     if (carg.Value is string)
                     {
@@ -227,9 +227,9 @@ namespace MiraVik.Configuration
                 carg.Value = resultFloat.MakeNullable<float>();
                 return;
             }
-            else if (carg.DesiredType == typeof(double) || isNullableUnderline == typeof(double))
+            else if (carg.DesiredType == typeof(double) || underlyingType == typeof(double))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     // A double target accepts only text. Numeric sources of any other type reach
                     // the exception.
@@ -256,9 +256,9 @@ namespace MiraVik.Configuration
                 carg.Value = resultNull.MakeNullable<double>();
                 return;
             }
-            else if (carg.DesiredType == typeof(short) || isNullableUnderline == typeof(short))
+            else if (carg.DesiredType == typeof(short) || underlyingType == typeof(short))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     if (carg.Value is string)
                     {
@@ -291,9 +291,9 @@ namespace MiraVik.Configuration
                 carg.Value = resultNull.MakeNullable<short>();
                 return;
             }
-            else if (carg.DesiredType == typeof(long) || isNullableUnderline == typeof(long))
+            else if (carg.DesiredType == typeof(long) || underlyingType == typeof(long))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     if (carg.Value is string)
                     {
@@ -326,9 +326,9 @@ namespace MiraVik.Configuration
                 carg.Value = resultNull.MakeNullable<long>();
                 return;
             }
-            else if (carg.DesiredType == typeof(bool) || isNullableUnderline == typeof(bool))
+            else if (carg.DesiredType == typeof(bool) || underlyingType == typeof(bool))
             {
-                if (isNullableUnderline == null)
+                if (underlyingType == null)
                 {
                     if (carg.Value is string)
                     {

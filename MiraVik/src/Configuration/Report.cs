@@ -256,7 +256,7 @@ namespace MiraVik.Configuration
             set { SetPropertyField(ref _includeConfiguration, value ?? true); }
         }
 
-        private string _Transfer_Options;
+        private string _transferOptions;
 
         /// <summary>
         /// Unlike the other strings, null is neither replaced here nor on read, so callers may see
@@ -264,8 +264,8 @@ namespace MiraVik.Configuration
         /// </summary>
         public string Transfer_Options
         {
-            get { return _Transfer_Options; }
-            set { SetPropertyField(ref _Transfer_Options, value); }
+            get { return _transferOptions; }
+            set { SetPropertyField(ref _transferOptions, value); }
         }
     }
 }

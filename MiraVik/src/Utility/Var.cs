@@ -19,14 +19,14 @@ namespace MiraVik.Utility
         /// </summary>
         public static T MakeNullable<T>(this IConvertible obj)
         {
-            var p = typeof (T);
-            var n = Nullable.GetUnderlyingType(p);
-            if (null != n)
+            var type = typeof (T);
+            var underlyingType = Nullable.GetUnderlyingType(type);
+            if (null != underlyingType)
             {
-                return obj == null ? default(T) : (T) Convert.ChangeType(obj, n);
+                return obj == null ? default(T) : (T) Convert.ChangeType(obj, underlyingType);
             }
 
-            return (T) Convert.ChangeType(obj, p);
+            return (T) Convert.ChangeType(obj, type);
         }
 
         /// <summary>
