@@ -10,8 +10,7 @@ namespace MiraVik
         /// </summary>
         public static string GetErrorString(string header, IList<ValidationError> errors)
         {
-            var sz = header + ".\n" + string.Join(System.Environment.NewLine, errors.Select(m => m.Message));
-            return sz;
+            return header + ".\n" + string.Join(System.Environment.NewLine, errors.Select(m => m.Message));
         }
     }
 }

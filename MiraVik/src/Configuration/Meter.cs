@@ -65,8 +65,7 @@ namespace MiraVik.Configuration
                 .ToList();
             // Every element must sit on a module whose part is in MilliVolt333Modules. No matching
             // modules at all means this returns false.
-            var enabled = electricityModules.Any() && Element.All(el => electricityModules.Any(id => id == el.Module));
-            return enabled;
+            return electricityModules.Any() && Element.All(el => electricityModules.Any(id => id == el.Module));
         }
 
         #region Attributes

@@ -197,9 +197,8 @@ namespace MiraVik.Configuration
                 var chips = GetEnergyModuleChips(energyModules);
                 // A 3P meter needs all three circuits of one chip. A chip with even one configured
                 // element on it is therefore not offered for sealing.
-                var availableChips = chips.Chips3P.Except(chips.Chips3P.Where(c =>
+                return chips.Chips3P.Except(chips.Chips3P.Where(c =>
                     usedElements.Any(el => el.Module == c.Module && Config.GetElementChip(el) == c.Chip))).ToList();
-                return availableChips;
             }
         }
 
@@ -213,10 +212,9 @@ namespace MiraVik.Configuration
                 // A 2P6 chip is a single two-circuit pair, so any element on it makes it
                 // unavailable. A standard chip has three circuits and can still hold a 2P meter
                 // while at most one of them is in use.
-                var availableChips = chips.Chips2P.Except(chips.Chips2P.Where(c => c.Restriction.HasFlag(ModuleRestriction.TwoP6Addressing)
+                return chips.Chips2P.Except(chips.Chips2P.Where(c => c.Restriction.HasFlag(ModuleRestriction.TwoP6Addressing)
                                                                                         ? usedElements.Any(el => Config.GetElementChip(el) == c.Chip && el.Module == c.Module)
                                                                                         : usedElements.Count(el => Config.GetElementChip(el) == c.Chip && el.Module == c.Module) > 1)).ToList();
-                return availableChips;
             }
         }
 
