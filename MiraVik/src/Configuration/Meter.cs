@@ -26,8 +26,8 @@ namespace MiraVik.Configuration
             return new Meter
             {
                 Index = Index,
-                Name = (string.Copy(Name ?? string.Empty)),
-                Badge = (string.Copy(Badge ?? string.Empty)),
+                Name = string.Copy(Name ?? string.Empty),
+                Badge = string.Copy(Badge ?? string.Empty),
                 Element = Element?.Select(el => el.Copy()).ToList() ?? new List<AnElement>()
             };
         }

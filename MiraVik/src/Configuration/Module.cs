@@ -20,16 +20,16 @@ namespace MiraVik.Configuration
             return new Module
             {
                 ID = ID,
-                Part = (string.Copy(Part ?? string.Empty)),
-                Serial = (string.Copy(Serial ?? string.Empty)),
-                HWRev = (string.Copy(HWRev ?? string.Empty)),
-                FWRev = (string.Copy(FWRev ?? string.Empty)),
-                FWBuild = (string.Copy(FWBuild ?? string.Empty)),
-                Date = (string.Copy(Date ?? string.Empty)),
-                I0 = (I0),
-                I1 = (I1),
-                I2 = (I2),
-                I3 = (I3)
+                Part = string.Copy(Part ?? string.Empty),
+                Serial = string.Copy(Serial ?? string.Empty),
+                HWRev = string.Copy(HWRev ?? string.Empty),
+                FWRev = string.Copy(FWRev ?? string.Empty),
+                FWBuild = string.Copy(FWBuild ?? string.Empty),
+                Date = string.Copy(Date ?? string.Empty),
+                I0 = I0,
+                I1 = I1,
+                I2 = I2,
+                I3 = I3
             };
         }
 

@@ -14,10 +14,10 @@ namespace MiraVik.Configuration
             return new PulseCounter
             {
                 Index = Index,
-                Pulse_Name = (string.Copy(Pulse_Name ?? string.Empty)),
-                Pulse_Badge = (string.Copy(Pulse_Badge ?? string.Empty)),
+                Pulse_Name = string.Copy(Pulse_Name ?? string.Empty),
+                Pulse_Badge = string.Copy(Pulse_Badge ?? string.Empty),
                 Pulse_Scale = Pulse_Scale,
-                Pulse_Units = (string.Copy(Pulse_Units ?? string.Empty)),
+                Pulse_Units = string.Copy(Pulse_Units ?? string.Empty),
                 Pulse_Module = Pulse_Module,
                 Pulse_Circuit = Pulse_Circuit
             };

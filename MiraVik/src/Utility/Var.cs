@@ -129,14 +129,14 @@ namespace MiraVik.Utility
                 {
                     // A boxed int unboxes straight to an enum whose underlying type is int; any
                     // other T throws here and falls back to errValue.
-                    if ((n is int))
+                    if (n is int)
                     {
                         result = (T) n;
                     }
                     else
                     {
                         string str;
-                        if ((n is XmlNode))
+                        if (n is XmlNode)
                         {
                             // Attributes supply their value; other nodes supply the concatenated
                             // text of all descendants.
