@@ -15,7 +15,7 @@ namespace MiraVik.Configuration
         public PhaseSequence( string seq )
         {
             // Each character becomes one label, so "ABCA" gives A, B, C, A.
-            SequenceSource = Enumerable.Select<char, string>( seq.ToCharArray(), c => c.ToString() ).ToList();
+            SequenceSource = seq.ToCharArray().Select( c => c.ToString() ).ToList();
             Pos = 0;
         }
 
