@@ -61,9 +61,9 @@ namespace G5Config.Utility
 
             // Add throws if an Id repeats; Ids are expected unique, while display names may
             // repeat.
-            foreach (TimeZoneInfo timeZoneId in systemTimeZones)
+            foreach (TimeZoneInfo timeZone in systemTimeZones)
             {
-                tzIdAndDisplayStrings.Add(timeZoneId.Id, timeZoneId.DisplayName);
+                tzIdAndDisplayStrings.Add(timeZone.Id, timeZone.DisplayName);
             }
 
             return tzIdAndDisplayStrings;
@@ -222,15 +222,15 @@ namespace G5Config.Utility
             // back from the next midnight (negative minutes) and end forward from it.
             if (startTime > endTime)
             {
-                int softOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(startTime, tz, false);
-                int eodOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(endTime, tz);
-                return Tuple.Create(softOffset, eodOffset);
+                int startOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(startTime, tz, false);
+                int endOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(endTime, tz);
+                return Tuple.Create(startOffset, endOffset);
             }
             else
             {
-                int eodOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(startTime, tz);
-                int softOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(endTime, tz);
-                return Tuple.Create(eodOffset, softOffset);
+                int startOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(startTime, tz);
+                int endOffset = ConvertLocalDateTimeToMignightUtcOffsetInMinutes(endTime, tz);
+                return Tuple.Create(startOffset, endOffset);
             }
         }
 
