@@ -262,8 +262,7 @@ namespace G5Config.Utility
             double desiredTimeMinutes = (offset + conversion);
             // Based on today's start date, so results can fall on yesterday or tomorrow when the
             // sum is negative or at least 1440.
-            DateTime retVal = DateTimeWithJustTime(0, 0, 0, 0).AddMinutes(desiredTimeMinutes);
-            return retVal;
+            return DateTimeWithJustTime(0, 0, 0, 0).AddMinutes(desiredTimeMinutes);
         }
 
         /// <summary>
