@@ -82,7 +82,7 @@ namespace G5Config.Utility
             }));
             // When called on the UI thread itself, Invoke runs the delegate directly, and the loop
             // still ends after one check.
-            while (done == false)
+            while (!done)
             {
                 Application.DoEvents();
             }
@@ -99,7 +99,7 @@ namespace G5Config.Utility
                 MessageBox.Show(message, title ?? "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 done = true;
             }));
-            while (done == false)
+            while (!done)
             {
                 Application.DoEvents();
             }
@@ -116,7 +116,7 @@ namespace G5Config.Utility
                 MessageBox.Show(message, title ?? "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 done = true;
             }));
-            while (done == false)
+            while (!done)
             {
                 Application.DoEvents();
             }
