@@ -114,7 +114,7 @@ namespace G5Config.Utility
 
                 // Strips scheme prefixes and takes the URI authority so that a pasted URL still
                 // gives a bare host.
-                _ftp = new FluentFTP.FtpClient(new System.Uri("ftp://" + Host.Replace("ftp://", string.Empty).Replace("http://", string.Empty).Replace("https://", string.Empty)).Authority, Port, config);
+                _ftp = new FluentFTP.FtpClient(new Uri("ftp://" + Host.Replace("ftp://", string.Empty).Replace("http://", string.Empty).Replace("https://", string.Empty)).Authority, Port, config);
                 _ftp.Credentials = Credentials;
 
                 try

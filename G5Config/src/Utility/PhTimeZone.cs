@@ -37,7 +37,7 @@ namespace G5Config.Utility
         {
             // Order follows whatever the system returns; index i ends equal to Count, so every
             // slot is filled.
-            System.Collections.ObjectModel.ReadOnlyCollection<TimeZoneInfo> systemTimeZones = TimeZoneInfo.GetSystemTimeZones();
+            ReadOnlyCollection<TimeZoneInfo> systemTimeZones = TimeZoneInfo.GetSystemTimeZones();
             string[] tzIdArray = new string[systemTimeZones.Count];
             int i = 0;
 
