@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using G5Config.Utility;
 using System.Diagnostics;
 
 namespace G5Config.Utility

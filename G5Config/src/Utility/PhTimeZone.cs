@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using G5Config.Utility;
 
 namespace G5Config.Utility
 {
