@@ -55,10 +55,10 @@ namespace G5Config.Utility
 
             // Starting the shell is done only after the wait loop has confirmed the taskbar window
             // is gone.
-            var w = Environment.GetEnvironmentVariable("WINDIR");
+            var windir = Environment.GetEnvironmentVariable("WINDIR");
             using var p = new Process
             {
-                StartInfo = { FileName = w + "\\explorer.exe", UseShellExecute = true }
+                StartInfo = { FileName = windir + "\\explorer.exe", UseShellExecute = true }
             };
             p.Start();
         }
