@@ -37,7 +37,7 @@ namespace G5Config.Utility
             _onDisposingCollectionFn?.Invoke(_items);
         }
 
-        public delegate void OnDisposingCollectionHandler(IList<T> item);
+        public delegate void OnDisposingCollectionHandler(IList<T> items);
         public delegate void OnDisposingHandler(T item);
 
     }
