@@ -43,12 +43,10 @@ namespace Modbus
             Func<KeyValuePair<RegisterType, Utility.ThreadedBindingList<ModbusRegister>>> 
                 modelLazy = () =>
                 {
-                    // Keyed as (RegisterType)22, while Init looks the list up by
-                    // RegisterType.Model. The two must stay the same value, or no type handlers
-                    // get bound.
-                    int modelKey = 22;
+                    // Keyed as RegisterType.Model, the key Init looks the list up by to bind the
+                    // type handlers.
                     var model = new KeyValuePair<RegisterType, Utility.ThreadedBindingList<ModbusRegister>>(
-                        (RegisterType)modelKey,
+                        RegisterType.Model,
                         new Utility.ThreadedBindingList<ModbusRegister>
                         {
                             new ModbusRegister(typeof(string)){
