@@ -75,7 +75,7 @@ namespace Modbus
             {
                 // One character is taken as 11 bits, so the result is in seconds. At 9600 baud
                 // that is 11 / 9600 ≈ 0.00115 s. Above 19200 baud a fixed 0.0005 s is used.
-                return (11.0) / (1.0 * (double)baudrate);
+                return (11.0) / (1.0 * baudrate);
             }
             return 0.0005;
         }

@@ -77,7 +77,7 @@ namespace Modbus
 
         public ModbusView GetModbusView()
         {
-            return this as ModbusView;
+            return this;
         }
     };
 }

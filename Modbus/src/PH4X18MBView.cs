@@ -75,7 +75,7 @@ namespace Modbus
 
         public ModbusView GetModbusView()
         {
-            return this as ModbusView;
+            return this;
         }
     };
 }

@@ -101,7 +101,7 @@ namespace Modbus
 
         public ModbusView GetModbusView()
         {
-            return this as ModbusView;
+            return this;
         }
     }
 }

@@ -319,7 +319,7 @@ namespace Modbus
                         // SetVendorSpecificProperties finds them by that prefix.
                         int mp = 1;
                         ModbusRegister mpIn = new ModbusRegister(typeof(short));
-                        Rb.SendFc3((byte)SlaveId, (ushort)(4045), (ushort)(regCount * 2), out res);
+                        Rb.SendFc3((byte)SlaveId, 4045, (ushort)(regCount * 2), out res);
 
 
                         // Decodes 24 two-byte values from the start of the reply. Value n becomes

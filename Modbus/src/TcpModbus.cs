@@ -629,8 +629,8 @@ namespace Modbus
                 {
                     // Byte 8 is the payload byte count, at most 255, so the copy stays inside the
                     // 2048-byte buffer even with alignData added.
-                    data = new byte[(int) recvData[ 8]];
-                    Array.Copy(recvData, 9 + alignData, data, 0, (int) recvData[8]);
+                    data = new byte[recvData[ 8]];
+                    Array.Copy(recvData, 9 + alignData, data, 0, recvData[8]);
                 }
 
 
