@@ -365,9 +365,9 @@ namespace Modbus
                             Thread.Sleep(40);
                         }
                     }
-                    catch (Exception ex3)
+                    catch (Exception ex)
                     {
-                        ModbusStatus = "Error in read event: " + ex3.Message;
+                        ModbusStatus = "Error in read event: " + ex.Message;
                         return false;
                     }
                     if (response != null && CheckResponse(response))
@@ -498,9 +498,9 @@ namespace Modbus
                             System.Threading.Thread.Sleep(10);
                         }
                     }
-                    catch (Exception ex3)
+                    catch (Exception ex)
                     {
-                        ModbusStatus = "Error in read event: " + ex3.Message;
+                        ModbusStatus = "Error in read event: " + ex.Message;
                         return false;
                     }
                     // Only a device reporting ON (0xFF) with a valid CRC succeeds. An OFF status
