@@ -96,12 +96,12 @@ namespace Modbus
                     {
                         // Copied before i is incremented, so the name shows the record's first
                         // address.
-                        int threadRef = i;
+                        int firstAddress = i;
                         //there is no need to set a callback because we have no value to get, just address locations
                         model.Value.Add(new ModbusRegister(false)
                         {
                             AddressSpace = new int[] { i++, i },
-                            Name = string.Format("MP {1:00}  [{0}]", threadRef, structCt++),
+                            Name = string.Format("MP {1:00}  [{0}]", firstAddress, structCt++),
                             Category = "TR Data",
                             Radix = 10
                         });
