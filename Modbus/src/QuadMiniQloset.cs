@@ -295,8 +295,8 @@ namespace Modbus
                         // One register carries two version parts: the high byte is the major
                         // number and the low byte is the minor. For example, 0x0105 gives "1.05"
                         // in the version string.
-                        int versionNumber = (ushort)regIn.Value >> 8;
-                        byte versionH = (byte)regIn.Value;
+                        int versionMajor = (ushort)regIn.Value >> 8;
+                        byte versionMinor = (byte)regIn.Value;
                         i += 2;
 
                         UpdateRegisterFromByteArrayOffset(res, i, regIn);
@@ -308,7 +308,7 @@ namespace Modbus
 
                         // Produces, for example, "1.05 2021/3/7". The date parts are printed
                         // without padding.
-                        result.Add("Software Version", String.Format("{0}.{1:00} {2}/{3}/{4}", versionNumber, versionH, year, month, day));
+                        result.Add("Software Version", String.Format("{0}.{1:00} {2}/{3}/{4}", versionMajor, versionMinor, year, month, day));
 
                         result.Add("Series", String.Format("{0}.{1:00}", seriesN, seriesL));
 
