@@ -409,33 +409,33 @@ namespace Modbus
 				short pulseConstant = Var.Parse<short>(values["Pulse constant"].ToString(), short.TryParse, 1000);
 				short pulseOutput = (short)Array.IndexOf(PulseOutputTypes, values["Pulse output signal type"].ToString());
 
-				// The "modified" locals hold the values last read from the device, not the edited
+				// The "current" locals hold the values last read from the device, not the edited
 				// ones.
 				if (_MeterProperties != null)
 				{
 
-					short modifiedPtRatio = Var.Parse<short>(_MeterProperties["PT Ratio"], short.TryParse);
-					short modifiedVpmp = Var.Parse<short>(_MeterProperties["MCU virtual pulse metering point"].ToString(), short.TryParse, -1);
-					short modifiedSystemWiring = (short)Array.IndexOf(MeterConfig, _MeterProperties["System Wiring"].ToString());
-                    short MpPulse = Var.Parse<short>(_MeterProperties["Pulse constant"].ToString(), short.TryParse, 1000);
+					short currentPtRatio = Var.Parse<short>(_MeterProperties["PT Ratio"], short.TryParse);
+					short currentVpmp = Var.Parse<short>(_MeterProperties["MCU virtual pulse metering point"].ToString(), short.TryParse, -1);
+					short currentSystemWiring = (short)Array.IndexOf(MeterConfig, _MeterProperties["System Wiring"].ToString());
+                    short currentPulseConstant = Var.Parse<short>(_MeterProperties["Pulse constant"].ToString(), short.TryParse, 1000);
 					int pulseOuputCurrenValue = Array.IndexOf(PulseOutputTypes, _MeterProperties["Pulse output signal type"].ToString());
 
-					if (ptRatio != modifiedPtRatio)
+					if (ptRatio != currentPtRatio)
 					{
 						WriteRegister(4044, ptRatio);
 					}
 
-					if (vpmp != modifiedVpmp)
+					if (vpmp != currentVpmp)
 					{
 						WriteRegister(4029, vpmp);
 					}
 
-					if (systemWiring != modifiedSystemWiring)
+					if (systemWiring != currentSystemWiring)
 					{
 						WriteRegister(4041, systemWiring);
 					}
 
-					if (pulseConstant != MpPulse)
+					if (pulseConstant != currentPulseConstant)
 					{
 						WriteRegister(4027, pulseConstant);
 					}
