@@ -521,7 +521,7 @@ namespace Modbus
         {
             byte[] recvData = new byte[2048];
 
-            var stream = this.Client.GetStream();
+            var stream = Client.GetStream();
 
             //Send data:
             var sendRetry = 0;
