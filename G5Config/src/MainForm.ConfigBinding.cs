@@ -20,8 +20,6 @@ using log4net;
 
 namespace G5Config
 {
-    #region G5Config.MainForm
-
     public partial class MainForm : Form
     {
         // Private Properties
@@ -828,6 +826,4 @@ namespace G5Config
             }
         }
     }
-
-    #endregion
 }
