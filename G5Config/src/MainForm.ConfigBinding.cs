@@ -272,7 +272,7 @@ namespace G5Config
                 }
             }
             
-            var discover = new UnitDiscovery2.UnitDiscoveryForm { DiscoveredUnits = __discoveryData, BroadcastAddress = System.Net.IPAddress.Parse(Properties.Settings.Default.DiscoveryBroadcastAddress) };
+            var discover = new UnitDiscovery2.UnitDiscoveryForm { DiscoveredUnits = _discoveryData, BroadcastAddress = System.Net.IPAddress.Parse(Properties.Settings.Default.DiscoveryBroadcastAddress) };
             discover.StartPosition = FormStartPosition.CenterParent;
             if (discover.ShowDialog(this) == DialogResult.OK)
             {
@@ -282,7 +282,7 @@ namespace G5Config
             }
             // The discovered list is kept even when the dialog is cancelled, so the next search
             // starts from it.
-            __discoveryData = discover.DiscoveredUnits;
+            _discoveryData = discover.DiscoveredUnits;
         }
         private void SaveConfigMenuItem_Click(object sender, EventArgs e)
         {

@@ -413,8 +413,8 @@ namespace G5Config
         /// </summary>
         private void LoadLastConfig()
         {
-            var lastMeterPointState = ChangeManagerBoss?.ChangeManager?.Config;
-            if (lastMeterPointState is null)
+            var cfg = ChangeManagerBoss?.ChangeManager?.Config;
+            if (cfg is null)
             {
                 return;
             }
@@ -422,11 +422,11 @@ namespace G5Config
             if (RestorePoints.Any())
             {
                 var restorePoint = RestorePoints.Pop();
-                lastMeterPointState.VirtualMeters = restorePoint.VirtualMeters;
-                lastMeterPointState.PulseCounters = restorePoint.PulseCounters;
-                lastMeterPointState.Modules = restorePoint.Modules;
+                cfg.VirtualMeters = restorePoint.VirtualMeters;
+                cfg.PulseCounters = restorePoint.PulseCounters;
+                cfg.Modules = restorePoint.Modules;
                 // A new manager builds its module view from the restored modules.
-                ChangeManagerBoss.NewChangeManager(lastMeterPointState, ConnectedUnit == null);
+                ChangeManagerBoss.NewChangeManager(cfg, ConnectedUnit == null);
 
                 // The rebuild only schedules its work, so the calls below can run before the
                 // layout has been rebuilt.

@@ -82,16 +82,16 @@ namespace G5Config
                 // block must therefore go through Invoke.
                 await Task.Run(() => {
                     // One Scp instance is shared by the upload and the result polling.
-                    var b = new Scp();
+                    var scp = new Scp();
                     // With messages turned off, upload failures are swallowed silently and the
                     // result check below is skipped.
                     if (noMessages) {
-                        ScpPut(filePath, null, ex => { }, b);
+                        ScpPut(filePath, null, ex => { }, scp);
                     }
                     else {
                         if (ScpPut(filePath, null, ex => {
                                 Invoke((MethodInvoker)(() => AppMessageBar.ErrorMessage = "The configuration was not sent due to an error."));
-                            }, b))
+                            }, scp))
                         {
                             Invoke((MethodInvoker)(() => AppMessageBar.OkMessage = "Successfully sent the configuration. Metrology changes can take over 20 seconds to update."));
                         }
@@ -124,7 +124,7 @@ namespace G5Config
                         do
                         {
                             Thread.Sleep(400);
-                            success = ScpGet(resultFile, "/mnt/data/status/config_result.json", e => { }, b);
+                            success = ScpGet(resultFile, "/mnt/data/status/config_result.json", e => { }, scp);
                         } while (!success && timer.ElapsedMilliseconds < 10500);
                         if (success)
                         {

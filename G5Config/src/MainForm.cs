@@ -34,7 +34,7 @@ namespace G5Config
         private PhasesByModuleCtrl[] _byModulePhasesByModuleCtrls;
         private DiscoveryInfoExtended _connectedUnit;
         private DiscoveryInfoExtended DiscoveredUnit;
-        private List<DiscoveryInfo> __discoveryData;
+        private List<DiscoveryInfo> _discoveryData;
         private UnitConfig _configuration;
         private UnitConfig _previousConfiguration;
         private DebounceTimer _serialNoDebounceTimer;
