@@ -713,7 +713,7 @@ namespace G5Config
             report.Last_Report_Record_Timestamp = 0;
             report.Starting_Timestamp = ctl.StartDate.ToString("yyyy/MM/dd HH:mm", CultureInfo.InvariantCulture);
             // Record and config ids come from text boxes and are parsed as long and short.
-            report.Starting_Record_Id = (long?)Var.Parse<long>(ctl.StartRecordId, long.TryParse);
+            report.Starting_Record_Id = Var.Parse<long>(ctl.StartRecordId, long.TryParse);
             report.Starting_Config_Id = Var.Parse<short>(ctl.StartConfigId, short.TryParse);
             report.Include_Configuration = ctl.ReportConfig;
             report.Transfer_Options = ctl.GetTransferOptionsFromCtrl();
@@ -724,7 +724,7 @@ namespace G5Config
             if (_configuration != null)
             {
                 // unsubscribe all the children from changemanager
-                ChangeManagerBoss.Remove((IEnumerable)ReportsLayoutPanel.Controls);
+                ChangeManagerBoss.Remove(ReportsLayoutPanel.Controls);
 
                 // Dispose and remove all reports. Disposing a control takes it out of the panel, so
                 // the loop runs over a copy of the list; Clear removes whatever is left.
