@@ -308,7 +308,7 @@ namespace G5Config
             var report = new ReportControl();
             ChangeManagerBoss.SubscribeToNotifications(report);
 
-            var reportModel = new MiraVik.Configuration.Report();
+            var reportModel = new Report();
             // Each new report gets a fresh Id so that no two reports share one.
             reportModel.Id = GetNewGuid();
 
@@ -332,7 +332,7 @@ namespace G5Config
                 return;
             }
 
-            var reportModel = new MiraVik.Configuration.Report();
+            var reportModel = new Report();
 
             CopyReportCtrlToReport(src, reportModel);
 

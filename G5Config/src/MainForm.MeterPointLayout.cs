@@ -531,7 +531,7 @@ namespace G5Config
                 return;
             }
 
-            var electricityParts = MiraVik.Configuration.PartsData.ElectricityModules.Select(part => part.PartNumber).ToList();
+            var electricityParts = PartsData.ElectricityModules.Select(part => part.PartNumber).ToList();
 
             ModuleMpSelector.Reset();
 

@@ -359,7 +359,7 @@ namespace G5Config
                 case ModuleConfigCtrl.ValueId.Module1TypeChanged:
                     // A new module type gets the first matching part number; First throws if no
                     // measurement module part matches the selected type.
-                    config.Modules[0].Part = MiraVik.Configuration.PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(1).ModuleType).PartNumber;
+                    config.Modules[0].Part = PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(1).ModuleType).PartNumber;
                     // Identity fields belong to the previous physical module, so they are cleared
                     // when the type changes.
                     config.Modules[0].FWRev = string.Empty;
@@ -369,7 +369,7 @@ namespace G5Config
                     config.Modules[0].Serial = string.Empty;
                     break;
                 case ModuleConfigCtrl.ValueId.Module2TypeChanged:
-                    config.Modules[1].Part = MiraVik.Configuration.PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(2).ModuleType).PartNumber;
+                    config.Modules[1].Part = PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(2).ModuleType).PartNumber;
                     config.Modules[1].FWRev = string.Empty;
                     config.Modules[1].HWRev = string.Empty;
                     config.Modules[1].FWBuild = string.Empty;
@@ -377,7 +377,7 @@ namespace G5Config
                     config.Modules[1].Serial = string.Empty;
                     break;
                 case ModuleConfigCtrl.ValueId.Module3TypeChanged:
-                    config.Modules[2].Part = MiraVik.Configuration.PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(3).ModuleType).PartNumber;
+                    config.Modules[2].Part = PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(3).ModuleType).PartNumber;
                     config.Modules[2].FWRev = string.Empty;
                     config.Modules[2].HWRev = string.Empty;
                     config.Modules[2].FWBuild = string.Empty;
@@ -385,7 +385,7 @@ namespace G5Config
                     config.Modules[2].Serial = string.Empty;
                     break;
                 case ModuleConfigCtrl.ValueId.Module4TypeChanged:
-                    config.Modules[3].Part = MiraVik.Configuration.PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(4).ModuleType).PartNumber;
+                    config.Modules[3].Part = PartsData.MeasurementModules.First(p => p.PartEnum == ModuleConfigUserCtrl.GetModuleInformationCtrl(4).ModuleType).PartNumber;
                     config.Modules[3].FWRev = string.Empty;
                     config.Modules[3].HWRev = string.Empty;
                     config.Modules[3].FWBuild = string.Empty;
@@ -470,7 +470,7 @@ namespace G5Config
 
                 // Sealing is forced on when any module is a 2p6 electricity part; otherwise the
                 // user may choose.
-                EnableDisableSealingOption(ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Select(m => m.Part).Any(p => MiraVik.Configuration.PartsData.Electricity2p6ModulePartNumbers.Contains(p)));
+                EnableDisableSealingOption(ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Select(m => m.Part).Any(p => PartsData.Electricity2p6ModulePartNumbers.Contains(p)));
             }
         }
 
@@ -515,19 +515,19 @@ namespace G5Config
             // Enables the per-module phase control for electricity modules with a set type; 2p6
             // parts allow at most 2 phases, others 3.
             foreach (var id in ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Where(m =>
-                    MiraVik.Configuration.PartsData.ElectricityModulePartNumbers.Contains(m.Part) &&
+                    PartsData.ElectricityModulePartNumbers.Contains(m.Part) &&
                     (m.ModuleType != 0 || (int)m.ModuleType == -1)).Select(m => m.ID))
             {
                 // A null ID maps to index -1, which throws IndexOutOfRangeException.
                 _byModulePhasesByModuleCtrls[id ?? -1].Enabled = true;
-                _byModulePhasesByModuleCtrls[id ?? -1].MaxPhases = MiraVik.Configuration.PartsData.Electricity2p6ModulePartNumbers.Contains(
+                _byModulePhasesByModuleCtrls[id ?? -1].MaxPhases = PartsData.Electricity2p6ModulePartNumbers.Contains(
                     ChangeManagerBoss.ChangeManager.ModuleConfig.Modules[id ?? -1].Part) ? 2 : 3;
             }
 
             // Every other module has its phase control disabled, so each module ends up in exactly
             // one of these two loops unless its type is -1.
             foreach (var id in ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Where(m =>
-                    MiraVik.Configuration.PartsData.ElectricityModulePartNumbers.Contains(m.Part) == false ||
+                    PartsData.ElectricityModulePartNumbers.Contains(m.Part) == false ||
                     (m.ModuleType == 0 || (int)m.ModuleType == -1)).Select(m => m.ID))
             {
                 _byModulePhasesByModuleCtrls[id ?? -1].Enabled = false;
