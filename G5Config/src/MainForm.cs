@@ -516,7 +516,7 @@ namespace G5Config
             // parts allow at most 2 phases, others 3.
             foreach (var id in ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Where(m =>
                     PartsData.ElectricityModulePartNumbers.Contains(m.Part) &&
-                    (m.ModuleType != 0 || (int)m.ModuleType == -1)).Select(m => m.ID))
+                    (m.ModuleType != PartNumberType.Empty || m.ModuleType == PartNumberType.Invalid)).Select(m => m.ID))
             {
                 // A null ID maps to index -1, which throws IndexOutOfRangeException.
                 _byModulePhasesByModuleCtrls[id ?? -1].Enabled = true;
@@ -528,7 +528,7 @@ namespace G5Config
             // one of these two loops unless its type is -1.
             foreach (var id in ChangeManagerBoss.ChangeManager.ModuleConfig.Modules.Where(m =>
                     PartsData.ElectricityModulePartNumbers.Contains(m.Part) == false ||
-                    (m.ModuleType == 0 || (int)m.ModuleType == -1)).Select(m => m.ID))
+                    (m.ModuleType == PartNumberType.Empty || m.ModuleType == PartNumberType.Invalid)).Select(m => m.ID))
             {
                 _byModulePhasesByModuleCtrls[id ?? -1].Enabled = false;
             }
