@@ -152,7 +152,7 @@ namespace G5Config
                             // Each module control that is enabled and has a phase count fills its
                             // own module with whatever elements are left. Module indexes here
                             // start at 0, so control 1 builds into module 0.
-                            if (PhasesByModuleCtrl1.Enabled is true &&
+                            if (PhasesByModuleCtrl1.Enabled &&
                                 PhasesByModuleCtrl1.PhaseCount > 0)
                             {
                                 switch (PhasesByModuleCtrl1.PhaseCount)
@@ -205,7 +205,7 @@ namespace G5Config
                                 }
                             }
 
-                            if (PhasesByModuleCtrl2.Enabled is true &&
+                            if (PhasesByModuleCtrl2.Enabled &&
                                 PhasesByModuleCtrl2.PhaseCount > 0)
                             {
                                 switch (PhasesByModuleCtrl2.PhaseCount)
@@ -249,7 +249,7 @@ namespace G5Config
                                 }
                             }
 
-                            if (PhasesByModuleCtrl3.Enabled is true &&
+                            if (PhasesByModuleCtrl3.Enabled &&
                                 PhasesByModuleCtrl3.PhaseCount > 0)
                             {
                                 switch (PhasesByModuleCtrl3.PhaseCount)
@@ -293,7 +293,7 @@ namespace G5Config
                                 }
                             }
 
-                            if (PhasesByModuleCtrl4.Enabled is true &&
+                            if (PhasesByModuleCtrl4.Enabled &&
                                 PhasesByModuleCtrl4.PhaseCount > 0)
                             {
                                 switch (PhasesByModuleCtrl4.PhaseCount)
@@ -340,13 +340,13 @@ namespace G5Config
                             // The overall count boxes and the selected module are used only when
                             // no per-module control is active. The two ways of choosing are never
                             // applied together in one rebuild.
-                            if (!(PhasesByModuleCtrl1.Enabled is true &&
+                            if (!(PhasesByModuleCtrl1.Enabled &&
                                   PhasesByModuleCtrl1.PhaseCount > 0) &&
-                                !(PhasesByModuleCtrl2.Enabled is true &&
+                                !(PhasesByModuleCtrl2.Enabled &&
                                   PhasesByModuleCtrl2.PhaseCount > 0) &&
-                                !(PhasesByModuleCtrl3.Enabled is true &&
+                                !(PhasesByModuleCtrl3.Enabled &&
                                   PhasesByModuleCtrl3.PhaseCount > 0) &&
-                                !(PhasesByModuleCtrl4.Enabled is true &&
+                                !(PhasesByModuleCtrl4.Enabled &&
                                   PhasesByModuleCtrl4.PhaseCount > 0))
                             {
                                 ChangeManagerBoss.ChangeManager.BuildCircuits(
@@ -364,13 +364,13 @@ namespace G5Config
                             // When per-module phases were used, this call only adds pulse
                             // counters. The element counts are zero so that no extra circuits are
                             // added.
-                            if (PhasesByModuleCtrl1.Enabled is true &&
+                            if (PhasesByModuleCtrl1.Enabled &&
                                 PhasesByModuleCtrl1.PhaseCount > 0 ||
-                                PhasesByModuleCtrl2.Enabled is true &&
+                                PhasesByModuleCtrl2.Enabled &&
                                 PhasesByModuleCtrl2.PhaseCount > 0 ||
-                                PhasesByModuleCtrl3.Enabled is true &&
+                                PhasesByModuleCtrl3.Enabled &&
                                 PhasesByModuleCtrl3.PhaseCount > 0 ||
-                                PhasesByModuleCtrl4.Enabled is true &&
+                                PhasesByModuleCtrl4.Enabled &&
                                 PhasesByModuleCtrl4.PhaseCount > 0)
                             {
                                 ChangeManagerBoss.ChangeManager.BuildCircuits(
@@ -771,7 +771,7 @@ namespace G5Config
 
                 SplitterMeterPointPulseCounter.SplitterDistance = PulseCounterSplitterDistance;
             }
-            else if (mpCount is true)
+            else if (mpCount)
             {
                 SplitterMeterPointPulseCounter.Panel1.Show();
                 SplitterMeterPointPulseCounter.Panel1Collapsed = false;
@@ -779,7 +779,7 @@ namespace G5Config
                 SplitterMeterPointPulseCounter.Panel2.Hide();
                 SplitterMeterPointPulseCounter.Panel2Collapsed = true;
             }
-            else if (pcCount is true)
+            else if (pcCount)
             {
                 SplitterMeterPointPulseCounter.Panel1.Hide();
                 SplitterMeterPointPulseCounter.Panel1Collapsed = true;
