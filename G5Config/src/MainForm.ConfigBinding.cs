@@ -363,13 +363,13 @@ namespace G5Config
         {
             // Layout is suspended for the whole drag-resize and resumed once at the end, not
             // redone on every size step.
-            this.SuspendLayout();
+            SuspendLayout();
             base.OnResizeBegin(e);
         }
 
         protected override void OnResizeEnd(EventArgs e)
         {
-            this.ResumeLayout();
+            ResumeLayout();
             base.OnResizeEnd(e);
         }
 
@@ -543,7 +543,7 @@ namespace G5Config
                     return;
                 }
 
-                UnitConfig config = this.ChangeManagerBoss.ChangeManager.Config;
+                UnitConfig config = ChangeManagerBoss.ChangeManager.Config;
 
 
                 switch ((ModuleConfigCtrl.ValueId) id)

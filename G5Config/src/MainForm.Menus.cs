@@ -75,7 +75,7 @@ namespace G5Config
 
                     // 1 is passed as the default, and the lambda writes the chosen value back into
                     // the config.
-                    ModbusViewUserCtrl.SlaveId = this.NullOrAssignDefault(cm.Config.Modbus_Slave_Id,
+                    ModbusViewUserCtrl.SlaveId = NullOrAssignDefault(cm.Config.Modbus_Slave_Id,
                         1, d => cm.Config.Modbus_Slave_Id = d);
 
                     ModbusViewUserCtrl.SetConnectedUnit(ConnectedUnit, _configuration);
