@@ -96,10 +96,9 @@ namespace G5Config
                             Invoke((MethodInvoker)(() => AppMessageBar.OkMessage = "Successfully sent the configuration. Metrology changes can take over 20 seconds to update."));
                         }
                     }
-                    string version;
                     // The "Svc" prefix is removed so the string can be compared as a plain
                     // version, for example "Svc 1.1.7-2" becomes "1.1.7-2".
-                    version = ConnectedUnit?.LinuxServicesVersion.Replace("Svc", string.Empty).Trim();
+                    var version = ConnectedUnit?.LinuxServicesVersion.Replace("Svc", string.Empty).Trim();
                     // The result report is read back only when messages are enabled, a unit is
                     // connected, and its services version is at least 1.1.6-6. If ConnectedUnit is
                     // null, version is null, but the null check here comes before the version
