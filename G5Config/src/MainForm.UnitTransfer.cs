@@ -18,7 +18,6 @@ using MiraVik.Configuration;
 using Point = System.Drawing.Point;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
-using Contraints = System.Text.RegularExpressions.RegexOptions;
 using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
 
 namespace G5Config
