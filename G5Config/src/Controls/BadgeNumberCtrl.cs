@@ -128,7 +128,7 @@ namespace G5Config.Controls
         /// </summary>
         private void CreateExampleBadgeNumbers()
         {
-            int NextBadgeNumber = 0;
+            int lastBadgeNumber = 0;
             // The preview is blank until both prefix and start are entered. CreateBadge also
             // returns an empty string when the width is not an integer.
             if (TextBoxBNPrefix.Text.Length == 0 ||
@@ -144,12 +144,12 @@ namespace G5Config.Controls
                 // With start 100, two meters and one pulse counter, the second label shows prefix
                 // plus 102, the last number assigned. Without a ChangeManager the total is null,
                 // and the value falls back to -1.
-                NextBadgeNumber = (_badgeNumberStart + TotalBadgesNumbersNeeded - 1) ?? -1;
+                lastBadgeNumber = (_badgeNumberStart + TotalBadgesNumbersNeeded - 1) ?? -1;
 
                 if (IncrementBadgeNumbersRadio.Checked)
                 {
                     LabelBNExample1.Text = CreateBadge(_badgeNumberStart);
-                    LabelBNExample2.Text = CreateBadge(NextBadgeNumber);
+                    LabelBNExample2.Text = CreateBadge(lastBadgeNumber);
                 }
                 else
                 {
@@ -306,18 +306,18 @@ namespace G5Config.Controls
                 var applicablePulseCounters = ApplicablePulseCounters;
                 if (applicablePulseCounters != null)
                 {
-                    for (int indexMeter = 0; indexMeter < applicablePulseCounters.Count; indexMeter++)
+                    for (int indexPulse = 0; indexPulse < applicablePulseCounters.Count; indexPulse++)
                     {
                         totalPulseAssiged += 1;
-                        var meter = applicablePulseCounters[indexMeter];
+                        var pulseCounter = applicablePulseCounters[indexPulse];
                         if (_badgeNumberOk && TextBoxBNBadgeNumber.Text.Length > 0)
                         {
-                            int badgeNumber = nextBadgeNumber + indexMeter;
-                            meter.Pulse_Badge = IncrementBadgeNumbersRadio.Checked ? CreateBadge(badgeNumber) : CreateBadge(_badgeNumberStart, $"-{totalPulseAssiged:00}");
+                            int badgeNumber = nextBadgeNumber + indexPulse;
+                            pulseCounter.Pulse_Badge = IncrementBadgeNumbersRadio.Checked ? CreateBadge(badgeNumber) : CreateBadge(_badgeNumberStart, $"-{totalPulseAssiged:00}");
                         }
                         else
                         {
-                            meter.Pulse_Badge = "NONE";
+                            pulseCounter.Pulse_Badge = "NONE";
                         }
                     }
                 }

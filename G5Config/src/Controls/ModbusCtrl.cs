@@ -861,7 +861,7 @@ namespace G5Config.Controls
                     {
                         if (needMulti)
                         {
-                            var cndx = 0;
+                            var lineIndex = 0;
                             if (grid.Grid.SelectedRows.Count > 1)
                             {
                                 foreach (var selectedRow in grid.Grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r=>r.Cells[0].Value))
@@ -872,7 +872,7 @@ namespace G5Config.Controls
                                     }
 
                                     var content = string.Join(": ", selectedRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString().Trim()));
-                                    lines[cndx++].Append($"{content},");
+                                    lines[lineIndex++].Append($"{content},");
                                 }
                             }
                         }

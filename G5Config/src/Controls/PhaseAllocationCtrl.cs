@@ -130,17 +130,17 @@ namespace G5Config.Controls
         {
             // Each sequence is read once and shared across the grid, so consecutive cells of the
             // same kind in a row keep drawing from the same position.
-            var oneOne = SinglePhaseSequence;
-            var twoOne = DualPhaseSequence;
-            var threeOne = ThreePhaseSequence;
+            var singlePhase = SinglePhaseSequence;
+            var dualPhase = DualPhaseSequence;
+            var threePhase = ThreePhaseSequence;
             // Row layout must match exampleCtlSet cell for cell; row 0 mixes kinds, rows 1 to 3
             // use one kind each.
             var examplePhaseSet = new[]
             {
-                new[] {oneOne, oneOne, threeOne, twoOne, twoOne, oneOne},
-                new[] {oneOne, oneOne, oneOne, oneOne, oneOne, oneOne},
-                new[] {twoOne, twoOne, twoOne, twoOne, twoOne, twoOne},
-                new[] {threeOne, threeOne, threeOne, threeOne, threeOne, threeOne}
+                new[] {singlePhase, singlePhase, threePhase, dualPhase, dualPhase, singlePhase},
+                new[] {singlePhase, singlePhase, singlePhase, singlePhase, singlePhase, singlePhase},
+                new[] {dualPhase, dualPhase, dualPhase, dualPhase, dualPhase, dualPhase},
+                new[] {threePhase, threePhase, threePhase, threePhase, threePhase, threePhase}
             };
 
             var exampleCtlSet = new[]
@@ -156,19 +156,19 @@ namespace G5Config.Controls
                 // Six matches the six sample controls in each row.
                 for (var col = 0; col < 6; col++)
                 {
-                    if (examplePhaseSet[row][col] == oneOne)
+                    if (examplePhaseSet[row][col] == singlePhase)
                     {
                         exampleCtlSet[row][col].PhaseName = examplePhaseSet[row][col].Next();
                     }
 
-                    if (examplePhaseSet[row][col] == twoOne)
+                    if (examplePhaseSet[row][col] == dualPhase)
                     {
                         // C# evaluates the operands left to right, so the first Next() supplies
                         // the first phase letter.
                         exampleCtlSet[row][col].PhaseName = examplePhaseSet[row][col].Next() + examplePhaseSet[row][col].Next();
                     }
 
-                    if (examplePhaseSet[row][col] == threeOne)
+                    if (examplePhaseSet[row][col] == threePhase)
                     {
                         exampleCtlSet[row][col].PhaseName = examplePhaseSet[row][col].Next() + examplePhaseSet[row][col].Next() + examplePhaseSet[row][col].Next();
                     }
@@ -176,9 +176,9 @@ namespace G5Config.Controls
 
                 // Resetting after each row makes every row start again from the first phase of
                 // each sequence.
-                oneOne.Reset();
-                twoOne.Reset();
-                threeOne.Reset();
+                singlePhase.Reset();
+                dualPhase.Reset();
+                threePhase.Reset();
             }
         }
 

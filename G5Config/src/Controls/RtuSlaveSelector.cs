@@ -83,13 +83,13 @@ namespace G5Config.Controls
 			{
 				// Fewer than four fields, or any field equal to "0", leaves every setting
 				// unchanged.
-				var p = value.Split(',').Select(s => s.Trim()).ToArray();
-				if (p.Length < 4 || p.Any(p => p == "0")) return;
+				var parts = value.Split(',').Select(s => s.Trim()).ToArray();
+				if (parts.Length < 4 || parts.Any(p => p == "0")) return;
 				// Unparsable baud or data bits fall back to 19200 and 8.
-				BaudRate   = Var.Parse(p[0], int.TryParse, 19200);
-				DataBits   = Var.Parse(p[1], int.TryParse, 8);
-				StopBits   = ModbusRtuConfig.FromPythonStopBits(p[2]);
-				DataParity = ModbusRtuConfig.FromPythonParity(p[3]);
+				BaudRate   = Var.Parse(parts[0], int.TryParse, 19200);
+				DataBits   = Var.Parse(parts[1], int.TryParse, 8);
+				StopBits   = ModbusRtuConfig.FromPythonStopBits(parts[2]);
+				DataParity = ModbusRtuConfig.FromPythonParity(parts[3]);
 				// Compares the rebuilt, trimmed string, so applying the same value again does not
 				// save the settings again.
 				if (Settings.Default.RtuComString != RtuString)

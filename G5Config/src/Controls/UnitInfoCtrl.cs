@@ -166,10 +166,10 @@ namespace G5Config.Controls
             }
             // Any outside colour change is reverted so the colour always follows ReadOnly; the
             // reassignment raises this event once more, then the colours match and it stops.
-            Color FooColor = SerialNumberBox.ReadOnly
+            Color expectedColor = SerialNumberBox.ReadOnly
                         ? Color.FromKnownColor(KnownColor.Silver)
                         : Color.FromKnownColor(KnownColor.White);
-            if (SerialNumberBox.BackColor != FooColor)
+            if (SerialNumberBox.BackColor != expectedColor)
             {
                 SerialNumberBox.BackColor = SerialNumberBox.ReadOnly
                         ? Color.FromKnownColor(KnownColor.Silver)

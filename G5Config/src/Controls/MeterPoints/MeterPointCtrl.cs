@@ -455,7 +455,7 @@ namespace G5Config.Controls.MeterPoints
                 ec.ElementCtPairColors = G5CtPairColors.CtPairColorSets[element.Circuit ?? -1];
                 // The value is 2 when the module's part number is among the dual Vref measurement
                 // modules, otherwise 1.
-                ec.SetMaxVref( PartsData.DualVrefMeasurementModules.FirstOrDefault( ( v2Refm ) => { return moduleConfig.Modules[element.Module ?? -1].Part == v2Refm.PartNumber; } ) == null ? 1 : 2 );
+                ec.SetMaxVref( PartsData.DualVrefMeasurementModules.FirstOrDefault( ( dualVrefModule ) => { return moduleConfig.Modules[element.Module ?? -1].Part == dualVrefModule.PartNumber; } ) == null ? 1 : 2 );
                 ec.Deleted += OnElementDeleted;
                 ec.DragDropEnabled = DragDropEnabled;
                 ec.Modules = ChangeManager.ModuleConfig;
