@@ -229,9 +229,9 @@ namespace G5Config.Controls
         private void GridSelectionChanged(object sender, EventArgs e)
         {
             // Selecting rows in sibling grids raises their SelectionChanged again; _SelectionBusy
-            // stops that recursion. _ProcessCmdKey keeps Ctrl+A's SelectAll from being mirrored
+            // stops that recursion. _inProcessCmdKey keeps Ctrl+A's SelectAll from being mirrored
             // across grids.
-            if (_SelectionBusy || _ProcessCmdKey)
+            if (_SelectionBusy || _inProcessCmdKey)
             {
                 return;
             }
@@ -757,17 +757,17 @@ namespace G5Config.Controls
 
         public Unit.Dorsaro.SfgFwm Sfg { get; protected set; }
 
-        bool _ProcessCmdKey = false;
+        bool _inProcessCmdKey = false;
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (_ProcessCmdKey || _Grids == null)
+            if (_inProcessCmdKey || _Grids == null)
             {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
 
             try
             {
-                _ProcessCmdKey = true;
+                _inProcessCmdKey = true;
 
                 // Only meter point and element grids are cleared after copy or Escape; phase grids
                 // keep their selection.
@@ -931,7 +931,7 @@ namespace G5Config.Controls
             }
             finally
             {
-                _ProcessCmdKey = false;
+                _inProcessCmdKey = false;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

@@ -28,7 +28,7 @@ namespace G5Config.Controls
 		/// <summary>
 		/// Matches every non-digit character, so typed text can be reduced to its digits.
 		/// </summary>
-		private static readonly Regex Numbers = new("\\D", RegexOptions.Compiled);
+		private static readonly Regex NonDigits = new("\\D", RegexOptions.Compiled);
 		private MetrologyChangeManager _ChangeManager;
 
 		public delegate void ModbusEngineNeededHandler(RtuSlaveSelector sender);
@@ -298,7 +298,7 @@ namespace G5Config.Controls
 		{
 			// Text that doesn't parse as an integer is cut to its digits, so "1a2" becomes "12".
 			if (!int.TryParse(SlaveIdCombo.Text, out int v))
-				SlaveIdCombo.Text = Numbers.Replace(SlaveIdCombo.Text, string.Empty);
+				SlaveIdCombo.Text = NonDigits.Replace(SlaveIdCombo.Text, string.Empty);
 		}
 
 		private void SlaveIdCombo_SelectedIndexChanged(object sender, EventArgs e)

@@ -52,7 +52,7 @@ namespace G5Config.Controls.MeterPoints
 
         #endregion
 
-        private readonly Color _nColor = Color.FromArgb(59, 94, 139);
+        private readonly Color _cardBackColor = Color.FromArgb(59, 94, 139);
 
 
         #region Construction/Destruction
@@ -522,7 +522,7 @@ namespace G5Config.Controls.MeterPoints
             {
                 // When unchecked the box uses the control's own background, 59, 94, 139, so it
                 // blends in.
-                this.RoCoilChk.BackColor = _nColor;
+                this.RoCoilChk.BackColor = _cardBackColor;
                 this.RoCoilChk.ForeColor = Color.White;
             }
         }
