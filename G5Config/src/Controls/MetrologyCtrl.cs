@@ -656,7 +656,7 @@ namespace G5Config.Controls {
             SetDemandSubIntervalsAllowed();
             // Read before the list is rebuilt, because the selection changes that follow write
             // Interval_LUM back through its change handler.
-            int previousLumInterval = (int) (Config.Interval_LUM ?? 60);
+            int previousLumInterval = Config.Interval_LUM ?? 60;
             SetLumRecordingIntervalItems();
             cbLumRecordingInterval.SelectedIndex =
                 cbLumRecordingInterval.Items.IndexOf(previousLumInterval);
@@ -710,13 +710,13 @@ namespace G5Config.Controls {
         {
             // Index 0 is the "Disabled" item, stored as 0. Any other choice is parsed from the
             // text.
-            Config.Phase_Comp = PhaseCompCombo.SelectedIndex == 0 ? 0 : (int?)Utility.Var.Parse<int>(PhaseCompCombo.Text, int.TryParse);
+            Config.Phase_Comp = PhaseCompCombo.SelectedIndex == 0 ? 0 : Utility.Var.Parse<int>(PhaseCompCombo.Text, int.TryParse);
         }
 
         private void PhaseCompCombo_TextUpdate(object sender, EventArgs e)
         {
             // Fires for typed text, which need not match a list item.
-            Config.Phase_Comp = (int?)Utility.Var.Parse<int>(PhaseCompCombo.Text, int.TryParse);
+            Config.Phase_Comp = Utility.Var.Parse<int>(PhaseCompCombo.Text, int.TryParse);
         }
     }
 }

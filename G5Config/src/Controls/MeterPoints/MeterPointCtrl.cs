@@ -140,7 +140,7 @@ namespace G5Config.Controls.MeterPoints
                 if ( _changeManager != null )
                 {
                     _changeManager.MetrologyChange -= OnMetrologyChange;
-                    ((NotifyBase)_changeManager.Config).PropertyChanged -= Config_PropertyChanged;
+                    _changeManager.Config.PropertyChanged -= Config_PropertyChanged;
                 }
 
                 _changeManager = value;
@@ -148,7 +148,7 @@ namespace G5Config.Controls.MeterPoints
                 if ( _changeManager != null )
                 {
                     _changeManager.MetrologyChange += OnMetrologyChange;
-                    (( NotifyBase )_changeManager.Config).PropertyChanged += Config_PropertyChanged;
+                    _changeManager.Config.PropertyChanged += Config_PropertyChanged;
                 }
 
                 // Element controls only ever receive a non-null manager. Clearing it here leaves
