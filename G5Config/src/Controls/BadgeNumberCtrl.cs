@@ -7,7 +7,7 @@ using G5Config.Utility;
 
 namespace G5Config.Controls
 {
-    public partial class BadgeNumberCtrl : UserControl, MiraVik.Configuration.IRefreshUiAsNeeded, MiraVik.Configuration.INeedChangeManagerChangeNotification
+    public partial class BadgeNumberCtrl : UserControl, IRefreshUiAsNeeded, INeedChangeManagerChangeNotification
     {
         public enum ValueId
         {

@@ -189,7 +189,7 @@ namespace G5Config.Controls
                 grid.AllowUserToResizeRows = false;
                 grid.ColumnHeadersVisible = false;
                 grid.ReadOnly = true;
-                grid.Width = Sfg == Unit.Dorsaro.SfgFwm.G57200 ? 300 : 210;
+                grid.Width = Sfg == SfgFwm.G57200 ? 300 : 210;
                 grid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
                 grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
                 grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
@@ -612,7 +612,7 @@ namespace G5Config.Controls
 
         private void StartModbus(MetrologyChangeManager cmg)
         {
-            MiraVik.Configuration.UnitConfig config = ChangeManager.Config;
+            UnitConfig config = ChangeManager.Config;
             // This is detached before the switch and reattached only when the switch completes;
             // the early returns leave it detached.
             RtuSlaveSelectorCtrl.ModbusEngineNeeded -= RtuSlaveSelectorCtrl_ModbusEngineNeeded;
@@ -755,7 +755,7 @@ namespace G5Config.Controls
             PhasePanel.Visible = show;
         }
 
-        public Unit.Dorsaro.SfgFwm Sfg { get; protected set; }
+        public SfgFwm Sfg { get; protected set; }
 
         bool _inProcessCmdKey = false;
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
